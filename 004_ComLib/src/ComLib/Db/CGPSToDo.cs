@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SQLite;
+using Fennenix.Mobil.BaseLib;
+
+namespace ComLib.Db
+{
+	public class CGPSToDo
+	{
+		[PrimaryKey]
+		[AutoIncrement]
+		public int pi4OId { get; protected set; }
+
+		public double pdLongitude { get; set; }
+		public double pdLatitude { get; set; }
+		public int pi4GeoAccuracy { get; set; }
+		public int pi4GeoType { get; set; }
+		public int pi4type { get; set; }
+		public int pi4Status { get; set; }
+		public DateTime dtCreationDate { get; set; }
+
+		/// <summary>
+		/// Returns only rows with status 1. The query is run and turned into a list while the
+		/// database lock is held, so callers use the list after the lock is released.
+		/// </summary>
+		static public List<CGPSToDo> GetActiveGPSToDos()
+		{
+			List<CGPSToDo> temp = null;
+			using (var _DBLocker = CSQL.LockDb()) 
+			{
+				temp = CSQL.pDBLocked.Table<CGPSToDo>().Where(ToDo => ToDo.pi4Status == 1).ToList<CGPSToDo>();				
+			}
+			return temp;
+		}
+	}
+}
