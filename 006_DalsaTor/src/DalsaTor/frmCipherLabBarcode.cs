@@ -9,8 +9,6 @@ using System;
 using Com.Cipherlab.Barcode;
 using Com.Cipherlab.Barcode.Decoderparams;
 using Com.Cipherlab.Barcode.Decoder;
-using Com.Cipherlab.Barcode.GeneralParams;
-using Com.Cipherlab.Barcode.Multireaderparams;
 using Android.Content;
 using Android.OS;
 using Android.App;
