@@ -1,5 +1,4 @@
 using Android.Util;
-using GUILayer.Helper;
 using System;
 using System.Collections.Generic;
 using System.Linq;

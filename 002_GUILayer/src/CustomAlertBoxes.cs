@@ -10,7 +10,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using GUILayer;
-using Java.Lang;
 using ThreadInterface;
 
 namespace GUILayer
@@ -401,8 +400,7 @@ namespace GUILayer
                 }
             }
 
-            // AddButton receives the reason text read at the moment each button is added, while
-            // the dialog is still being built.
+            // Read when a button is pressed, so the button passes the reason entered by then.
             Func<String> getReasonExplanation = () =>
             {
                 if (txtReason != null)
@@ -418,55 +416,55 @@ namespace GUILayer
 
             if (eButtons.HasFlag(EAlertBoxButtons.Ok))
             {
-                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.Ok, i, getReasonExplanation());
+                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.Ok, i, getReasonExplanation);
                 i++;
             }
 
             if (eButtons.HasFlag(EAlertBoxButtons.Yes))
             {
-                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.Yes, i, getReasonExplanation());
+                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.Yes, i, getReasonExplanation);
                 i++;
             }
 
             if (eButtons.HasFlag(EAlertBoxButtons.No))
             {
-                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.No, i, getReasonExplanation());
+                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.No, i, getReasonExplanation);
                 i++;
             }
 
             if (eButtons.HasFlag(EAlertBoxButtons.Cancel))
             {
-                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.Cancel, i, getReasonExplanation());
+                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.Cancel, i, getReasonExplanation);
                 i++;
             }
 
             if (eButtons.HasFlag(EAlertBoxButtons.Accept))
             {
-                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.Accept, i, getReasonExplanation());
+                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.Accept, i, getReasonExplanation);
                 i++;
             }
 
             if (eButtons.HasFlag(EAlertBoxButtons.OrderCancel))
             {
-                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.OrderCancel, i, getReasonExplanation());
+                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.OrderCancel, i, getReasonExplanation);
                 i++;
             }
 
             if (eButtons.HasFlag(EAlertBoxButtons.Decline))
             {
-                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.Decline, i, getReasonExplanation());
+                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.Decline, i, getReasonExplanation);
                 i++;
             }
 
             if (eButtons.HasFlag(EAlertBoxButtons.AcceptOrderCancel))
             {
-                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.AcceptOrderCancel, i, getReasonExplanation());
+                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.AcceptOrderCancel, i, getReasonExplanation);
                 i++;
             }
 
             if (eButtons.HasFlag(EAlertBoxButtons.ResSentOrder))
             {
-                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.ResSentOrder, i, getReasonExplanation());
+                AddButton(btnLayoutView, ButtonPressed, EAlertBoxButtons.ResSentOrder, i, getReasonExplanation);
                 i++;
             }
 

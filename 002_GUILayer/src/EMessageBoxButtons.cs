@@ -45,6 +45,15 @@ namespace GUILayer
         /// <summary>
         /// Internally used for order acceptation/rejection messagebox
         /// </summary>
-        AcceptOrderCancel = (Ok | No)
+        AcceptOrderCancel = (Ok | No),
+        /// <summary>
+        /// No button.
+        /// </summary>
+        None = 0,
+        // The other spellings the callers use, each the same value as the button or buttons it
+        // names.
+        NONE = None, OK = Ok, YES = Yes, kYes = Yes, NO = No, ABORT = Cancel,
+        YesNo = (Yes | No), kYesNo = YesNo,
+        OkCancel = (Ok | Cancel), OKCancel = OkCancel
         }
     }

@@ -1,4 +1,3 @@
-using ELoggerLib;
 using System;
 
 namespace GUILayer

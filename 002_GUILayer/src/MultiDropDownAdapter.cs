@@ -7,7 +7,6 @@ using Android.Widget;
 using Android.Util;
 using Android.Content;
 using static Android.Views.View;
-using static GUILayer.PIUtilities;
 using Android.Database;
 
 namespace GUILayer

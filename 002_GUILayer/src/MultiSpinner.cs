@@ -8,7 +8,6 @@ using Android.Views;
 using Android.App;
 using Java.Lang;
 using Android.Views.Animations;
-using static GUILayer.PIUtilities;
 using static Android.Widget.AdapterView;
 
 namespace GUILayer

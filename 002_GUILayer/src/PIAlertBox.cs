@@ -27,7 +27,20 @@ namespace GUILayer
 			No = 8,
 			AcceptOrderCancel = 9,
 			ResSentOrder = 10,
-			Special = 11
+			Special = 11,
+
+			// The other spellings the callers use, each the same value as the button or buttons
+			// it names.
+			OK = Ok, ok = Ok, eOK = Ok, kOK = Ok, ebOk = Ok, eabOK = Ok, PIAlert_Ok = Ok, PIAlertBoxButtonOK = Ok, OKButton = Ok, DAB_OK = Ok, Delete = Ok,
+			YES = Yes, yes = Yes, eYes = Yes, kYes = Yes, PIAlert_Yes = Yes, DAB_YES = Yes, Right = Yes,
+			PIAlert_No = No,
+			eCancel = Cancel, PIAlert_Cancel = Cancel,
+			ACCEPT = Accept,
+			YesNo = Yes | No, YESNO = YesNo, yesNo = YesNo, kYesNo = YesNo, eYesNo = YesNo, YES_NO = YesNo, DAB_YES_NO = YesNo, NoYes = YesNo,
+			OKCancel = Ok | Cancel, OkCancel = OKCancel, eabOKCancel = OKCancel, PIAlertBoxButtonOKCancel = OKCancel, OKActionCancel = OKCancel, CancelOK = OKCancel,
+			YesNoCancel = Yes | No | Cancel,
+			YesCancel = Yes | Cancel, eYesCancel = YesCancel,
+			ACCEPT_CANCEL = Accept | Cancel
 		}
 
 		public enum EDialogIcons
@@ -35,8 +48,15 @@ namespace GUILayer
 			None,
 			Info,
 			Warning,
-			Question
+			Question,
 
+			// The other spellings the callers use; the ones without a picture of their own show
+			// none.
+			Information = Info, INFORMATION = Info, eInformation = Info, edsigInformation = Info, DI_INFO = Info, PIAlert_Info = Info,
+			eWarning = Warning, kWarning = Warning, PIAlert_Warning = Warning, Exclamation = Warning, Alert = Warning, peAlert = Warning,
+			Error = Warning, error = Warning, edsigError = Warning, Stop = Warning,
+			QUESTION = Question, questionmark = Question, eOptionQuestion = Question, PIAlert_Question = Question,
+			DefaultIcon = None, Busy = None, screwdriver_wrench = None
 		}
 
 		/// <summary>

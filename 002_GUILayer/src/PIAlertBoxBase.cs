@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Widget;
 using Android.Views;
 using Android.Views.InputMethods;
-using Android.Text.Style;
 using System.Collections.Generic;
 
 namespace GUILayer
@@ -20,8 +19,7 @@ namespace GUILayer
 
 
 		/// <summary>
-		/// This enum differs from PIAlertBox.EAlertBoxButtons at Special, which is 12 = Yes|No
-		/// here. The two enums cannot be converted into each other by value.
+		/// The same values as PIAlertBox.EAlertBoxButtons.
 		/// </summary>
 		[Flags]
 		public enum EAlertBoxButtons
@@ -35,7 +33,20 @@ namespace GUILayer
 			No = 8,
 			AcceptOrderCancel = 9,
 			ResSentOrder = 10,
-			Special = 12
+			Special = 11,
+
+			// The other spellings the callers use, each the same value as the button or buttons
+			// it names.
+			OK = Ok, kOK = Ok, BTN_OK = Ok,
+			YES = Yes, BTN_YES = Yes,
+			NO = No,
+			CANCEL = Cancel,
+			ACCEPT = Accept,
+			YesNo = Yes | No, YES_NO = YesNo,
+			OKCancel = Ok | Cancel, OkCancel = OKCancel, OK_Cancel = OKCancel, kOKCancel = OKCancel, BTN_OK_CANCEL = OKCancel, OkAbort = OKCancel,
+			YesNoCancel = Yes | No | Cancel,
+			BTN_YES_CANCEL = Yes | Cancel,
+			ACCEPT_CANCEL = Accept | Cancel
 		}
 
 		public enum EDialogIcons
@@ -43,8 +54,14 @@ namespace GUILayer
 			None,
 			Info,
 			Warning,
-			Question
+			Question,
 
+			// The other spellings the callers use; the ones without a picture of their own show
+			// none.
+			Information = Info, INFORMATION = Info, DI_INFO = Info,
+			kWarning = Warning, DI_WARNING = Warning, Alert = Warning,
+			QUESTION = Question,
+			DefaultIcon = None, Architecture = None
 		}
 
 		[Flags]
@@ -91,9 +108,10 @@ namespace GUILayer
 
 		/// <summary>
 		/// buttonId becomes the view Tag so that callers can find the button with FindViewWithTag.
-		/// action and statusAction are accepted but are not passed to the event args.
+		/// sReason is read when the button is pressed, so the event args carry the text entered
+		/// by then. action and statusAction are accepted but are not passed to the event args.
 		/// </summary>
-		public virtual void AddButton(LinearLayout btnLayoutView,Action<AlertBoxBaseEventArgs> ButtonPressed,EAlertBoxButtons btnType, int buttonId, string sReason = null, string statusCode = null,Action action = null,Action<string> statusAction = null)
+		public virtual void AddButton(LinearLayout btnLayoutView,Action<AlertBoxBaseEventArgs> ButtonPressed,EAlertBoxButtons btnType, int buttonId, Func<string> sReason = null, string statusCode = null,Action action = null,Action<string> statusAction = null)
 		{
 			// Create the button
 			ImageButton btn = new ImageButton(btnLayoutView.Context);
@@ -123,7 +141,7 @@ namespace GUILayer
 			btn.Click += (obj,args) =>
 			{
 				if (ButtonPressed != null)
-					ButtonPressed(new AlertBoxBaseEventArgs(btnType,sReason,statusCode));
+					ButtonPressed(new AlertBoxBaseEventArgs(btnType, sReason != null ? sReason() : null, statusCode));
 				else
 					Close();
 			};

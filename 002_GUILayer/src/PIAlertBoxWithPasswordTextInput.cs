@@ -120,8 +120,7 @@ namespace GUILayer
                      }
                  };
             }
-            // This is called while the buttons are built, so each button gets the text as it is at
-            // creation, usually empty, not the text at the moment it is pressed.
+            // Read when a button is pressed, so the button passes the text entered by then.
             Func<string> getTextInput = () =>
             {
 
@@ -139,15 +138,15 @@ namespace GUILayer
             if (eButtons.HasFlag(EAlertBoxButtons.Special))
             {
                 AddButton(buttonLayout, ButtonPressed,
-                                   EAlertBoxButtons.Accept, index, getTextInput());
+                                   EAlertBoxButtons.Accept, index, getTextInput);
                 index++;
 
                 AddButton(buttonLayout, ButtonPressed,
-                                   EAlertBoxButtons.Decline, index, getTextInput());
+                                   EAlertBoxButtons.Decline, index, getTextInput);
                 index++;
 
                 AddButton(buttonLayout, ButtonPressed,
-                                   EAlertBoxButtons.Cancel, index, getTextInput());
+                                   EAlertBoxButtons.Cancel, index, getTextInput);
                 index++;
             }
             else
@@ -157,51 +156,51 @@ namespace GUILayer
                 if (eButtons.HasFlag(EAlertBoxButtons.Ok))
                 {
                     AddButton(buttonLayout, ButtonPressed,
-                                       EAlertBoxButtons.Ok, index, getTextInput());
+                                       EAlertBoxButtons.Ok, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.Yes))
                 {
                     AddButton(buttonLayout, ButtonPressed,
-                                       EAlertBoxButtons.Yes, index, getTextInput());
+                                       EAlertBoxButtons.Yes, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.No))
                 {
                     AddButton(buttonLayout, ButtonPressed,
-                                       EAlertBoxButtons.No, index, getTextInput());
+                                       EAlertBoxButtons.No, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.Cancel))
                 {
                     AddButton(buttonLayout, ButtonPressed,
-                                       EAlertBoxButtons.Cancel, index, getTextInput());
+                                       EAlertBoxButtons.Cancel, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.Accept))
                 {
                     AddButton(buttonLayout, ButtonPressed,
-                                       EAlertBoxButtons.Accept, index, getTextInput());
+                                       EAlertBoxButtons.Accept, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.OrderCancel))
                 {
-                    AddButton(buttonLayout, ButtonPressed,EAlertBoxButtons.OrderCancel, index, getTextInput());
+                    AddButton(buttonLayout, ButtonPressed,EAlertBoxButtons.OrderCancel, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.Decline))
                 {
-                    AddButton(buttonLayout, ButtonPressed,EAlertBoxButtons.Decline, index, getTextInput());
+                    AddButton(buttonLayout, ButtonPressed,EAlertBoxButtons.Decline, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.AcceptOrderCancel))
                 {
-                    AddButton(buttonLayout, ButtonPressed,EAlertBoxButtons.AcceptOrderCancel, index, getTextInput());
+                    AddButton(buttonLayout, ButtonPressed,EAlertBoxButtons.AcceptOrderCancel, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.ResSentOrder))
                 {
-                    AddButton(buttonLayout, ButtonPressed,EAlertBoxButtons.ResSentOrder, index, getTextInput());
+                    AddButton(buttonLayout, ButtonPressed,EAlertBoxButtons.ResSentOrder, index, getTextInput);
                     index++;
                 }
             }

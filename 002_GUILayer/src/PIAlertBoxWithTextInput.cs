@@ -121,8 +121,7 @@ namespace GUILayer
                      }
                  };
             }
-            // Called once per AddButton during setup, so each button receives the text present
-            // when it was built, not when it is pressed.
+            // Read when a button is pressed, so the button passes the text entered by then.
             Func<string> getTextInput = () =>
             {
 
@@ -140,15 +139,15 @@ namespace GUILayer
             if (eButtons.HasFlag(EAlertBoxButtons.Special))
             {
                 AddButton(buttonLayout, ButtonPressed,
-                                   EAlertBoxButtons.Accept, index, getTextInput());
+                                   EAlertBoxButtons.Accept, index, getTextInput);
                 index++;
 
                 AddButton(buttonLayout, ButtonPressed,
-                                   EAlertBoxButtons.Decline, index, getTextInput());
+                                   EAlertBoxButtons.Decline, index, getTextInput);
                 index++;
 
                 AddButton(buttonLayout, ButtonPressed,
-                                   EAlertBoxButtons.Cancel, index, getTextInput());
+                                   EAlertBoxButtons.Cancel, index, getTextInput);
                 index++;
             }
             else
@@ -158,51 +157,51 @@ namespace GUILayer
                 if (eButtons.HasFlag(EAlertBoxButtons.Ok))
                 {
                     AddButton(buttonLayout, ButtonPressed,
-                                       EAlertBoxButtons.Ok, index, getTextInput());
+                                       EAlertBoxButtons.Ok, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.Yes))
                 {
                     AddButton(buttonLayout, ButtonPressed,
-                                       EAlertBoxButtons.Yes, index, getTextInput());
+                                       EAlertBoxButtons.Yes, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.No))
                 {
                     AddButton(buttonLayout, ButtonPressed,
-                                       EAlertBoxButtons.No, index, getTextInput());
+                                       EAlertBoxButtons.No, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.Cancel))
                 {
                     AddButton(buttonLayout, ButtonPressed,
-                                       EAlertBoxButtons.Cancel, index, getTextInput());
+                                       EAlertBoxButtons.Cancel, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.Accept))
                 {
                     AddButton(buttonLayout, ButtonPressed,
-                                       EAlertBoxButtons.Accept, index, getTextInput());
+                                       EAlertBoxButtons.Accept, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.OrderCancel))
                 {
-                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.OrderCancel, index, getTextInput());
+                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.OrderCancel, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.Decline))
                 {
-                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.Decline, index, getTextInput());
+                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.Decline, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.AcceptOrderCancel))
                 {
-                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.AcceptOrderCancel, index, getTextInput());
+                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.AcceptOrderCancel, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.ResSentOrder))
                 {
-                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.ResSentOrder, index, getTextInput());
+                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.ResSentOrder, index, getTextInput);
                     index++;
                 }
             }
@@ -282,8 +281,7 @@ namespace GUILayer
                      }
                  };
             }
-            // Runs once per button while buttons are built, so each button gets the text present
-            // at creation, not at the moment it is pressed.
+            // Read when a button is pressed, so the button passes the text entered by then.
             Func<string> getTextInput = () =>
             {
 
@@ -300,15 +298,15 @@ namespace GUILayer
             if (eButtons.HasFlag(EAlertBoxButtons.Special))
             {
                 AddButton(buttonLayout, ButtonPressed,
-                                   EAlertBoxButtons.Accept, index, getTextInput());
+                                   EAlertBoxButtons.Accept, index, getTextInput);
                 index++;
 
                 AddButton(buttonLayout, ButtonPressed,
-                                   EAlertBoxButtons.Decline, index, getTextInput());
+                                   EAlertBoxButtons.Decline, index, getTextInput);
                 index++;
 
                 AddButton(buttonLayout, ButtonPressed,
-                                   EAlertBoxButtons.Cancel, index, getTextInput());
+                                   EAlertBoxButtons.Cancel, index, getTextInput);
                 index++;
             }
             else
@@ -316,51 +314,51 @@ namespace GUILayer
                 if (eButtons.HasFlag(EAlertBoxButtons.Ok))
                 {
                     AddButton(buttonLayout, ButtonPressed,
-                                       EAlertBoxButtons.Ok, index, getTextInput());
+                                       EAlertBoxButtons.Ok, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.Yes))
                 {
                     AddButton(buttonLayout, ButtonPressed,
-                                       EAlertBoxButtons.Yes, index, getTextInput());
+                                       EAlertBoxButtons.Yes, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.No))
                 {
                     AddButton(buttonLayout, ButtonPressed,
-                                       EAlertBoxButtons.No, index, getTextInput());
+                                       EAlertBoxButtons.No, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.Cancel))
                 {
                     AddButton(buttonLayout, ButtonPressed,
-                                       EAlertBoxButtons.Cancel, index, getTextInput());
+                                       EAlertBoxButtons.Cancel, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.Accept))
                 {
                     AddButton(buttonLayout, ButtonPressed,
-                                       EAlertBoxButtons.Accept, index, getTextInput());
+                                       EAlertBoxButtons.Accept, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.OrderCancel))
                 {
-                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.OrderCancel, index, getTextInput());
+                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.OrderCancel, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.Decline))
                 {
-                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.Decline, index, getTextInput());
+                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.Decline, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.AcceptOrderCancel))
                 {
-                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.AcceptOrderCancel, index, getTextInput());
+                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.AcceptOrderCancel, index, getTextInput);
                     index++;
                 }
                 if (eButtons.HasFlag(EAlertBoxButtons.ResSentOrder))
                 {
-                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.ResSentOrder, index, getTextInput());
+                    AddButton(buttonLayout, ButtonPressed, EAlertBoxButtons.ResSentOrder, index, getTextInput);
                     index++;
                 }
             }

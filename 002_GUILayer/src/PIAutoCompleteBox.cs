@@ -3,19 +3,16 @@ using Android.Content.Res;
 using Android.Content.Res;
 using Android.Graphics;
 using Android.Graphics;
-using Android.Support.V4.Widget;
 using Android.Views;
 using Android.Views;
 using Android.Views;
 using Android.Widget;
 using Android.Widget;
 using Android.Widget;
-using GUILayer.Helper;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using ToolLibraryAndroid;
 
 namespace GUILayer
 {

@@ -23,8 +23,10 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using Boolean = System.Boolean;
+using Calendar = Java.Util.Calendar;
 using Environment = Android.OS.Environment;
 using Exception = System.Exception;
+using Stream = System.IO.Stream;
 using File = Java.IO.File;
 using Object = Java.Lang.Object;
 using String = System.String;
@@ -143,7 +145,9 @@ namespace GUILayer
 
             DriverNotAllowedForLASI = 30,
             DriverOUNotAllowedForAutomotiveMode = 31,
-            AnotherDriverHasAlreadyDoneThisOrder = 35
+            AnotherDriverHasAlreadyDoneThisOrder = 35,
+            DateExpired = 36,
+            Value_exceeds_possible_range = 37
         }
         public enum EImageType
         {
@@ -1828,7 +1832,7 @@ public static String SendMessageToMTC(string message)
             }
             else if (logLevel == EDebugLogLevel.Warning)
             {
-                Log.WriteLine(LogPriority.Warning, "MTRACK", String.Format(sFormat, args));
+                Log.WriteLine(LogPriority.Warn, "MTRACK", String.Format(sFormat, args));
             }
         }
 
@@ -2149,7 +2153,7 @@ public static String SendMessageToMTC(string message)
         /// <param name="viasitXml"></param>
         /// <param name="dataError"></param>
         /// <returns></returns>
-        public static String InsertDataForViasitScan(string viasitXml, out bool dataError)
+        public static String InsertDataForVelrorexScan(string viasitXml, ref bool dataError)
         {
             dataError = false;
             var cryptor = new ELCryptograph();
@@ -2165,7 +2169,7 @@ public static String SendMessageToMTC(string message)
                 var sDriver = new MTCComServiceX.CMTCSLDriver();
                 sDriver.psIMEI = cryptor.EncryptString(GetDeviceId());
                 sDriver.psScanXML = cryptor.EncryptString(sEncodedScanXML);
-                data = wsService.InsertDataForViasitScan(0, false, sDriver, "en");
+                data = wsService.InsertDataForVelrorexScan(0, false, sDriver, "en");
 
             }
             catch (Exception ex)

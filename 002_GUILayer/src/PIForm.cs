@@ -412,7 +412,7 @@ namespace GUILayer
         /// Closes this PIForm
         /// </summary>
         /// <param name="bAnimate">Makes the transition animate</param>
-        public void Close(bool bAnimate)
+        public void Close(bool bAnimate = false)
         {
             if (m_stkForms.Count > 0)
             {
@@ -499,7 +499,7 @@ namespace GUILayer
         /// <param name="eIcon">An enum representing the icon to be placed</param>
         /// <param name="ButtonPressed">An action to be carried out when pressing a button</param>
         /// <param name="visibleButton"></param>
-        public void StandardAlertBox(string sTitle, string sText, PIAlertBox.EAlertBoxButtons eButtons, PIAlertBox.EDialogIcons eIcon = PIAlertBox.EDialogIcons.None, Action<AlertBoxEventArgs> ButtonPressed = null, int visibleButton = -1)
+        public void StandardAlertBox(string sTitle, string sText, PIAlertBox.EAlertBoxButtons eButtons = PIAlertBox.EAlertBoxButtons.Ok, PIAlertBox.EDialogIcons eIcon = PIAlertBox.EDialogIcons.None, Action<AlertBoxEventArgs> ButtonPressed = null, int visibleButton = -1)
         {
             PIAlertBox.Show(this, sTitle, sText, eButtons, eIcon, ButtonPressed, visibleButton);
         }
@@ -574,7 +574,7 @@ namespace GUILayer
             PIMessageBox.Show(this, sTitle, sText, eButtons, sIconName, ButtonPressed, bWithTextInput, bCheckInput, lStatus, visibleButton, statusDict, true);
         }
 
-        public void MessageBox(string sTitle, string sText, EMessageBoxButtons eButtons, string sIconName = null, Action<MessageEventArgs> ButtonPressed = null, bool bWithTextInput = false, bool bCheckInput = false, List<string> lStatus = null, int visibleButton = -1, Dictionary<string, string> statusDict = null)
+        public void MessageBox(string sTitle, string sText, EMessageBoxButtons eButtons = EMessageBoxButtons.Ok, string sIconName = null, Action<MessageEventArgs> ButtonPressed = null, bool bWithTextInput = false, bool bCheckInput = false, List<string> lStatus = null, int visibleButton = -1, Dictionary<string, string> statusDict = null)
         {
             PIMessageBox.Show(this, sTitle, sText, eButtons, sIconName, ButtonPressed, bWithTextInput, bCheckInput, lStatus, visibleButton, statusDict);
         }

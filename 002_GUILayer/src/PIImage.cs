@@ -9,7 +9,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Java.Net;
-using Java.Nio;
 using Android.Widget;
 using Debug = System.Diagnostics.Debug;
 using Android.Provider;

@@ -16,7 +16,9 @@ namespace GUILayer
         {
             Normal = 0,
             Special = 1,
-            DirectLoad = 2
+            DirectLoad = 2,
+            // The other spellings the callers use.
+            NormalView = Normal, ShowSimple = Normal, SpecialStatusView = Special, DirectLoadView = DirectLoad
         }
 
         public Android.Widget.LinearLayout pLinearLayoutView

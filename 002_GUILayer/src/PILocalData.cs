@@ -9,7 +9,6 @@ using System.IO;
 using ThreadState = System.Threading.ThreadState;
 using Android.Views;
 using Android.Content.Res;
-using ClipboardManager = Android.Content.ClipboardManager;
 using Java.Lang;
 using System.Linq;
 using Android.Content;

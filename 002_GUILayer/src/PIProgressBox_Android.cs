@@ -31,8 +31,32 @@ namespace GUILayer
 
         //Text im Ladebalken
         private static TextView tv;
+        private static View m_view;
         public static ProgressBar pProgress { get { return _progressBar; } }
         public static string pProgressLabel { set { tv.Text = value; } }
+
+        public enum EProgressBoxIcons
+        {
+            pbiTransport
+        }
+
+        /// <summary>
+        /// The icon that the next Show() puts in the box.
+        /// </summary>
+        public static EProgressBoxIcons pIcon { get; set; }
+        private static readonly Dictionary<EProgressBoxIcons, string> m_dicIconDrawables = new Dictionary<EProgressBoxIcons, string> { { EProgressBoxIcons.pbiTransport, "DeliveryIcon" } };
+        public static string pHeader { set { m_view.FindViewById<TextView>(PIResources.GetIdResource("txtTitle")).Text = value; } }
+        public static string pMessage { set { m_view.FindViewById<TextView>(PIResources.GetIdResource("txtText")).Text = value; } }
+
+        /// <summary>
+        /// Shows the box on the top form without a list of steps, with the icon pIcon; the caller
+        /// starts its own thread and sets pHeader and pMessage.
+        /// </summary>
+        public static void Show()
+        {
+            Show(PIForm.pTopForm, new SortedDictionary<int, string>(), null);
+            m_view.FindViewById<ImageView>(PIResources.GetIdResource("iconImage")).SetImageResource(PIResources.GetDrawableResource(m_dicIconDrawables[pIcon]));
+        }
 
         public static void Close()
         {
@@ -50,6 +74,7 @@ namespace GUILayer
             var inflater = (LayoutInflater)context.GetSystemService(Context.LayoutInflaterService);
             var vw = inflater.Inflate(PIResources.GetLayoutResource("custom_layout"), null);
             vw.SetPadding(0, 0, 0, 0);
+            m_view = vw;
 
             var progressBar = vw.FindViewById<ProgressBar>(PIResources.GetIdResource("progressBarToday"));
             _progressBar = progressBar;
@@ -67,7 +92,8 @@ namespace GUILayer
             int maxCount = 100;
             progressBar.Max = maxCount;
 
-            delegaterThread.Start();
+            if (delegaterThread != null)
+                delegaterThread.Start();
             alertDialog.SetView(vw);
             alertDialog.SetCancelable(false);
             alertDialog.Show();

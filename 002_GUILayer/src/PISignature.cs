@@ -7,11 +7,11 @@ using Android.Views;
 using Android.Graphics;
 using Android.OS;
 using Android.Widget;
-using PICSPrintLibrary;
 using System.IO;
 using System.Threading;
 using PointF = System.Drawing.PointF;
 using Color = Android.Graphics.Color;
+using Bitmap = Android.Graphics.Bitmap;
 namespace GUILayer
 {
     public class PISignature : PIImage

@@ -11,7 +11,6 @@ using Android.Net;
 using Android.OS;
 using Android.Runtime;
 using Android.Support.V4.App;
-using Android.Support.V4.Content;
 using Android.Views;
 using Android.Widget;
 using Android.Speech.Tts;
@@ -243,8 +242,8 @@ namespace GUILayer
 
                 PackageInfo packInfo = this.PackageManager.GetPackageInfo(this.PackageName, 0);
                 VersionNumber = packInfo.VersionName;
-                BackClickAction = new Action(m_piForm.BackAction);
-                SupportAction = new Action(m_piForm.SupportAction);
+                BackClickAction = m_piForm.BackAction;
+                SupportAction = m_piForm.SupportAction;
                 m_piForm.Show(this);
             }
             else

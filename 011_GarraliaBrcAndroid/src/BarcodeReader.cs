@@ -337,7 +337,7 @@ namespace Garralia.Brc.Android
 
         const string constructorSignature = "(Landroid/content/Context;Ljava/lang/String;)V";
         [Register (".ctor", constructorSignature, "")]
-        public unsafe BarcodeReader(Android.Content.Context p0, string p1) : base(
+        public unsafe BarcodeReader(global::Android.Content.Context p0, string p1) : base(
             (IntPtr) 0,
             JniHandleOwnership.DoNotTransfer)
         {

@@ -84,6 +84,8 @@ namespace Garralia.Brc.Android
 			}
 		}
 
+		static IntPtr INTENT_EXTRA_RESULT_VALUE__jfieldId;
+
 		static IntPtr INTENT_EXTRA_RESULTS_COUNT_jfieldId;
 
 		internal static IntPtr class_ref {

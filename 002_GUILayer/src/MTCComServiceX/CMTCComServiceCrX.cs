@@ -578,6 +578,13 @@ namespace GUILayer.MTCComServiceX {
                         i4Seconds,
                         i4SecondsSpecified}, this.SetLongRunRequestTimerOperationCompleted, userState);
         }
+        
+        private void OnSetLongRunRequestTimerOperationCompleted(object arg) {
+            if ((this.SetLongRunRequestTimerCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.SetLongRunRequestTimerCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
     }
 }
 #pragma warning restore 1591

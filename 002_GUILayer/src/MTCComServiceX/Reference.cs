@@ -1,12 +1,428 @@
 namespace GUILayer.MTCComServiceX {
     
     
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="BasicHttpBinding_IMTCComServiceCrX", Namespace="http://tempuri.org/")]
     public partial class CMTCComServiceCrX : System.Web.Services.Protocols.SoapHttpClientProtocol {
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/IsDriverRelNoValid", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string IsDriverRelNoValid(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("IsDriverRelNoValid", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/RegisterDeviceStdX", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string RegisterDeviceStdX(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("RegisterDeviceStdX", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/GetDriverWithOU", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string GetDriverWithOU(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("GetDriverWithOU", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/IsDriverAllowDynAssign", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string IsDriverAllowDynAssign(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("IsDriverAllowDynAssign", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/IsDriverAuhorized", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string IsDriverAuhorized(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("IsDriverAuhorized", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/UpdateDeviceNumberX", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string UpdateDeviceNumberX(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("UpdateDeviceNumberX", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/StopPushForDriver", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string StopPushForDriver(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("StopPushForDriver", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/GetMobileTrackSettings", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string GetMobileTrackSettings(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("GetMobileTrackSettings", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/GetDriverOUSetting", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string GetDriverOUSetting(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("GetDriverOUSetting", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/GetHandlingInstructions", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string GetHandlingInstructions(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("GetHandlingInstructions", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/GetHandlingInstructionImages", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string GetHandlingInstructionImages(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLHandlingInstruction SLHandlingInstruction, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("GetHandlingInstructionImages", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        SLHandlingInstruction,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/GetStoragemeans", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string GetStoragemeans(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("GetStoragemeans", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/GetOrdersForDriver", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string GetOrdersForDriver(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("GetOrdersForDriver", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/GetManuellOrderForDriver", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string GetManuellOrderForDriver(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLTransportOrder SLTransportOrder, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("GetManuellOrderForDriver", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        SLTransportOrder,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/UpdateOrdersForDriver", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string UpdateOrdersForDriver(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLTransportOrder SLTransportOrder, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("UpdateOrdersForDriver", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        SLTransportOrder,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/GetSignersForOU", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string GetSignersForOU(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("GetSignersForOU", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/GetSignersForOUAndTransportOrder", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string GetSignersForOUAndTransportOrder(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLTransportOrder SLTransportOrder, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("GetSignersForOUAndTransportOrder", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        SLTransportOrder,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/InsertDataForVelrorexScan", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string InsertDataForVelrorexScan(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("InsertDataForVelrorexScan", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/GetMessageFromMTC", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string GetMessageFromMTC(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("GetMessageFromMTC", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/UpdateMessagesForDriver", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string UpdateMessagesForDriver(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("UpdateMessagesForDriver", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/SetMessageToMTC", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string SetMessageToMTC(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLMessage SLMessage, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("SetMessageToMTC", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        SLMessage,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/InsertStatusFromDevice", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string InsertStatusFromDevice(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLTransportStatus SLTransportStatus, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("InsertStatusFromDevice", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        SLTransportStatus,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/SendFailedToDoData", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string SendFailedToDoData(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("SendFailedToDoData", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/InsertScanMessageFromDeviceAutomotive", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string InsertScanMessageFromDeviceAutomotive(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLTransportStatus SLTransportStatus, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("InsertScanMessageFromDeviceAutomotive", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        SLTransportStatus,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/SetAlriraStatus", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string SetAlriraStatus(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLTransportStatus SLTransportStatus, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("SetAlriraStatus", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        SLTransportStatus,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/SendLoadingScanXMLMTC", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string SendLoadingScanXMLMTC(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLTransportStatus SLTransportStatus, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("SendLoadingScanXMLMTC", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        SLTransportStatus,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/SendUnloadingScanXMLMTC", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string SendUnloadingScanXMLMTC(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("SendUnloadingScanXMLMTC", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/SendDivisXMLMTC", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string SendDivisXMLMTC(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLTransportOrder SLTransportOrder, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("SendDivisXMLMTC", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        SLTransportOrder,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/AddBMSInformations", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string AddBMSInformations(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("AddBMSInformations", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/InsertShipmentImageToMTC", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string InsertShipmentImageToMTC(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLImage SLImage, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("InsertShipmentImageToMTC", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        SLImage,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/AddGeoTrackingCoordinates", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string AddGeoTrackingCoordinates(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLGeoTrack SLGeoTrack, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("AddGeoTrackingCoordinates", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        SLGeoTrack,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/IsUpdateAvailable", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string IsUpdateAvailable(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("IsUpdateAvailable", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/GetHEREMapRequestUrl", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string GetHEREMapRequestUrl(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLTransportOrder SLTransportOrder, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("GetHEREMapRequestUrl", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        SLTransportOrder,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IMTCComServiceCrX/SendLogfileToMTC", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string SendLogfileToMTC(int i4ObjCtrlReloadCounter, [System.Xml.Serialization.XmlIgnoreAttribute()] bool i4ObjCtrlReloadCounterSpecified, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] CMTCSLDriver SLDriver, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string xsCultureInfoName) {
+            object[] results = this.Invoke("SendLogfileToMTC", new object[] {
+                        i4ObjCtrlReloadCounter,
+                        i4ObjCtrlReloadCounterSpecified,
+                        SLDriver,
+                        xsCultureInfoName});
+            return ((string)(results[0]));
+        }
         
         private void OnSendLogfileToMTCOperationCompleted(object arg) {
             if ((this.SendLogfileToMTCCompleted != null)) {
@@ -1188,4 +1604,568 @@ namespace GUILayer.MTCComServiceX {
             }
         }
     }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/Fennenix.MTCComServiceCrX")]
+    public class CMTCSLTransportOrder {
+        
+        private string psOrderTokensField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string psOrderTokens {
+            get {
+                return this.psOrderTokensField;
+            }
+            set {
+                this.psOrderTokensField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/Fennenix.MTCComServiceCrX")]
+    public class CMTCSLGeoTrack {
+        
+        private System.DateTime pdtCreationField;
+        
+        private bool pdtCreationFieldSpecified;
+        
+        private int pi4AddToObjectField;
+        
+        private bool pi4AddToObjectFieldSpecified;
+        
+        private int pi4GeoAccuracyField;
+        
+        private bool pi4GeoAccuracyFieldSpecified;
+        
+        private int pi4GeoTypeField;
+        
+        private bool pi4GeoTypeFieldSpecified;
+        
+        private string psLatitudeField;
+        
+        private string psLongitudeField;
+        
+        /// <remarks/>
+        public System.DateTime pdtCreation {
+            get {
+                return this.pdtCreationField;
+            }
+            set {
+                this.pdtCreationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool pdtCreationSpecified {
+            get {
+                return this.pdtCreationFieldSpecified;
+            }
+            set {
+                this.pdtCreationFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        public int pi4AddToObject {
+            get {
+                return this.pi4AddToObjectField;
+            }
+            set {
+                this.pi4AddToObjectField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool pi4AddToObjectSpecified {
+            get {
+                return this.pi4AddToObjectFieldSpecified;
+            }
+            set {
+                this.pi4AddToObjectFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        public int pi4GeoAccuracy {
+            get {
+                return this.pi4GeoAccuracyField;
+            }
+            set {
+                this.pi4GeoAccuracyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool pi4GeoAccuracySpecified {
+            get {
+                return this.pi4GeoAccuracyFieldSpecified;
+            }
+            set {
+                this.pi4GeoAccuracyFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        public int pi4GeoType {
+            get {
+                return this.pi4GeoTypeField;
+            }
+            set {
+                this.pi4GeoTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool pi4GeoTypeSpecified {
+            get {
+                return this.pi4GeoTypeFieldSpecified;
+            }
+            set {
+                this.pi4GeoTypeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string psLatitude {
+            get {
+                return this.psLatitudeField;
+            }
+            set {
+                this.psLatitudeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string psLongitude {
+            get {
+                return this.psLongitudeField;
+            }
+            set {
+                this.psLongitudeField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/Fennenix.MTCComServiceCrX")]
+    public class CMTCSLMessage {
+        
+        private string psMessageField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string psMessage {
+            get {
+                return this.psMessageField;
+            }
+            set {
+                this.psMessageField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void EnableDBPerformanceMeasureCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void DisableDBPerformanceMeasureCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void EnablePerRequestLoggingCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void DisablePerRequestLoggingCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void ReloadAllObjCtrlCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void SetStateTimerCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void SetLongRunRequestTimerCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void SetLongRunRequestCriteriaCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void ShowMemoryOverviewCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void ShowDetailMemoryCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void ShowAssemblyInfoCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void ShowInfoCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void ForceGCCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void ShowThreadsCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void SetLogLevelCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetLogLevelCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void FlushLogCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetLogCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetLogFilesCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void InitObjCtrlReloadCounterCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void InsertDataForMMScanCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void IsDriverValidForPhoneNumberLoginCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetDriverMessagesCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetHEREMapRequestUrlCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetDemoDataOUCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void LoginDriverWithoutPushCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void InsertVehicleScanBravarexCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetClosestCompoundListCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void InsertDataForVelrorexScanCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetUpdateOrdersForDriverWithTourStopCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetMessageFromMTCCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void UpdateMessagesForDriverCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void SetMessageToMTCCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void SendDivisXMLMTCCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void UpdateOrdersForDriverTemporaryCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void SendScanXMLMTCCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetRollXMLForTruckLoadingMTCCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetDriverWithOUScanCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void SendDeviceStateInfoToMTCCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void CloseHallScanKMCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetHubsHallScanKMCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void HallScanKMChangePckgCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void HallScanKMGetOpenShipmentsCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void HallScanKMStornoScanCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void InsertHallScanKMCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void RequestFreeScanProcHallScanKMCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void RegisterDeviceStdXCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void UpdateDeviceNumberXCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void SetAlriraStatusCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void SendUnloadingScanXMLMTCCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void SendLoadingScanXMLMTCCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void InsertScanMessageFromDeviceAutomotiveCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void AddBMSInformationsCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void IsUpdateAvailableCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void IsDriverAllowDynAssignCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void SendFailedToDoDataCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void IsDriverRelNoValidCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetDriverOUSettingCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void RegisterDeviceCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void RegisterDeviceStdCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void RegisterDeviceByPhoneNumberXCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void UpdateDeviceNumberCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetDriverWithOUCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void AddGeoTrackingCoordinatesCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetOrdersForDriverCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetOrdersForDriverWithTourStopCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void StopPushForDriverCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void StopPushForScanProcCloseCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void UpdateOrdersForDriverCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void InsertStatusFromDeviceCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetHandlingInstructionsCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetHandlingInstructionImagesCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetStoragemeansCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetMobileTrackSettingsCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetStatusCodeIconsCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetMTCAppBinarySettingGeneralCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetManuellOrderForDriverCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetLatestRouteCalculationCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void IsDriverAuhorizedCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetSignersForOUCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void GetSignersForOUAndTransportOrderCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void ChangeTourStopOrderCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void InsertShipmentImageToMTCCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void SendLogfileToMTCCompletedEventHandler(object sender, SendLogfileToMTCCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SendLogfileToMTCCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SendLogfileToMTCCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public string Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[0]));
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    public delegate void InsertBackupToMTCCompletedEventHandler(object sender, InsertBackupToMTCCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class InsertBackupToMTCCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal InsertBackupToMTCCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public string Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[0]));
+            }
+        }
+    }
+    
 }

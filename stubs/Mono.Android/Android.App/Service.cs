@@ -1,6 +1,5 @@
-// Stand-in for the Android platform (Mono.Android): services, notifications and the manifest attributes.
+// Stand-in for the Android platform (Mono.Android): services and their manifest attributes.
 using System;
-using System.Collections.Generic;
 using Android.Content;
 
 namespace Android.App
@@ -30,42 +29,5 @@ namespace Android.App
         public string DataScheme { get; set; }
         public string DataMimeType { get; set; }
         public int Priority { get; set; }
-    }
-
-    public partial class Notification : Java.Lang.Object
-    {
-        public int Icon { get; set; }
-        public string Title { get; set; }
-        public string Text { get; set; }
-        public bool AutoCancel { get; set; }
-        public bool Ongoing { get; set; }
-        public Android.Net.Uri Sound { get; set; }
-        public PendingIntent ContentIntent { get; set; }
-    }
-
-    public partial class PendingIntent : Java.Lang.Object
-    {
-    }
-
-    /// <summary>Keeps the notifications shown, so the launcher can print the new ones.</summary>
-    public partial class NotificationManager : Java.Lang.Object
-    {
-        static readonly NotificationManager s_instance = new NotificationManager();
-        public static readonly List<KeyValuePair<int, Notification>> Shown = new List<KeyValuePair<int, Notification>>();
-        public static readonly Dictionary<int, Notification> Active = new Dictionary<int, Notification>();
-
-        public static NotificationManager FromContext(Context context) { return s_instance; }
-
-        public void Notify(int id, Notification notification)
-        {
-            lock (Shown)
-            {
-                Shown.Add(new KeyValuePair<int, Notification>(id, notification));
-                Active[id] = notification;
-            }
-        }
-
-        public void Cancel(int id) { lock (Shown) Active.Remove(id); }
-        public void CancelAll() { lock (Shown) Active.Clear(); }
     }
 }

@@ -1,20 +1,12 @@
-// Stand-in for the Android platform (Mono.Android): android.os.Bundle, a map of named values.
+// Stand-in for the Android platform (Mono.Android): android.os.Bundle (and its base BaseBundle),
+// a map of named values.
 using System.Collections.Generic;
 
 namespace Android.OS
 {
-    public partial class Bundle : Java.Lang.Object
+    public partial class BaseBundle : Java.Lang.Object
     {
-        readonly Dictionary<string, object> m_values = new Dictionary<string, object>();
-
-        public Bundle() { }
-
-        public Bundle(Bundle other)
-        {
-            if (other != null)
-                foreach (var kv in other.m_values)
-                    m_values[kv.Key] = kv.Value;
-        }
+        internal readonly Dictionary<string, object> m_values = new Dictionary<string, object>();
 
         public ICollection<string> KeySet() { return new List<string>(m_values.Keys); }
         public bool ContainsKey(string key) { return m_values.ContainsKey(key); }
@@ -26,7 +18,7 @@ namespace Android.OS
         public object Get(string key) { object v; return m_values.TryGetValue(key, out v) ? v : null; }
         public void Put(string key, object value) { m_values[key] = value; }
 
-        T GetValue<T>(string key, T defaultValue)
+        internal T GetValue<T>(string key, T defaultValue)
         {
             object v;
             return m_values.TryGetValue(key, out v) && v is T ? (T)v : defaultValue;
@@ -50,6 +42,21 @@ namespace Android.OS
         public void PutFloat(string key, float value) { Put(key, value); }
         public string[] GetStringArray(string key) { return GetValue<string[]>(key, null); }
         public void PutStringArray(string key, string[] value) { Put(key, value); }
+    }
+
+    public partial class Bundle : BaseBundle
+    {
+        public Bundle() { }
+
+        public Bundle(Bundle other)
+        {
+            if (other != null)
+                foreach (var kv in other.m_values)
+                    m_values[kv.Key] = kv.Value;
+        }
+
+        public Java.IO.ISerializable GetSerializable(string key) { return GetValue<Java.IO.ISerializable>(key, null); }
+        public void PutSerializable(string key, Java.IO.ISerializable value) { Put(key, value); }
         public Bundle GetBundle(string key) { return GetValue<Bundle>(key, null); }
         public void PutBundle(string key, Bundle value) { Put(key, value); }
     }

@@ -10,7 +10,7 @@ namespace Java.Lang
 
         public Object(IntPtr handle, JniHandleOwnership transfer)
         {
-            Handle = handle;
+            SetHandle(handle, transfer);
         }
 
         public IntPtr Handle { get; private set; }
@@ -18,10 +18,12 @@ namespace Java.Lang
         protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
         {
             Handle = value;
+            JNIEnv.SetPeer(value, this);
         }
 
         public void Dispose()
         {
+            JNIEnv.DeleteGlobalRef(Handle);
             Dispose(true);
             GC.SuppressFinalize(this);
         }

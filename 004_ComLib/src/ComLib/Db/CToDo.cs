@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using SQLite;
@@ -13,15 +14,16 @@ namespace ComLib.Db
         /// </summary>
         public enum EMessageType
         {
-            ScanMessage,
-            OrderMessage,
-            StatusMessage,
+            ScanBeforeLoading,
+            Message,
+            Status,
             ImageMessage,
-            AlriraStatusMessage,
-            LoadingScanMessage,
-            UnloadingScanMessage,
+            Alrira,
+            LoadingScanIndirect,
+            UnloadingScanIndirect,
             UpdateOrderImport,
-            AutomotiveScanMessage
+            AutomotiveScan,
+            ErrorXML
         }
 
 		[PrimaryKey]
@@ -36,6 +38,7 @@ namespace ComLib.Db
 		public string psAdditionalInfo { get; set; }
 		public string psErrorText { get; set; }
 		public string psGuid { get; set; }
+		public DateTime ptCreationDate { get; set; }
 		public string psExtraValue { get; set; }
 		public double psCoordinateLongitude { get; set; }
 		public double psCoordinateLatitude { get; set; }

@@ -146,12 +146,12 @@ namespace Fennenix.Mobil.BaseLib {
             // and those below it.
             if (m_i4DebugLogLevel == (int)EDebugLogLevel.All)
             {
-                PIDevice.LogMessage(eLogLevel, Thread.CurrentThread.Name+"  "+sFormatString, pars);
+                PIDevice.LogMessage((PIDevice.EDebugLogLevel)eLogLevel, Thread.CurrentThread.Name+"  "+sFormatString, pars);
             }
             else
             {
                 if (eLogLevel == (EDebugLogLevel) m_i4DebugLogLevel)
-                    PIDevice.LogMessage(eLogLevel, Thread.CurrentThread.Name + "  " + sFormatString, pars);
+                    PIDevice.LogMessage((PIDevice.EDebugLogLevel)eLogLevel, Thread.CurrentThread.Name + "  " + sFormatString, pars);
             }
         }
     }

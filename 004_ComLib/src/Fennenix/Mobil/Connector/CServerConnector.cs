@@ -35,7 +35,7 @@ namespace Fennenix.Mobil.Connector
 
         private static JsonValue CallServer(JsonObject parameters, String sFunctionName)
         {
-            XLog.Log(XLog.ELogLevel.LogDebug, "Calling server function {0}", sFunctionName);
+            XLog.Log(XLog.ELogLevel.Info6, "Calling server function {0}", sFunctionName);
 
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(m_sAddress + sFunctionName);
 
@@ -57,7 +57,7 @@ namespace Fennenix.Mobil.Connector
             // long GetRequestStream takes.
             request.Timeout = 5000;
 
-            XLog.Log(XLog.ELogLevel.LogVerbose,"Call URL : {0}", m_sAddress + sFunctionName);
+            XLog.Log(XLog.ELogLevel.Info7,"Call URL : {0}", m_sAddress + sFunctionName);
             using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
             {
                 // Any status other than 200, even another success code, is treated as an error.
@@ -65,7 +65,7 @@ namespace Fennenix.Mobil.Connector
                     throw new Exception(String.Format("Error fetching data. Server returned status code: {0}", response.StatusCode));
 
                 JsonValue result = JsonValue.Load(response.GetResponseStream());
-                XLog.Log(XLog.ELogLevel.LogTrace, "Server function {0} returns {1}", sFunctionName, result.ToString());
+                XLog.Log(XLog.ELogLevel.Info8, "Server function {0} returns {1}", sFunctionName, result.ToString());
 
                 // The payload sits under the function name plus "Result". For example,
                 // "UploadDataChunk" becomes "UploadDataChunkResult".

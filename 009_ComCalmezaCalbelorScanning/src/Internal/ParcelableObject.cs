@@ -1,0 +1,26 @@
+using System;
+using Android.Runtime;
+
+namespace Com.Calmeza.Calbelor.Scanning.Internal
+{
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.calmeza.calbelor.scanning.internal']/class[@name='ParcelableObject']"
+	[global::Android.Runtime.Register ("com/calmeza/calbelor/scanning/internal/ParcelableObject", DoNotGenerateAcw=true)]
+	public class ParcelableObject : global::Java.Lang.Object {
+		internal static IntPtr java_class_handle;
+		internal static IntPtr class_ref {
+			get {
+				return JNIEnv.FindClass ("com/calmeza/calbelor/scanning/internal/ParcelableObject", ref java_class_handle);
+			}
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return typeof (ParcelableObject); }
+		}
+
+		protected ParcelableObject (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+}

@@ -1,0 +1,37 @@
+// Stand-in for the Android platform (Mono.Android): java.net.URLConnection, a request made with
+// System.Net.
+using System.IO;
+using System.Net;
+
+namespace Java.Net
+{
+    public abstract partial class URLConnection : Java.Lang.Object
+    {
+        protected readonly HttpWebRequest m_request;
+        protected HttpWebResponse m_response;
+
+        protected URLConnection(System.Uri uri) { m_request = (HttpWebRequest)WebRequest.Create(uri); }
+
+        public int ConnectTimeout { get { return m_request.Timeout; } set { m_request.Timeout = value == 0 ? System.Threading.Timeout.Infinite : value; } }
+        public void SetRequestProperty(string field, string newValue)
+        {
+            if (string.Equals(field, "Connection", System.StringComparison.OrdinalIgnoreCase)) m_request.KeepAlive = !string.Equals(newValue, "close", System.StringComparison.OrdinalIgnoreCase);
+            else m_request.Headers[field] = newValue;
+        }
+
+        /// <summary>Sends the request; an HTTP error status is a response too.</summary>
+        public virtual void Connect()
+        {
+            if (m_response != null) return;
+            try { m_response = (HttpWebResponse)m_request.GetResponse(); }
+            catch (WebException e)
+            {
+                m_response = e.Response as HttpWebResponse;
+                if (m_response == null) throw new Java.IO.IOException(e.Message);
+            }
+        }
+
+        public int ContentLength { get { Connect(); return (int)m_response.ContentLength; } }
+        public Stream InputStream { get { Connect(); return m_response.GetResponseStream(); } }
+    }
+}
