@@ -38,6 +38,7 @@ namespace GUILayer
             if (bWithTextInput)
             {
                 txtInput = new EditText(context);
+                txtInput.Id = 9000;
                 layout.AddView(txtInput);
             }
 
@@ -47,6 +48,7 @@ namespace GUILayer
             if (lStatus != null && statusDict != null)
             {
                 cmbStatus = new Spinner(context);
+                cmbStatus.Id = 9001;
                 List<string> lDescriptions = lStatus.Select(s => statusDict.ContainsKey(s) ? statusDict[s] : s).ToList();
                 cmbStatus.Adapter = new ArrayAdapter<string>(context, PIResources.GetLayoutResource("spinnerlayout"), lDescriptions);
                 layout.AddView(cmbStatus);

@@ -8,6 +8,17 @@ namespace ComLib.Db
 {
 	public class CGPSToDo
 	{
+		/// <summary>
+		/// pi4Status of a GPS point, the same steps as a CToDo: 1 to send (GetActiveGPSToDos), 2 while
+		/// it is sent, 6 once sent.
+		/// </summary>
+		public enum EGPSToDoStatus
+		{
+			Active = 1,
+			InWork = 2,
+			Done = 6
+		}
+
 		[PrimaryKey]
 		[AutoIncrement]
 		public int pi4OId { get; protected set; }

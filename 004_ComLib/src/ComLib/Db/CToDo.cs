@@ -39,6 +39,7 @@ namespace ComLib.Db
 		public string psErrorText { get; set; }
 		public string psGuid { get; set; }
 		public DateTime ptCreationDate { get; set; }
+		public int pi4TryCount { get; set; }
 		public string psExtraValue { get; set; }
 		public double psCoordinateLongitude { get; set; }
 		public double psCoordinateLatitude { get; set; }
