@@ -16,6 +16,11 @@ namespace Com.Cipherlab.Barcode
 
         static ReaderManager s_instance;
 
+        static ReaderManager()
+        {
+            Android.Runtime.DeviceFeeds.Register("scan", args => Deliver(args[0]));
+        }
+
         readonly Context m_context;
         readonly ReaderOutputConfiguration m_output = new ReaderOutputConfiguration();
         bool m_softTrigger;

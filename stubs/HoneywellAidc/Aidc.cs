@@ -75,6 +75,11 @@ namespace Com.Honeywell.Aidc
         public void AddBarcodeListener(IBarcodeListener listener) { lock (m_listeners) m_listeners.Add(listener); }
         public void RemoveBarcodeListener(IBarcodeListener listener) { lock (m_listeners) m_listeners.Remove(listener); }
 
+        static BarcodeReader()
+        {
+            Android.Runtime.DeviceFeeds.Register("scan", args => Deliver(args[0]));
+        }
+
         public void Claim() { lock (s_claimed) if (!s_claimed.Contains(this)) s_claimed.Add(this); }
         public void Release() { lock (s_claimed) s_claimed.Remove(this); }
         public void Close() { Release(); }

@@ -78,6 +78,11 @@ namespace Com.Panasonic.Toughpad.Android.Api.Barcode
 
         static readonly Reader s_reader = new Reader();
 
+        static BarcodeReaderManager()
+        {
+            global::Android.Runtime.DeviceFeeds.Register("scan", args => Deliver(args[0]));
+        }
+
         /// <summary>The device's one built-in reader.</summary>
         public static IList<IBarcodeReader> BarcodeReaders { get { return new List<IBarcodeReader> { s_reader }; } }
 

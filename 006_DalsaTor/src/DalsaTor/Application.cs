@@ -5,11 +5,11 @@ using BaseLib;
 using DatabaseLib;
 using DalsaTor.NonGUI;
 using Fennenix.Mobil.BaseLib;
+using ComLib.Db;
 using FirebaseLib;
 using GEOTrackingModule;
 using GUILayer;
-using MetricBarcodeLib;
-using PanasonicLib;
+using ThreadInterface;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -18,14 +18,12 @@ using System.Threading;
 using SQLite;
 using Android.Locations;
 using Android.OS;
-using TeamViewerLib;
 using static Fennenix.Mobil.BaseLib.Logging;
 using static GUILayer.PIDevice;
 using ZXing;
 using GARRALIABarcodeReader;
 using ComLib;
 using static GUILayer.RenleVik;
-using Android.InputMethodServices;
 
 namespace DalsaTor
 {
@@ -59,7 +57,7 @@ namespace DalsaTor
                 COrder oOrder = null;
                 using (CSQL.LockDb())
                 {
-                    oOrder = CSQL.pDBLocked.Table<COrder>().Where(order => order.peRecordState == (int)COrder.ERecordState.InWork).OrderByDescending(o => o.pxtCreationDate).FirstOrDefault();
+                    oOrder = CSQL.pDBLocked.Table<COrder>().Where(order => order.peRecordState == COrder.ERecordState.InWork).OrderByDescending(o => o.pxtCreationDate).FirstOrDefault();
                 }
                 return oOrder;
             }
@@ -833,7 +831,7 @@ namespace DalsaTor
                 AlarmManager mgr = (AlarmManager)AndroidApplication.GetAppBaseContext().GetSystemService(Context.AlarmService);
                 mgr.Set(AlarmType.ElapsedRealtime, SystemClock.ElapsedRealtime() + 2000, pendingIntent);
                 pLastCreatedForm.Finish();
-                Environment.Exit(2);
+                System.Environment.Exit(2);
             }
             else
             {
@@ -891,19 +889,19 @@ namespace DalsaTor
             SetManufacturer(Build.Manufacturer);
             pxlDataEntries = new Dictionary<string, DataEntry>();
 
-            InitLogging(new List<LogLevelThread>() { LogLevelThread.All });
-            AddThreadMessage(new LogThreadMessage(LogLevelThread.AllThreadsNoticebale, "------------------------------------------------------------------------"));
-            AddThreadMessage(new LogThreadMessage(LogLevelThread.AllThreadsNoticebale, "Worker Threads logger"));
-            AddThreadMessage(new LogThreadMessage(LogLevelThread.AllThreadsNoticebale, "------------------------------------------------------------------------"));
+            InitLogging(new List<LogLevelThread>() { LogLevelThread.ALL });
+            AddThreadMessage(new LogThreadMessage(LogLevelThread.ALL, "------------------------------------------------------------------------"));
+            AddThreadMessage(new LogThreadMessage(LogLevelThread.ALL, "Worker Threads logger"));
+            AddThreadMessage(new LogThreadMessage(LogLevelThread.ALL, "------------------------------------------------------------------------"));
             pScannedBarcodes = new List<string>();
             pBarcodeScanned = new List<CLoadingBarcode>();
             pNormalBarcodeScanned = new List<CBarcode>();
             pUnloadingBarcodeScanned = new List<CUnloadingBarcode>();
             allThreads = new List<Thread>();
             allWorkerThreads = new List<IWorkerThread>();
-            PIDevice.LogMessage(EDebugLogLevel.info, "------------------------------------------------------------------------");
-            PIDevice.LogMessage(EDebugLogLevel.info, "Application starts");
-            PIDevice.LogMessage(EDebugLogLevel.info, "------------------------------------------------------------------------");
+            PIDevice.LogMessage(EDebugLogLevel.Info, "------------------------------------------------------------------------");
+            PIDevice.LogMessage(EDebugLogLevel.Info, "Application starts");
+            PIDevice.LogMessage(EDebugLogLevel.Info, "------------------------------------------------------------------------");
 
             CSQL.CreateConnection("txii");
             Logging.AddMessage(new LogMessage(LogLevel.Debug, "Database connection create"));
@@ -1074,7 +1072,7 @@ namespace DalsaTor
                     log = new XLog();
                     XLog.SetInstance(log);
                     XLog.InitDebugLog(CConfig.pCurrent.piLogDebugLevel);
-                    XLog.DebugLog(XLog.EDebugLogLevel.info, "Log initialized");
+                    XLog.DebugLog(XLog.EDebugLogLevel.Info, "Log initialized");
 
                     m_offlineIcon = new PIStatusBarIcon(Form, "online_i");
                     CConfigPreference configPref2 = CConfigPreference.GetConfigPreference();
@@ -1146,7 +1144,7 @@ namespace DalsaTor
             if (log != null)
             {
                 XLog.InitDebugLog(DatabaseLib.CConfig.pCurrent.piLogDebugLevel);
-                XLog.DebugLog(XLog.EDebugLogLevel.info, "Log initialized");
+                XLog.DebugLog(XLog.EDebugLogLevel.Info, "Log initialized");
             }
             if (m_DivisBackgroundThread != null)
             {
@@ -1165,14 +1163,14 @@ namespace DalsaTor
                     if (m_MessageWorkerThread.pbRunning)
                     {
                         m_MessageWorkerThread.EndThread();
-                        XLog.DebugLog(XLog.EDebugLogLevel.trace, "Message worker thread end");
+                        XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Message worker thread end");
                         Logging.AddMessage(new LogMessage(LogLevel.Debug, "Message worker thread end"));
                     }
                     else
                     {
                         m_MessageWorkerThread.StartThread();
                         Logging.AddMessage(new LogMessage(LogLevel.Debug, "Message worker thread start"));
-                        XLog.DebugLog(XLog.EDebugLogLevel.trace, "Message worker thread start");
+                        XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Message worker thread start");
                     }
                 }
             }
@@ -1202,13 +1200,13 @@ namespace DalsaTor
                     if (m_DeleteTOrderWorkerThread.pbRunning)
                     {
                         m_DeleteTOrderWorkerThread.EndThread();
-                        XLog.DebugLog(XLog.EDebugLogLevel.trace, "Delete tOrder worker thread end");
+                        XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Delete tOrder worker thread end");
                         Logging.AddMessage(new LogMessage(LogLevel.Debug, "Delete order worker thread end"));
                     }
                     else
                     {
                         m_DeleteTOrderWorkerThread.StartThread();
-                        XLog.DebugLog(XLog.EDebugLogLevel.trace, "Delete tOrder worker thread start");
+                        XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Delete tOrder worker thread start");
                         Logging.AddMessage(new LogMessage(LogLevel.Debug, "Delete order worker thread start"));
                     }
                 }
@@ -1230,13 +1228,13 @@ namespace DalsaTor
                     if (m_ImageWorkerThread.pbRunning)
                     {
                         m_ImageWorkerThread.EndThread();
-                        XLog.DebugLog(XLog.EDebugLogLevel.trace, "Image worker thread end");
+                        XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Image worker thread end");
                         Logging.AddMessage(new LogMessage(LogLevel.Debug, "Image worker thread end"));
                     }
                     else
                     {
                         m_ImageWorkerThread.StartThread();
-                        XLog.DebugLog(XLog.EDebugLogLevel.trace, "Image worker thread start");
+                        XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Image worker thread start");
                         Logging.AddMessage(new LogMessage(LogLevel.Debug, "Image worker thread start"));
                     }
                 }

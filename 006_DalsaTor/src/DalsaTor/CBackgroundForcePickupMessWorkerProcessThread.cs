@@ -2,11 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 
-using Android.Bluetooth;
 using System.Linq.Expressions;
 using Fennenix.Mobil.BaseLib;
-using static BaseLib.CBaseLibInterface;
-using static DatabaseLib.CDriverScanData.CScanOrderHead;
 using DatabaseLib;
 
 namespace DalsaTor

@@ -14,7 +14,6 @@ using GARRALIABarcodeReader;
 using GUILayer;
 
 using ThreadInterface;
-using GUIAndroid;
 using Fennenix.Mobil.BaseLib;
 using DalsaTor;
 using System.Threading;

@@ -8,8 +8,6 @@ using Java.IO;
 using Android.Content;
 using GUILayer;
 using Fennenix.Mobil.BaseLib;
-using Fennenix.Mobil.Internationalization;
-using Fennenix.Mobil.Modules.Barcode;
 using ZXing.Mobile;
 using Console = System.Console;
 

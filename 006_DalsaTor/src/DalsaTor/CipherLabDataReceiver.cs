@@ -2,7 +2,6 @@ using System;
 using Android.App;
 using Android.Content;
 using Com.Cipherlab.Barcode;
-using DolphinBindingLibraray;
 
 namespace DalsaTor
 {

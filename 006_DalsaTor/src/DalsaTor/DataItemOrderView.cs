@@ -6,7 +6,7 @@ namespace DalsaTor
 
 	using GUILayer;
 
-	using GUILayer.PILayoutListForOrder;
+	using static GUILayer.PILayoutListForOrder;
 
 	using SQLite;
 

@@ -9,7 +9,6 @@ using Java.Lang;
 using Java.Net;
 using DatabaseLib;
 using Fennenix.Mobil.BaseLib;
-using AndroidGUILayer;
 using System.Linq;
 
 namespace DalsaTor

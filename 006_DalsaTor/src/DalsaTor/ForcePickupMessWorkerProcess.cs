@@ -4,14 +4,6 @@ using GUILayer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static BaseLib.BaseLibEnumerations;
-using static BaseLib.CBaseLibInterface;
-using static DatabaseLib.CDriverScanData;
-using static DatabaseLib.CDriverScanData.CScanOrderHead;
-using static DatabaseLib.CEnumerations;
-using static DatabaseLib.CEnumerations.EGISDataLinkKind;
-using Android.Support.V4.Content;
-using Android.Support.V4.App;
 using Android.OS;
 using Android.App;
 using static DatabaseLib.COrder;
@@ -109,11 +101,11 @@ namespace DalsaTor
                             excludedViews = new List<int>(generalSetting.pdxlMultiSetting.TryGetValue("ExcludeForcePickupMessageViews").Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries).ToList().Select(int.Parse).ToList());
                             List<DatabaseLib.COrder> notAcceptPickupOrders = new List<DatabaseLib.COrder>();
 
-                            using (CSQL.CCSQLLock sqls = CSQL.LockDb())
+                            using (CSQL.LockDb())
                             {
                                 // Pickup orders still in the New record state are the ones the
                                 // driver has not accepted yet.
-                                notAcceptPickupOrders = CSQL.pDBLocked.Table<DatabaseLib.COrder>().Where(o => o.peOrderType == EOrderType.Pickup && o.peRecordState == EOrderDescType.New).ToList();
+                                notAcceptPickupOrders = CSQL.pDBLocked.Table<DatabaseLib.COrder>().Where(o => o.peOrderType == EOrderType.Pickup && o.peRecordState == DatabaseLib.COrder.ERecordState.New).ToList();
                             }
 
                             // if there is not accept orders
@@ -169,7 +161,7 @@ namespace DalsaTor
                                                             // one lookup and update, not for the whole
                                                             // selection. An order deleted in the meantime is
                                                             // skipped.
-                                                            using (CSQL.CCSQLLock sqls = CSQL.LockDb())
+                                                            using (CSQL.LockDb())
                                                             {
                                                                 var order = CSQL.pDBLocked.Table<DatabaseLib.COrder>().Where(o => o.pi4OId == item.Value.pi4OrderOId).FirstOrDefault();
 
@@ -198,7 +190,7 @@ namespace DalsaTor
                                                             {
                                                                 foreach (var item in selectedObjects)
                                                                 {
-                                                                    using (CSQL.CCSQLLock sqls = CSQL.LockDb())
+                                                                    using (CSQL.LockDb())
                                                                     {
                                                                         var order = CSQL.pDBLocked.Table<DatabaseLib.COrder>().Where(o => o.pi4OId == item.Value.pi4OrderOId).FirstOrDefault();
 

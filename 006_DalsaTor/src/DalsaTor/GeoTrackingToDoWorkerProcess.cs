@@ -4,22 +4,16 @@ using Android.App;
 using Android.Content;
 using Android.Locations;
 using Android.OS;
-using Android.WifiLib;
 using Android.Widget;
 using Fennenix.Mobil.BaseLib;
-using Fennenix.Mobil.BaseLib.Performance;
+using ComLib.Db;
 using Firebase.Iid;
 using GUILayer;
-using RAndroid;
-using Xamarin.Android.GARRALIABarcodeBinding;
-using BaseControlLibrary;
-using Android.Bluetooth;
 using Android.Text;
 using Debug = System.Diagnostics.Debug;
 using ZXing.Mobile;
 using BaseLib;
 using DatabaseLib;
-using Interfaces;
 
 
 namespace DalsaTor
@@ -41,7 +35,7 @@ namespace DalsaTor
             // Without a network connection nothing is sent, and all stored positions stay in their
             // current state.
             var onlinetype = PIDevice.GetNetworkOnlineType();
-            if (onlinetype == PIDevice.ENetworkOnlineType.None)
+            if (onlinetype == PIDevice.EConnectingType.None)
             {
                 return false;
             }
@@ -76,7 +70,7 @@ namespace DalsaTor
 
                         // Only a Success result marks the entry as Done. Any other result code
                         // returns it to Active.
-                        if (PIDevice.GetReturnCode(PIDevice.AddGeoTrackingCoordinatesWithType(geoTodo.pi4GeoAccuracy, geoTodo.pi4GeoType, geoTodo.pi4type, geoTodo.pdLatitude, geoTodo.pdLongitude, geoTodo.dtCreationDate)) == PIDevice.EResultCodes.Success)
+                        if (PIDevice.GetReturnCode(PIDevice.AddGeoTrackingCoordinatesWithType(geoTodo.pi4GeoAccuracy, geoTodo.pi4GeoType, geoTodo.pi4type, geoTodo.pdLatitude, geoTodo.pdLongitude, geoTodo.dtCreationDate)) == PIDevice.EResultCodes.Ok)
                         {
                             bNeedtoSave = true;                
                         }

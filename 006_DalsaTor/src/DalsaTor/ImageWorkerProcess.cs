@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Net;
 using Android.OS;
 using Android.Widget;
-using AndroidGUILayer;
 using DatabaseLib;
 using Fennenix.Mobil.BaseLib;
 using GUILayer;
@@ -28,10 +27,10 @@ namespace DalsaTor
         {
             
 
-            GUILayer.PIDevice.EConnectingType eAllowedConnectingType = (GUILayer.PIDevice.EConnectingType)(int)GUILayer.PIDevice.GetPreference("PREF_Mt_IMAGE_UPLOAD","int", ((int)GUILayer.PIDevice.EConnectingType.ect_None).ToString());
+            GUILayer.PIDevice.EConnectingType eAllowedConnectingType = (GUILayer.PIDevice.EConnectingType)(int)GUILayer.PIDevice.GetPreference("PREF_Mt_IMAGE_UPLOAD","int", ((int)GUILayer.PIDevice.EConnectingType.None).ToString());
             
             GUILayer.PIDevice.EConnectingType eActualConnectingType = GUILayer.PIDevice.GetNetworkOnlineType();
-            if(eAllowedConnectingType!=GUILayer.PIDevice.EConnectingType.ect_None)
+            if(eAllowedConnectingType!=GUILayer.PIDevice.EConnectingType.None)
             {
                 
                 if (eActualConnectingType != eAllowedConnectingType)
@@ -64,12 +63,12 @@ namespace DalsaTor
                     {
 
                         string strExternalPath = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
-                        string strMTCFolder = DatabaseLib.CDriver.GetCurrentDriver().pGeneralSettings;
+                        var strMTCFolder = DatabaseLib.CDriver.GetCurrentDriver().pGeneralSettings;
 
                         bool success = false;
                         if (oImage.peImageType == CToDoImage.EImageType.Damage)
                         {
-                            if (PIDevice.GetReturnCode(PIDevice.AddImageToMTC(oImage.psImagePath, oImage.pi4ObjectId, PIDevice.EImageType.img_Damage, strExternalPath)) == 0)
+                            if (PIDevice.GetReturnCode(PIDevice.AddImageToMTC(oImage.psImagePath, oImage.pi4ObjectId, PIDevice.EImageType.Damage, strExternalPath)) == 0)
                             {
                                 success = true;
                             }
@@ -77,7 +76,7 @@ namespace DalsaTor
                         else if (oImage.peImageType == CToDoImage.EImageType.Signature)
                         {
 
-                            if (PIDevice.GetReturnCode(PIDevice.AddImageToMTC(oImage.psImagePath, oImage.pi4ObjectId, PIDevice.EImageType.img_Signature, strExternalPath)) == 0)
+                            if (PIDevice.GetReturnCode(PIDevice.AddImageToMTC(oImage.psImagePath, oImage.pi4ObjectId, PIDevice.EImageType.Signature, strExternalPath)) == 0)
                             {
                                 success = true;
                             }
@@ -86,7 +85,7 @@ namespace DalsaTor
                         else if (oImage.peImageType == CToDoImage.EImageType.ShipmentImage)
                         {
 
-                            if (PIDevice.GetReturnCode(PIDevice.AddOrderImageToMTC(oImage.psImagePath, oImage.pi4ObjectId, PIDevice.EImageType.img_DeliveryNote, oImage.psErrorText, strExternalPath)) == 0)
+                            if (PIDevice.GetReturnCode(PIDevice.AddOrderImageToMTC(oImage.psImagePath, oImage.pi4ObjectId, PIDevice.EImageType.ShipmentImage, oImage.psErrorText, strExternalPath)) == 0)
                             {
                                 success = true;
                             }
@@ -94,21 +93,21 @@ namespace DalsaTor
                         }
                         else if (oImage.peImageType == CToDoImage.EImageType.RecipientPicture)
                         {
-                            if (PIDevice.GetReturnCode(PIDevice.AddImageToMTC(oImage.psImagePath, oImage.pi4ObjectId, PIDevice.EImageType.img_Picture, strExternalPath)) == 0)
+                            if (PIDevice.GetReturnCode(PIDevice.AddImageToMTC(oImage.psImagePath, oImage.pi4ObjectId, PIDevice.EImageType.RecipientPicture, strExternalPath)) == 0)
                             {
                                 success = true;
                             }
                         }
                         else if (oImage.peImageType == CToDoImage.EImageType.PutInPlaceImage)
                         {
-                            if (PIDevice.GetReturnCode(PIDevice.AddImageToMTC(oImage.psImagePath, oImage.pi4ObjectId, PIDevice.EImageType.img_PutInPlace, strExternalPath)) == 0)
+                            if (PIDevice.GetReturnCode(PIDevice.AddImageToMTC(oImage.psImagePath, oImage.pi4ObjectId, PIDevice.EImageType.PutInPlaceImage, strExternalPath)) == 0)
                             {
                                 success = true;
                             }
                         }
                         else if (oImage.peImageType == CToDoImage.EImageType.DriverImage)
                         {
-                            if (PIDevice.GetReturnCode(PIDevice.AddImageToMTC(oImage.psImagePath, oImage.pi4ObjectId, PIDevice.EImageType.img_DriverPicture, strExternalPath)) == 0)
+                            if (PIDevice.GetReturnCode(PIDevice.AddImageToMTC(oImage.psImagePath, oImage.pi4ObjectId, PIDevice.EImageType.DriverImage, strExternalPath)) == 0)
                             {
                                 success = true;
                             }

@@ -12,8 +12,6 @@ using Android.OS;
 
 namespace DalsaTor
 {
-	public delegate void LoadingPreviewFrameHandler(Object sender, LoadingScanPreviewFrameEventArgs f);
-
 	public class LoadingScanCameraListener : Java.Lang.Object, Android.Hardware.Camera.IPreviewCallback
 	{
 		long m_lastScan;

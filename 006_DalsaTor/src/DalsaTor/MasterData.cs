@@ -13,13 +13,13 @@ namespace DalsaTor
     using System.Reflection;
     using System.IO;
     using GUILayer;
-    using BarcodeAPILib;
     using GEOTrackingModule;
     using ThreadInterface;
     using System.Xml.Linq;
     using Android.Content;
     using Android.Locations;
     using Fennenix.Mobil.BaseLib;
+    using ComLib.Db;
 
     /// <summary>
     /// Holds sessionbound data that will be accessible across the whole application
@@ -110,7 +110,7 @@ namespace DalsaTor
 
             // Tables are rebuilt only on success. On any other code the previous master data stays
             // untouched.
-            if (resultCode == PIDevice.EResultCodes.Success)
+            if (resultCode == PIDevice.EResultCodes.Ok)
             {
                 CreateAndFillTablesNew(form, result);
             }
@@ -130,7 +130,7 @@ namespace DalsaTor
             String result = PIDevice.GetMasterDataForDriverNew(deviceToken);
             PIDevice.EResultCodes resultCode = PIDevice.GetReturnCode(result);
 
-            if (resultCode == PIDevice.EResultCodes.Success)
+            if (resultCode == PIDevice.EResultCodes.Ok)
             {
                 // The update path only keeps the raw XML for later processing. No table is changed
                 // here.
@@ -150,7 +150,7 @@ namespace DalsaTor
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Update MTC Settings from service"));
             String result = PIDevice.GetMobileTrackSettings();
             PIDevice.EResultCodes resultCode = PIDevice.GetReturnCode(result);
-            if (resultCode == PIDevice.EResultCodes.Success)
+            if (resultCode == PIDevice.EResultCodes.Ok)
             {
                 // As with master data, the settings XML is only kept, not applied.
                 Application.pxsUpdateMasterDataMTSettingsXML = result;
@@ -170,7 +170,7 @@ namespace DalsaTor
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Get MTC Signers from service"));
             String result = PIDevice.GetSigners();
             PIDevice.EResultCodes resultCode = PIDevice.GetReturnCode(result);
-            if (resultCode == PIDevice.EResultCodes.Success)
+            if (resultCode == PIDevice.EResultCodes.Ok)
             {
                 FillSigners(result);
             }
@@ -238,7 +238,7 @@ namespace DalsaTor
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Get MTC Settings from service"));
             String result = PIDevice.GetMobileTrackSettings();
             PIDevice.EResultCodes resultCode = PIDevice.GetReturnCode(result);
-            if (resultCode == PIDevice.EResultCodes.Success)
+            if (resultCode == PIDevice.EResultCodes.Ok)
             {
                 FillSettings(result);
             }
@@ -512,7 +512,7 @@ namespace DalsaTor
             // get MasterData
             String result = PIDevice.UpdateRegisterDevice(sLoginHashKey, token, GUILayer.PIApp.pVersionNumber);
             PIDevice.EResultCodes resultCode = PIDevice.GetReturnCode(result);
-            if (resultCode == PIDevice.EResultCodes.Success)
+            if (resultCode == PIDevice.EResultCodes.Ok)
             {
                 String loginHashKey = "";
                 // Failures while parsing the reply are swallowed, which leaves the hash key empty.
@@ -574,7 +574,7 @@ namespace DalsaTor
             // get MasterData
             String result = PIDevice.RegisterDevice(sLoginHashKey, PIDevice.GetDeviceId(), token, releaseNumber, GUILayer.PIApp.pVersionNumber);
             PIDevice.EResultCodes resultCode = PIDevice.GetReturnCode(result);
-            if (resultCode == PIDevice.EResultCodes.Success)
+            if (resultCode == PIDevice.EResultCodes.Ok)
             {
                 String loginHashKey = "";
                 // For an old login no hash key is parsed, so the driver gets an empty hash key.
@@ -840,7 +840,7 @@ namespace DalsaTor
             String result = PIDevice.GetStorageMeans();
             PIDevice.EResultCodes resultCode = PIDevice.GetReturnCode(result);
 
-            if (resultCode == PIDevice.EResultCodes.Success)
+            if (resultCode == PIDevice.EResultCodes.Ok)
             {
                 CreateAndFillStorageMeans(result);
             }
@@ -903,7 +903,7 @@ namespace DalsaTor
             String result = PIDevice.GetHandlingInstructions();
             PIDevice.EResultCodes resultCode = PIDevice.GetReturnCode(result);
 
-            if (resultCode == PIDevice.EResultCodes.Success)
+            if (resultCode == PIDevice.EResultCodes.Ok)
             {
                 CreateAndFillHInstructions(result);
             }
@@ -958,7 +958,7 @@ namespace DalsaTor
             {
                 String result = PIDevice.GetHandlingInstructionsPics(hiCodes);
                 resultCode = PIDevice.GetReturnCode(result);
-                if (resultCode == PIDevice.EResultCodes.Success)
+                if (resultCode == PIDevice.EResultCodes.Ok)
                 {
                     CreateAndFillHInstructionPics(result);
                 }
@@ -966,7 +966,7 @@ namespace DalsaTor
             else
             {
                 // reaching here means hi icon pics exists in local DB and no need to download.
-                resultCode = PIDevice.EResultCodes.Success;
+                resultCode = PIDevice.EResultCodes.Ok;
             }
 
             return resultCode;

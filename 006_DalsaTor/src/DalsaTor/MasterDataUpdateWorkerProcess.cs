@@ -55,7 +55,7 @@ namespace DalsaTor
                 if (Application.pMasterDatabUpdateIsAvailable)
                 {
                     Application.pbIsDatabaseActualInserting = true;
-                    if (MasterData.UpdateMasterData(null, GUILayer.PIDevice.GetDeviceId(), CDriver.GetCurrentDriver().psReleaseNumber) == GUILayer.PIDevice.EResultCodes.Success)
+                    if (MasterData.UpdateMasterData(null, GUILayer.PIDevice.GetDeviceId(), CDriver.GetCurrentDriver().psReleaseNumber) == GUILayer.PIDevice.EResultCodes.Ok)
                         pbActualize = true;
                     Application.pbIsDatabaseActualInserting = false;
                 }

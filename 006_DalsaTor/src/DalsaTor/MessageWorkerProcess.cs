@@ -1,4 +1,3 @@
-using DalsaTor.ELMServer;
 using SQLite;
 using System.Xml;
 using System;
@@ -8,8 +7,8 @@ using DatabaseLib;
 using GUILayer;
 using DalsaTor.NonGUI;
 using Fennenix.Mobil.BaseLib;
+using ComLib.Db;
 using DalsaTor;
-using DalsaTor.gui;
 
 namespace DalsaTor
 {
@@ -41,7 +40,7 @@ namespace DalsaTor
 
         protected override bool SingleWorkLoop()
         {
-            PIDevice.EResultCodes eReturnCodeTmp = PIDevice.EResultCodes.genericError;
+            PIDevice.EResultCodes eReturnCodeTmp = PIDevice.EResultCodes.None;
             List<CToDo> aActiveToDos = null;
             // A failed query is treated as having nothing to send; the next pass tries again.
             try

@@ -32,7 +32,7 @@ namespace DalsaTor
                     case 1:
                         // found a barcode
                         string text = scanStatus.Barcode;
-                        string symbology = scanStatus.Symbology;
+                        var symbology = scanStatus.Symbology;
 
                         // fix line breaks to be html compliant
                         text = text.Replace("\n", "<br>");

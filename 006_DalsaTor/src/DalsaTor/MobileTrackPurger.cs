@@ -1,4 +1,3 @@
-using Android.AccessibilityServices;
 using Fennenix.Mobil.BaseLib;
 using GUILayer;
 using System;
@@ -6,12 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Threading;
-using static BaseLib.BaseLibEnumerations;
-using static BaseLib.CBaseLibInterface;
-using static DatabaseLib.CDriverScanData;
-using static DatabaseLib.CDriverScanData.CScanOrderHead;
-using static DatabaseLib.CEnumerations;
-using static DatabaseLib.CEnumerations.EGISDataLinkKind;
 
 namespace DalsaTor
 {
@@ -101,7 +94,7 @@ namespace DalsaTor
                 {
                     var imageName = file.AbsolutePath;
 
-                    using (CSQL.CCSQLLock sqls = CSQL.LockDb())
+                    using (CSQL.LockDb())
                     {
                         // Orders are matched by the full absolute path, so the stored signature
                         // path must be written in exactly that form.

@@ -32,7 +32,7 @@ namespace DalsaTor
                     else
                     {
                         Application.pOfflineStatusIcon.SetIconAndText("offline_i", "Network", "Offline");
-                        Application.eConnectionModus = PIDevice.EConnectionModus.OfflineError;
+                        Application.eConnectionModus = PIDevice.EConnectionModus.Offline;
                         pbActualize = true;
                     }
                 }
@@ -40,7 +40,7 @@ namespace DalsaTor
                 {
                     //offlineStatus aktualisieren
                     Application.pOfflineStatusIcon.SetIconAndText("offline_i", "Network", "Offline");
-                    Application.eConnectionModus = PIDevice.EConnectionModus.OfflineError;
+                    Application.eConnectionModus = PIDevice.EConnectionModus.Offline;
                     pbActualize = true;
                 }
 

@@ -453,7 +453,7 @@ namespace DalsaTor
             
 			lblTitle.pText 							= Order.psReference;
 
-			if(CConfig.pCurrent.peAppMode!=CConfig. EApplicationMode.Standard)
+			if(CConfig.pCurrent.peAppMode!=CConfig. EApplicationMode.Stueckgut)
 			{
 				PILabel lblCountry					= lvi.GetControl<PILabel> ( "lblCountry" );
 				PILabel lblLoadUnits				= lvi.GetControl<PILabel> ( "lblLoadUnits" );
@@ -1159,12 +1159,12 @@ namespace DalsaTor
 
 			// Only Ok or ReadOnly moves on to the signatory prompt; any other result just shows
 			// the missing-picture message and the order is not finished.
-			if ( result == frmShipmentSpecialPicture.EClosePreviewType.Ok || result == frmShipmentSpecialPicture.EClosePreviewType.ReadOnly  )
+			if ( result == frmShipmentSpecialPicture.EClosePreviewType.Save || result == frmShipmentSpecialPicture.EClosePreviewType.ReadOnly  )
 			{
 				List<object> _list				= new List<object> ();
 				_list.Add ( true );
 				headerForm.AlertBoxWithTextInputAndKeyboard ( "Unterzeichner", "Unterzeichner angeben",
-					PIAlertBoxWithTextInputAndKeyboard.EAlertBoxButtons.Ok | PIAlertBoxWithTextInputAndKeyboard.EAlertBoxButtons.Cancel, PIAlertBoxWithTextInput.EDialogIcons.Information, ( args ) =>
+					PIAlertBoxWithTextInput.EAlertBoxButtons.Ok | PIAlertBoxWithTextInput.EAlertBoxButtons.Cancel, PIAlertBoxWithTextInput.EDialogIcons.Information, ( args ) =>
 					{
 
 						if ( args.peButton == PIAlertBoxWithTextInput.EAlertBoxButtons.Ok )
@@ -1501,7 +1501,7 @@ namespace DalsaTor
 			Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Check for mandatory fields"));
 			StringBuilder sbMissing					= new StringBuilder ();
 			CMTSettings lSettings     				= order.pTransportOrder.pSetting;
-			CGeneralSettings GeneralSettings         = CDriver.GetCurrentDriver().pGeneralSettings;
+			CMTGeneralSettings GeneralSettings         = CDriver.GetCurrentDriver().pGeneralSettings;
 
 			if ( !order.pbSignatureBon )
 			{

@@ -380,7 +380,7 @@ namespace DalsaTor
 
             lblTitle.pText = Order.psReference;
 
-            if (CConfig.pCurrent.peAppMode != CConfig.EApplicationMode.Standard)
+            if (CConfig.pCurrent.peAppMode != CConfig.EApplicationMode.Stueckgut)
             {
                 var lblCountry = lvi.GetControl<PILabel>("lblCountry"); //CountryName
                 var lblLoadUnits = lvi.GetControl<PILabel>("lblLoadUnits");
@@ -1048,7 +1048,7 @@ namespace DalsaTor
         {
             FormWithHeader headerForm = (FormWithHeader)_listView.pForm;
             if (sf != null) { sf.Close(true); }
-            if (result == frmShipmentSpecialPicture.EClosePreviewType.Ok || result == frmShipmentSpecialPicture.EClosePreviewType.ReadOnly)
+            if (result == frmShipmentSpecialPicture.EClosePreviewType.Save || result == frmShipmentSpecialPicture.EClosePreviewType.ReadOnly)
             {
                 List<CPackageUnit> pxlPu = order.pxlPackageUnits;
                 List<CStatus> lxlStatus = new List<CStatus>();
@@ -1127,7 +1127,7 @@ namespace DalsaTor
             // Only Ok or ReadOnly from the photo preview counts as done. Any other result shows
             // the missing-picture notice, but the statuses already inserted by btnSpecial2_click
             // stay in the database.
-            if (result == frmShipmentSpecialPicture.EClosePreviewType.Ok || result == frmShipmentSpecialPicture.EClosePreviewType.ReadOnly)
+            if (result == frmShipmentSpecialPicture.EClosePreviewType.Save || result == frmShipmentSpecialPicture.EClosePreviewType.ReadOnly)
             {
                 List<object> dropDownValue = new List<object>();
                 dropDownValue.Add(true);
@@ -1572,7 +1572,7 @@ namespace DalsaTor
             StringBuilder sb = new StringBuilder();
 
             CMTSettings mtsettings = order.pTransportOrder.pSetting;
-            CGeneralSettings checkSettings = CDriver.GetCurrentDriver().pGeneralSettings;
+            CMTGeneralSettings checkSettings = CDriver.GetCurrentDriver().pGeneralSettings;
 
             // Signature and signatory are only demanded when there is no paper signature. A last
             // status of "-1" or "0" counts as no shipment status.

@@ -605,7 +605,7 @@ namespace DalsaTor
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Check for mandatory fields"));
             StringBuilder missingFields = new StringBuilder();
             CMTSettings Setting = order.pTransportOrder.pSetting;
-            CDriverSettings DriverSettings = CDriver.GetCurrentDriver().pGeneralSettings;
+            CMTGeneralSettings DriverSettings = CDriver.GetCurrentDriver().pGeneralSettings;
 
             // A paper signature waives both the captured signature and the signatory name.
             if (!order.pbSignatureBon)

@@ -796,7 +796,7 @@ namespace DalsaTor
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Check for mandatory fields"));
             StringBuilder errorString = new StringBuilder();
             CMTSettings cSetting = order.pTransportOrder.pSetting;
-            CDriver.CGeneralSettings settings = CDriver.GetCurrentDriver().pGeneralSettings;
+            CMTGeneralSettings settings = CDriver.GetCurrentDriver().pGeneralSettings;
 
             // Signatures are not required when the signature is given on paper.
             if (!order.pbSignatureBon)

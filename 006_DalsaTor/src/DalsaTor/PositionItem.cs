@@ -8,7 +8,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using GUILayer;
-using MandantBusinessObject;
 using DatabaseLib;
 using Android.Util;
 using Fennenix.Mobil.BaseLib;

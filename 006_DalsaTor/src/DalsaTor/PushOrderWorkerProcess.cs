@@ -1294,7 +1294,7 @@ namespace DalsaTor
 			Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Get MTC Signers from service"));
 			String resultXML = PIDevice.GetSignersForTransportOrder(tOrder.pi4ServerOId);
 			var result = PIDevice.GetReturnCode(resultXML);
-			if (result == PIDevice.EResultCodes.Success)
+			if (result == PIDevice.EResultCodes.Ok)
 			{
 				FillSigners(resultXML);
 			}

@@ -7,7 +7,6 @@ namespace DalsaTor
 
 	using Fennenix.Mobil.BaseLib;
 	using DatabaseLib;
-	using GUILayer.PILayoutListForOrder;
 
 	using SQLite;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using System.IO;
-using System.Windows.Forms;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -18,14 +17,9 @@ using GUILayer;
 using DatabaseLib;
 using Fennenix.Mobil.BaseLib;
 using System.Threading;
-using DalsaTor.Properties;
-using Com.Google.Zxing.Client.Android;
-using Com.Google.Zxing;
-using Com.Google.Zxing.Common;
 using System.Text.RegularExpressions;
 
 using GARRALIABarcodeReader;
-using Com.Google.Zxing.Datamatrix;
 
 namespace DalsaTor {
   public class UnloadingScanCameraListener : Java.Lang.Object, Android.Hardware.Camera.IPreviewCallback {

@@ -11,7 +11,6 @@ using System.Security.Cryptography;
 using System.Linq.Expressions;
 using Fennenix.Mobil.BaseLib;
 using DatabaseLib;
-using Java.Util.Concurrent;
 using System.Xml.Serialization;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
@@ -38,7 +37,7 @@ namespace DalsaTor
                 GUILayer.PIDevice.EResultCodes pe4IsAvaiable = GUILayer.PIDevice.IsUpdateAvailable(PIApp.pVersionNumber);
                 if (!Application.pbUpdateIsRunning)
                 {
-                    if (pe4IsAvaiable == PIDevice.EResultCodes.UpdateAvailable)
+                    if (pe4IsAvaiable == PIDevice.EResultCodes.Ok)
                     {
                         Application.pbUpdateIsRunning = true;
                         

@@ -16,7 +16,6 @@ using GUILayer;
 using DatabaseLib;
 using Fennenix.Mobil.BaseLib;
 using BaseLib;
-using static BaseLib.MessageResources;
 using ComLib;
 
 namespace DalsaTor {

@@ -13,7 +13,6 @@ using ThreadInterface;
 using Android.Runtime;
 using Android.App;
 using Android.Media;
-using Android.Bluetooth;
 using Android.Widget;
 using Android.OS;
 using ZXing.Mobile;

@@ -4,8 +4,7 @@ using System.Linq;
 using System.Threading;
 using DatabaseLib;
 using GUILayer;
-using PlugIn;
-using Extensions = DalsaTor.NonGUI.Extensions;
+using ThreadInterface;
 using Fennenix.Mobil.BaseLib;
 using DalsaTor.NonGUI;
 

@@ -10,7 +10,6 @@ using Android.App;
 using Android.OS;
 using GUILayer;
 using Fennenix.Mobil.BaseLib;
-using MobileTrackWorkerThreads;
 using ThreadInterface;
 using System.Xml;
 using Android.Util;

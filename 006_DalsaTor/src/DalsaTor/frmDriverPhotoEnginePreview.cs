@@ -12,7 +12,6 @@ using Android.Media;
 using Android.Graphics;
 using System.Drawing;
 using Android.Views;
-using Java.Util.Regex;
 using System.Threading;
 using Fennenix.Mobil.BaseLib;
 

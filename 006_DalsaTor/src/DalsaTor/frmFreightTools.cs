@@ -32,7 +32,7 @@ namespace DalsaTor
         /// </summary>
         public override int aFormTag
         {
-            get { return (int)EFrmTag.freightTools; }
+            get { return (int)EFormTag.FreightTools; }
         }
         public List<PackageItemValues> lsPackageItemValues;
         #endregion

@@ -28,7 +28,7 @@ namespace DalsaTor
         /// </summary>
         public override int aFormTag
         {
-            get { return (int)EFrmTag.handlingInstructions; }
+            get { return (int)EFormTag.HandlingInstructions; }
         }
 
 

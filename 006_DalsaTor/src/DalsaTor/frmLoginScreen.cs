@@ -356,7 +356,7 @@ namespace DalsaTor
                 if (frmCLBarcode != null)
                 {
                     Logging.AddMessage(new LogMessage(Logging.LogLevel.Trace, "Barcode reader ui closed"));
-                    frmCLBarcode.Close(useAnimation: true);
+                    frmCLBarcode.Close(true);
 
                     if (barcodes.Count > 0)
                     {
@@ -384,7 +384,7 @@ namespace DalsaTor
                     if (frmBarFocus != null)
                     {
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Trace, "Barcode reader ui closed"));
-                        frmBarFocus.Close(useAnimation: true);
+                        frmBarFocus.Close(true);
                     }
                     if (barcodes.Count > 0)
                     {
@@ -407,7 +407,7 @@ namespace DalsaTor
                     if (frmBar != null)
                     {
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Trace, "Barcode reader ui closed"));
-                        frmBar.Close(useAnimation: true);
+                        frmBar.Close(true);
                     }
 
                     if (barcodes.Count > 0)
@@ -473,7 +473,7 @@ namespace DalsaTor
                         else
                             txtDriverId.pText = "";
 
-                        dolphinBarcode.Close(useAnimation: true);
+                        dolphinBarcode.Close(true);
                     };
                     dolphinBarcode.Show();
                 }
@@ -654,7 +654,7 @@ namespace DalsaTor
                         {
                             CSQL.pDBLocked.Update(mDriver);
                         }
-                        PIDevice.EResultCodes resultCode = PIDevice.EResultCodes.CODE_UNSET;
+                        PIDevice.EResultCodes resultCode = PIDevice.EResultCodes.None;
 
                         // Keys are percent values of the progress bar, and the text is shown once
                         // the counter reaches that key. The loop below runs its work at exactly
@@ -708,7 +708,7 @@ namespace DalsaTor
                                         // then configuration. Each step uses the driver's release
                                         // number stored in mDriver.
                                         resultCode = MasterData.FillMasterData(this, mDriver.psIMEI, mDriver.psReleaseNumber);
-                                        if (resultCode != EResultCodes.CODE_SUCCESSKEY)
+                                        if (resultCode != EResultCodes.Ok)
                                         {
                                             Logging.AddMessage(new LogMessage(Logging.LogLevel.Warn, GetRes("ResultCode_" + resultCode.ToString())));
                                             StandardAlertBox(GetRes("ResultCodeErrorLabel"), GetRes("ResultCode_" + resultCode.ToString()));
@@ -724,7 +724,7 @@ namespace DalsaTor
                                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Trace, "Get HandlingInstructions"));
 
                                         resultCode = MasterData.FillHandlingInstructions(mDriver.psReleaseNumber);
-                                        if (resultCode != EResultCodes.CODE_SUCCESSKEY)
+                                        if (resultCode != EResultCodes.Ok)
                                         {
                                             Logging.AddMessage(new LogMessage(Logging.LogLevel.Warn, GetRes("ResultCode_" + resultCode.ToString())));
                                             StandardAlertBox(GetRes("ResultCodeErrorLabel"), GetRes("ResultCode_" + resultCode.ToString()));
@@ -733,7 +733,7 @@ namespace DalsaTor
                                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Trace, "Get HandlingInstructionsPics"));
 
                                         resultCode = MasterData.FillHandlingInstructionsPics();
-                                        if (resultCode != EResultCodes.CODE_SUCCESSKEY)
+                                        if (resultCode != EResultCodes.Ok)
                                         {
                                             Logging.AddMessage(new LogMessage(Logging.LogLevel.Warn, GetRes("ResultCode_" + resultCode.ToString())));
                                             StandardAlertBox(GetRes("ResultCodeErrorLabel"), GetRes("ResultCode_" + resultCode.ToString()));
@@ -750,7 +750,7 @@ namespace DalsaTor
                                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Trace, "Get storage means"));
 
                                         resultCode = MasterData.FillStorageMeans(mDriver.psReleaseNumber);
-                                        if (resultCode != EResultCodes.CODE_SUCCESSKEY)
+                                        if (resultCode != EResultCodes.Ok)
                                         {
                                             Logging.AddMessage(new LogMessage(Logging.LogLevel.Warn, GetRes("ResultCode_" + resultCode.ToString())));
                                             StandardAlertBox(GetRes("ResultCodeErrorLabel"), GetRes("ResultCode_" + resultCode.ToString()));
@@ -820,7 +820,7 @@ namespace DalsaTor
                         Boolean isSuccess = false;
                         Boolean updateStatus = true;
                         
-                        PIDevice.EResultCodes resultCode = PIDevice.EResultCodes.CODE_UNSET;
+                        PIDevice.EResultCodes resultCode = PIDevice.EResultCodes.None;
                         SortedDictionary<int, String> dicMilestone = new SortedDictionary<Int32, String>();
                         dicMilestone.Add(0, "");
                         dicMilestone.Add(1, GetRes("StartLogin"));
@@ -871,11 +871,11 @@ namespace DalsaTor
                                             errorCode = PIDevice.IsDriverRelNoValid(txtDriverId.pText);
                                         }
                                         // The text returned by the server is mapped to a result
-                                        // code. Anything but CODE_SUCCESSKEY shows an alert.
+                                        // code. Anything but Ok shows an alert.
                                         // Pressing OK sets errorLogin, and the next pass at step 6
                                         // then leaves the loop.
                                         EResultCodes resCode = GetReturnCode(errorCode);
-                                        if (resCode != EResultCodes.CODE_SUCCESSKEY)
+                                        if (resCode != EResultCodes.Ok)
                                         {
                                             Logging.AddMessage(new LogMessage(Logging.LogLevel.Warn, GetRes("ResultCode_" + resCode.ToString())));
                                             RunOnUiThread(() =>
@@ -962,10 +962,10 @@ namespace DalsaTor
 
                                         String resp = PIDevice.IsDriverAllowDyAssign();
                                         resultCode = GetReturnCode(resp);
-                                        // Only CODE_DYNASSIGNALLOW turns dynamic assignment on.
+                                        // Only DriverIsDynAssign turns dynamic assignment on.
                                         // Every other answer stores false. InitForm reads this
                                         // flag to hide the auto-login checkbox.
-                                        if (resultCode == EResultCodes.CODE_DYNASSIGNALLOW)
+                                        if (resultCode == EResultCodes.DriverIsDynAssign)
                                         {
                                             driver.pbIsAllowDynAssign = true;
                                         }
@@ -998,7 +998,7 @@ namespace DalsaTor
                                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Trace, "Init master data"));
 
                                         resultCode = MasterData.FillMasterData(this, driver.psIMEI, driver.psReleaseNumber);
-                                        if (resultCode != EResultCodes.CODE_SUCCESSKEY)
+                                        if (resultCode != EResultCodes.Ok)
                                         {
                                             Logging.AddMessage(new LogMessage(Logging.LogLevel.Warn, GetRes("ResultCode_" + resultCode.ToString())));
                                             StandardAlertBox(GetRes("ResultCodeErrorLabel"), GetRes("ResultCode_" + resultCode.ToString()));
@@ -1018,7 +1018,7 @@ namespace DalsaTor
                                     // Unlike steps 20, 30 and 50, this step does not check driver
                                     // for null before reading its release number.
                                     resultCode = MasterData.FillHandlingInstructions(driver.psReleaseNumber);
-                                    if (resultCode != EResultCodes.CODE_SUCCESSKEY)
+                                    if (resultCode != EResultCodes.Ok)
                                     {
                                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Warn, GetRes("ResultCode_" + resultCode.ToString())));
                                         StandardAlertBox(GetRes("ResultCodeErrorLabel"), GetRes("ResultCode_" + resultCode.ToString()));
@@ -1027,7 +1027,7 @@ namespace DalsaTor
                                     Logging.AddMessage(new LogMessage(Logging.LogLevel.Trace, "Get HandlingInstructionsPics"));
 
                                     resultCode = MasterData.FillHandlingInstructionsPics();
-                                    if (resultCode != EResultCodes.CODE_SUCCESSKEY)
+                                    if (resultCode != EResultCodes.Ok)
                                     {
                                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Warn, GetRes("ResultCode_" + resultCode.ToString())));
                                         StandardAlertBox(GetRes("ResultCodeErrorLabel"), GetRes("ResultCode_" + resultCode.ToString()));
@@ -1044,7 +1044,7 @@ namespace DalsaTor
                                     Logging.AddMessage(new LogMessage(Logging.LogLevel.Trace, "Get storage means"));
 
                                     resultCode = MasterData.FillStorageMeans(driver.psReleaseNumber);
-                                    if (resultCode != EResultCodes.CODE_SUCCESSKEY)
+                                    if (resultCode != EResultCodes.Ok)
                                     {
                                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Warn, GetRes("ResultCode_" + resultCode.ToString())));
                                         StandardAlertBox(GetRes("ResultCodeErrorLabel"), GetRes("ResultCode_" + resultCode.ToString()));

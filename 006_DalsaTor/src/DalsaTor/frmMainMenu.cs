@@ -3,10 +3,8 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Util;
 using Android.Widget;
-using BarcodeAPI_V1_1_4;
 using DatabaseLib;
 using GUILayer;
-using MetricBarcodeLib;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,7 +14,6 @@ using System.Threading;
 using Android.Widget;
 using Android.Locations;
 using DalsaTor.NonGUI;
-using ZXing.Net.Mobile.Android;
 using System.Text;
 
 namespace DalsaTor
@@ -232,7 +229,7 @@ namespace DalsaTor
                 int count = 0;
 
                 using (CSQL.LockDb())
-                    count = CSQL.pDBLocked.Table<CMessage>().Where(m => (int)m.peMessageBadgeState == (int)CMessage.EMessageBadgeState.New).Count();
+                    count = CSQL.pDBLocked.Table<CMessage>().Where(m => (int)m.peMessageBadgeState == (int)EMessageBadgeState.New).Count();
 
                 if (count > 0)
                 {
@@ -253,7 +250,7 @@ namespace DalsaTor
 
                         List<CMessage> messages = null;
                         using (CSQL.LockDb())
-                            messages = new List<CMessage>(CSQL.pDBLocked.Table<CMessage>().Where(m => (int)m.peMessageBadgeState == (int)CMessage.EMessageBadgeState.New));
+                            messages = new List<CMessage>(CSQL.pDBLocked.Table<CMessage>().Where(m => (int)m.peMessageBadgeState == (int)EMessageBadgeState.New));
                         foreach (CMessage m in messages)
                         {
                             PIDevice.TextReadLoud("Nachricht " + i + " " + m.pxtCreationDate.ToString(res.GetStringResource("Message_DateFormat")) + " " + m.psMsgText + " " + m.psMsgTextExtra);
@@ -426,7 +423,7 @@ namespace DalsaTor
             frmBarcode.m_pxlBarcodes.Clear();
 
             using (CSQL.LockDb())
-                pxlOrders = new List<COrder>(CSQL.pDBLocked.Table<COrder>().Where(o => (int)o.peRecordState != (int)CBaseDataObject.ERecordState.Completed));
+                pxlOrders = new List<COrder>(CSQL.pDBLocked.Table<COrder>().Where(o => (int)o.peRecordState != (int)COrder.ERecordState.Done));
 
             bar.pxlOrders = pxlOrders;
             bar.Show(false);      

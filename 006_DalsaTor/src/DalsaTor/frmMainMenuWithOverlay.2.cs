@@ -315,7 +315,7 @@ namespace DalsaTor
 			// The flag is reset first, so a failed or negative update check leaves it false
 			// instead of keeping an earlier true.
 			SetUpdateFlag(false);
-			if (PIDevice.IsUpdateAvailable(PIApp.pVersionNumber) == PIDevice.EResultCodes.eOK)
+			if (PIDevice.IsUpdateAvailable(PIApp.pVersionNumber) == PIDevice.EResultCodes.Ok)
 			{
 				SetUpdateFlag(true);
 			}

@@ -19,41 +19,25 @@ using Android.Views.Animations;
 using Android.Webkit;
 using Android.Media;
 using Android.Graphics.Drawables;
-using Android.AccessibilityServices;
 using Android.Speech.Tts;
 using Java.Util;
 
 using Fennenix.Mobil;
 using Fennenix.Mobil.BaseLib;
-using Fennenix.Mobil.elLib.Driver;
-using DropboxLib;
 using DatabaseLib;
 
 using Java.Lang;
-using Java.Text;
 
 using GUILayer;
 
-using DalsaTor.threads;
 
-using MasterDataUpdateWorkerProcess;
-using OrderDataUpdateWorkerProcess;
 
 using ThreadInterface;
-using OpenUpdateWorkerProcess;
-using TimeFreezeWorkerProcess;
-using OpenEndWorkerProcess;
-using LoadingDataUpdateWorkerProcess;
 
 
-using AccessLib;
-using mainmenu;
-using driveactivities;
-using BookingMenu;
 using System.Threading;
 using Firebase.Iid;
 using Android;
-using Android.Support.V7.App;
 
 #endregion
 
@@ -132,7 +116,7 @@ namespace DalsaTor
                             c++;
                         }
                         if (m_pTextToSpeech == null)
-                            m_pTextToSpeech = pLastCreatedForm.m_TextToSpeech;
+                            m_pTextToSpeech = RenleVik.pLastCreatedForm.m_TextToSpeech;
                         StartReading(readOutText, ct);
                         // Persists the Read state after reading has been started, so a later push
                         // does not announce the same orders again.
@@ -167,7 +151,7 @@ namespace DalsaTor
                 var msgTextBox = GetControl<PITextBox>("messagesBadgeText");
                 int msgCount = 0;
                 using (CSQL.LockDb())
-                    msgCount = CSQL.pDBLocked.Table<CMessage>().Where(m => (int)m.peMessageBadgeState == (int)CMessage.EMessageBadgeState.New).Count();
+                    msgCount = CSQL.pDBLocked.Table<CMessage>().Where(m => (int)m.peMessageBadgeState == (int)EMessageBadgeState.New).Count();
                 if (msgCount > 0)
                 {
                     msgImage.pbVisible = true;
@@ -183,7 +167,7 @@ namespace DalsaTor
                         int c = 1;
                         List<CMessage> msgAny;
                         using (CSQL.LockDb())
-                            msgAny = CSQL.pDBLocked.Table<CMessage>().Where(m => (int)m.peMessageBadgeState == (int)CMessage.EMessageBadgeState.New).ToList();
+                            msgAny = CSQL.pDBLocked.Table<CMessage>().Where(m => (int)m.peMessageBadgeState == (int)EMessageBadgeState.New).ToList();
                         foreach (CMessage msg in msgAny)
                         {
                             // Each message is spoken with its number, its creation date in the
@@ -352,7 +336,7 @@ namespace DalsaTor
                             // Falls back to the speech engine of the most recently created form
                             // when this form has none of its own.
                             if (m_pTextToSpeech == null)
-                                m_pTextToSpeech = pLastCreatedForm.m_TextToSpeech;
+                                m_pTextToSpeech = RenleVik.pLastCreatedForm.m_TextToSpeech;
                             StartReading(readOutText, ct);
                             using (CSQL.LockDb())
                                 CSQL.pDBLocked.UpdateAll(orderAny1, true);
@@ -374,7 +358,7 @@ namespace DalsaTor
             }
         }
 
-        private void pMasterDataUpdateWorkerThread_pOnDataImported(object arg1, MasterDataUpdateDataEventArgs arg2)
+        private void pMasterDataUpdateWorkerThread_pOnDataImported(object arg1, MasterDataUpdateWorkerProcess.MasterDataUpdateDataEventArgs arg2)
         {
             bool updateStatus = true;
             // The worker thread polls the shared progress bar every 200 ms and advances it by 2

@@ -4,18 +4,15 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.Content;
-using Android.Support.V4.App;
 using Android.Runtime;
-using Android.Support.V4.Widget;
 using Android.Util;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
 using Android.OS;
-using DalsaTor.GUILayer;
 using DatabaseLib;
 using Fennenix.Mobil.BaseLib;
-using Fennenix.Mobil.ThreadInterface;
+using GUILayer;
 
 
 namespace DalsaTor
@@ -61,11 +58,11 @@ namespace DalsaTor
                     {
                         if (sCheckToursInLoadingState.All(o => o.peTransportOrderStatus == CTransportOrder.ETransportOrderStatus.New))
                         {
-                            StandardAlertBox("", GetRes("NoLoadingScan"), PIAlertBox.EAlertBoxButtons.eabOKCancel, DalsaTor.GUILayer.PIAlertBox.EDialogIcons.edsigInformation,
+                            StandardAlertBox("", GetRes("NoLoadingScan"), PIAlertBox.EAlertBoxButtons.eabOKCancel, PIAlertBox.EDialogIcons.edsigInformation,
                                 new Action<AlertBoxEventArgs>((args) =>
                                 {
-                                    if (args.peButton == DalsaTor.GUILayer.PIAlertBox.EAlertBoxButtons.eabOKCancel)
-                                        DalsaTor.GUILayer.PIAlertBox.Close();
+                                    if (args.peButton == PIAlertBox.EAlertBoxButtons.eabOKCancel)
+                                        PIAlertBox.Close();
                                 }));
                             return;
                         }
@@ -99,11 +96,11 @@ namespace DalsaTor
                     }
 
                     // No tour in either state, so there is nothing to scan against.
-                    StandardAlertBox("", GetRes("NoLoadingDataAvailable"), PIAlertBox.EAlertBoxButtons.eabOKCancel, DalsaTor.GUILayer.PIAlertBox.EDialogIcons.edsigInformation,
+                    StandardAlertBox("", GetRes("NoLoadingDataAvailable"), PIAlertBox.EAlertBoxButtons.eabOKCancel, PIAlertBox.EDialogIcons.edsigInformation,
                             new Action<AlertBoxEventArgs>((args) =>
                             {
-                                if (args.peButton == DalsaTor.GUILayer.PIAlertBox.EAlertBoxButtons.eabOKCancel)
-                                    DalsaTor.GUILayer.PIAlertBox.Close();
+                                if (args.peButton == PIAlertBox.EAlertBoxButtons.eabOKCancel)
+                                    PIAlertBox.Close();
                             }));
                     return;
                 }
@@ -158,6 +155,7 @@ namespace DalsaTor
                 {
 
 
+#if OTHER_VERSION // the Velrorex upload of another version of the app (EuroConnect, GetLocationEl500, ClsVelrorexScanPackage, modell, CRes): not part of this app, kept out of the build
                     try
                     {
                         // Without a GPS fix the XML carries 0, 0, 0 as position. The package below
@@ -203,7 +201,7 @@ namespace DalsaTor
 
                             // Pressing OK closes the progress box and refreshes through
                             // DataVelrorexFinish; other buttons only close the alert.
-                            StandardAlertBox(GetRes(CRes.strHeadlineError), GetRes(CRes.strArchiv30), PIAlertBox.EAlertBoxButtons.eabOK, DalsaTor.GUILayer.PIAlertBox.EDialogIcons.edsigError,
+                            StandardAlertBox(GetRes(CRes.strHeadlineError), GetRes(CRes.strArchiv30), PIAlertBox.EAlertBoxButtons.eabOK, PIAlertBox.EDialogIcons.edsigError,
                                         new Action<AlertBoxEventArgs>((args) =>
                                         {
                                             if (args.peButton == PIAlertBox.EAlertBoxButtons.eabOK)
@@ -216,12 +214,14 @@ namespace DalsaTor
 
                         }
                     }
+#endif
                 })));
 
             }
 
         }
 
+#if OTHER_VERSION // only the upload above calls it; UpdateVelrorex is of another version too
         /// <summary>
         /// The progress box must be closed before the refresh, because it stays open after an error
         /// in the upload thread.
@@ -231,6 +231,7 @@ namespace DalsaTor
             PIProgressBox.Close();
             UpdateVelrorex();
         }
+#endif
 
 
         /// <summary>
@@ -384,11 +385,11 @@ namespace DalsaTor
                     {
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.lvNotice, "Barcode reader closing, because no open shipments to scan available!"));
 
-                        StandardAlertBox("", GetRes("NoLoadingScan"), PIAlertBox.EAlertBoxButtons.eabOKCancel, DalsaTor.GUILayer.PIAlertBox.EDialogIcons.edsigInformation,
+                        StandardAlertBox("", GetRes("NoLoadingScan"), PIAlertBox.EAlertBoxButtons.eabOKCancel, PIAlertBox.EDialogIcons.edsigInformation,
                                 new Action<AlertBoxEventArgs>((args) =>
                                 {
-                                    if (args.peButton == DalsaTor.GUILayer.PIAlertBox.EAlertBoxButtons.eabOKCancel)
-                                        DalsaTor.GUILayer.PIAlertBox.Close();
+                                    if (args.peButton == PIAlertBox.EAlertBoxButtons.eabOKCancel)
+                                        PIAlertBox.Close();
                                 }));
 
                         return;

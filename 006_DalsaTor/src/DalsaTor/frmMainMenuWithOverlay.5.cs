@@ -15,11 +15,7 @@ using Fennenix.Mobil.BaseLib;
 using GUILayer;
 using Android.Util;
 using System.Linq;
-using DolphinLib;
-using BarcodeAPI_V1_1_4;
 using BaseLib;
-using TeamViewerBindingLibrary;
-using AndroidGUILayer;
 using Android.Content.Res;
 using System.Xml.Linq;
 
@@ -78,7 +74,7 @@ namespace DalsaTor
                         // The order list is reloaded on every call so that the scanner sees orders
                         // imported since the last scan. Orders in the Deleted record state are
                         // excluded.
-                        pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != (int)EState.Deleted).ToList();
+                        pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != COrder.ERecordState.Deleted).ToList();
                     }
                     this.barZXing.pxlOrders = pxlOrders;
 
@@ -109,7 +105,7 @@ namespace DalsaTor
                         this.barFocus.pbCheckOrders = true;
                         using (CSQL.LockDb())
                         {
-                            pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != (int)EState.Deleted).ToList();
+                            pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != COrder.ERecordState.Deleted).ToList();
                         }
                         this.barFocus.pbCheckOrders = true;
                         this.barFocus.isStartScan = false;
@@ -139,7 +135,7 @@ namespace DalsaTor
                     this.bar.pbCheckOrders = true;
                     using (CSQL.LockDb())
                     {
-                        pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != (int)EState.Deleted).ToList();
+                        pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != COrder.ERecordState.Deleted).ToList();
                     }
                     // frmBarcode keeps its already-scanned list and barcode list in static fields,
                     // so they outlive each form instance. They are cleared here so a new session
@@ -188,7 +184,7 @@ namespace DalsaTor
                     this.barFocus.pbCheckOrders = true;
                     using (CSQL.LockDb())
                     {
-                        pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != (int)EState.Deleted).ToList();
+                        pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != COrder.ERecordState.Deleted).ToList();
                     }
                     this.barFocus.pbCheckOrders = true;
                     this.barFocus.isStartScan = false;
@@ -218,7 +214,7 @@ namespace DalsaTor
                 this.bar.pbCheckOrders = true;
                 using (CSQL.LockDb())
                 {
-                    pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != (int)EState.Deleted).ToList();
+                    pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != COrder.ERecordState.Deleted).ToList();
                 }
                 this.bar.pbCheckOrders = true;
                 this.bar.isStartScan = false;
@@ -398,7 +394,7 @@ namespace DalsaTor
             {
                 using (CSQL.LockDb())
                 {
-                    pxlOrder = CSQL.pDBLocked.Table<COrder>().Where(o => (int)o.peOrderBadgeState == (int)COrder.EOrderBadgeState.Cancelled && (int)o.peRecordState != (int)EState.Deleted).ToList();
+                    pxlOrder = CSQL.pDBLocked.Table<COrder>().Where(o => (int)o.peOrderBadgeState == (int)COrder.EOrderBadgeState.Cancelled && (int)o.peRecordState != (int)COrder.ERecordState.Deleted).ToList();
                 }
             }
             else

@@ -12,36 +12,23 @@ using Android.Content;
 using Android.Graphics;
 using Android.Views.Animations;
 using Android.Speech.Tts;
-using Android.Support.V4.Content;
-using Android.Support.V4.Graphics.Drawable;
 
 using GUILayer;
-using AssetManager = GARRALIABarcodeReader.AssetManager;
 using SQLite;
 using Android.Provider;
 using Android.Media;
 using PowerManager = Android.OS.PowerManager;
-using com.teamviewer.sdk;
-using Com.Fenneto.Sdk.Login;
 
 using Fennenix.Mobil.BaseLib;
 
 using DalsaTor.NonGUI;
-using DalsaTor.GUI;
-using DalsaTor.V4;
 
 using DatabaseLib;
 
-using QuickMetriklib;
 
-using TeamViewerLib;
 using ComLib;
 using FirebaseLib;
-using Android.Support.V4.Fragment.App;
-using Com.Google.Firebase.Iid;
 using Android.Runtime;
-using CompileTimeConfig = ComLib.Config.CompileTimeConfig;
-using BarcodeAPI_V1_1_4;
 using GARRALIABarcodeReader;
 
 namespace DalsaTor {

@@ -5,6 +5,7 @@ using GUILayer;
 using DatabaseLib;
 using Android.Widget;
 using Fennenix.Mobil.BaseLib;
+using ComLib.Db;
 using Android.Content;
 using SQLite;
 using Android.Speech.Tts;
@@ -29,7 +30,7 @@ namespace DalsaTor
     TextToSpeech.IOnUtteranceCompletedListener,
     MediaPlayer.IOnCompletionListener
     {
-        public delegate void ActivityResultHandler(object sender, ActivityResultEventArgs e);
+        public delegate void ActivityResultHandler(int iRequestCode, Android.App.Result eResultCode, Intent data);
         public event ActivityResultHandler ActivityResult;
 
         public List<COrder> pxlOrders { get; set; }
@@ -112,7 +113,7 @@ namespace DalsaTor
             PIDevice.StopLocator();
             // The interval is read as a string and parsed. The default "60000" is one minute in
             // milliseconds.
-            String s = PIDevice.GetPreference("PREF_GPS_LOGGING_INTERVAL", "int", "60000");
+            String s = (String)PIDevice.GetPreference("PREF_GPS_LOGGING_INTERVAL", "int", "60000");
             PIDevice.StartLocator(
                 Android.Locations.Accuracy.Fine,
                 Android.Locations.Power.High,
@@ -545,7 +546,7 @@ namespace DalsaTor
                 toDo.pi4Type = 791;
                 toDo.psMTCIds = "" + tpItem.Value.pi4ServerOId;
                 toDo.psAdditionalInfo = GetUnloadingString(xlOrders.Where(o => o.pi4OTransportOrderId == tpItem.Key).ToList());
-                toDo.eMessageType = CToDo.EMessageType.TransportOrder_CloseUnloading;
+                toDo.eMessageType = CToDo.EMessageType.UnloadingScanIndirect;
                 toDo.pi4Status = 1;
                 using (CSQL.LockDb())
                 {

@@ -7,6 +7,7 @@ using Android.Widget;
 using BaseLib;
 using Fennenix.Mobil.BaseLib;
 using DatabaseLib;
+using DalsaTor.NonGUI;
 using GUILayer;
 using SQLite;
 
@@ -287,7 +288,7 @@ namespace DalsaTor
                 case 2:
                     using (CSQL.LockDb())
                     {
-                        m_xlMessages = CSQL.pDBLocked.Table<CMessage>().Where(o => o.peMessageType == EMessageType.Internal).ToList();
+                        m_xlMessages = CSQL.pDBLocked.Table<CMessage>().Where(o => o.peMessageType == EMessageType.Incomming).ToList();
                     }
                     break;
                 case 1:

@@ -9,7 +9,6 @@ using GUILayer;
 using ThreadInterface;
 using DatabaseLib;
 using System.Drawing;
-using DolphinService;
 
 namespace DalsaTor
 {
@@ -19,7 +18,7 @@ namespace DalsaTor
         protected bool connected;
         protected ScanManager scanManager;
         protected ScanManager.Scanner scanner;
-        protected Dictionary<int, ScannerInfo> posToScannerInfo = new Dictionary<int, ScannerInfo>();
+        protected Dictionary<int, IScannerInfo> posToScannerInfo = new Dictionary<int, IScannerInfo>();
 
         private PIButton buttonClick;
         private PIButton buttonStart;

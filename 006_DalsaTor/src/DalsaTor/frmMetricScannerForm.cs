@@ -61,7 +61,7 @@ namespace DalsaTor
             return scanner.ScannerInfo;
         }
 
-        protected Dictionary<int, ScannerInfo> posToScannerInfo = new Dictionary<int, ScannerInfo>();
+        protected Dictionary<int, IScannerInfo> posToScannerInfo = new Dictionary<int, IScannerInfo>();
 
         override public int FormTag
         {

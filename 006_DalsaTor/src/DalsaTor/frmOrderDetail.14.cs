@@ -1,7 +1,6 @@
 using GUILayer;
 using Android.Graphics;
 using DatabaseLib;
-using PlugIn;
 using Fennenix.Mobil.BaseLib;
 using DalsaTor.NonGUI;
 using ThreadInterface;

@@ -8,7 +8,6 @@ using Android.Graphics;
 using Android.OS;
 using Android.Provider;
 using Android.Text;
-using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
 
@@ -49,7 +48,7 @@ namespace DalsaTor
                 // Get current order type
                 using (CSQL.LockDb())
                 {
-                    lRules = pxlOrder.LastOrDefault().peOrderType == COrder.EOrderType.Pickup ? CSQL.pDBLocked.Table<CStatusCodeRule>().Where(Code => Code.peEType == CStatusCodeRule.ECode.PickUp).ToList() : CSQL.pDBLocked.Table<CStatusCodeRule>().Where(Code => Code.peEType == CStatusCodeRule.ECode.Delivery || Code.peEType == CStatusCodeRule.ECode.Intermediate).ToList();
+                    lRules = pxlOrder.LastOrDefault().peOrderType == COrder.EOrderType.Pickup ? CSQL.pDBLocked.Table<CStatusCodeRule>().Where(Code => Code.peEType == CStatusCodeRule.EType.Pickup).ToList() : CSQL.pDBLocked.Table<CStatusCodeRule>().Where(Code => Code.peEType == CStatusCodeRule.EType.Shipment || Code.peEType == CStatusCodeRule.EType.Both).ToList();
                     lTypeStatmentKey = pxlOrder.LastOrDefault().peOrderType == COrder.EOrderType.Pickup ? "pick" : "ship";
                 }
 

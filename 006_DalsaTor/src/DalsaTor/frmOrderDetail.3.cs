@@ -8,41 +8,15 @@ using DatabaseLib;
 using DalsaTor;
 using Fennenix.Mobil.BaseLib;
 using GUILayer;
-using GARRALIABarcodeBinding;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Graphics;
-using Fennenix.Mobil.GEOTrackingModule;
 
 namespace DalsaTor
 {
     public partial class frmOrderDetail : FormWithHeader
     {
-        #region private variables
-        long mLastClickTime = 0;
-        /// <summary>
-        /// Make sure the activity is launched only once.
-        /// Don't open the same Barcode form a second time just because we clicked very quickly 2 times.
-        /// </summary>
-        public Boolean isLaunched = false;
-        private CConfigPreference pref;
-        private frmBarcode bar;
-        private frmCipherLabBarcode clBar;
-        private frmBarcodeFocus barFocus;
-        private frmSignaturePhoto sigPhoto;
-        private List<PISpinnerMultiItem<String>> pxlStatusCodeInCMBox;
-        private MultiSpinner cmbStateNew;
-        private CMTGeneralSettings generalSetting = CMTGeneralSettings.GetCurrentMTGeneralSettings();
-        public frmAddPositions addPositions = null;
-        #endregion
-        #region private properties
-
-        private COrder pSingleOrder { get; }
-
-        #endregion
-
-
         #region private methods
         public void Fill(List<PISpinnerMultiItem<String>> xlContent, string key = "-1")
         {
@@ -122,7 +96,7 @@ namespace DalsaTor
                         {
                             // Orders whose record state is KeyWasSetToServerValue are left out of
                             // the list handed to the scanner form.
-                            pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != CRecordState.KeyWasSetToServerValue).ToList();
+                            pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != COrder.ERecordState.Done).ToList();
                         }
 
                         clBar.pxlOrders = pxlOrders;
@@ -139,7 +113,7 @@ namespace DalsaTor
 
                         using (CSQL.LockDb())
                         {
-                            pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != CRecordState.KeyWasSetToServerValue).ToList();
+                            pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != COrder.ERecordState.Done).ToList();
                         }
 
                         bar.pxlOrders = pxlOrders;

@@ -53,7 +53,7 @@ namespace DalsaTor
                     // only on the in-memory copy.
                     using (CSQL.LockDb())
                         xlRules = CSQL.pDBLocked.Table<CStatusCodeRule>()
-                            .Where(Code => Code.peEType == CStatusCodeRule.EType.PickUp).ToList();
+                            .Where(Code => Code.peEType == CStatusCodeRule.EType.Pickup).ToList();
 
                     // With status propagation on, only propagation rules contribute pickup codes;
                     // with it off, every pickup rule does. Both branches then add all shipment
@@ -122,7 +122,7 @@ namespace DalsaTor
                 List<CStatusCode> xlCustomerStatusCodes = new List<CStatusCode>();
                 using (CSQL.LockDb())
                     Coderuleforreturn =
-                        CSQL.pDBLocked.Table<CStatusCodeRule>().Where(Code => Code.peEType == CStatusCodeRule.EType.Src || Code.peEType == CStatusCodeRule.EType.Both).ToList();
+                        CSQL.pDBLocked.Table<CStatusCodeRule>().Where(Code => Code.peEType == CStatusCodeRule.EType.Shipment || Code.peEType == CStatusCodeRule.EType.Both).ToList();
 
                 //show all available shipment status codes
                 if (setting.pbShpStatusPropagation)

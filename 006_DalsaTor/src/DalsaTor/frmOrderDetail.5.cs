@@ -9,8 +9,6 @@ using Android.OS;
 using GUILayer;
 using DatabaseLib;
 using Fennenix.Mobil.BaseLib;
-using Fennenix.Mobil.BaseLib.Threading;
-using DatabaseLib.Interfaces;
 using Android.Util;
 using Android.Media;
 
@@ -18,24 +16,6 @@ namespace DalsaTor
 {
     public partial class frmOrderDetail : FormWithHeader
     {
-        private PISpinnerAdvanced<string> cmbCustomerState;
-        private bool m_bSignatureRecorded;
-
-        private PITextBox txtCommentPage2;
-
-        private PIAutoCompleteBox<string> cmbSignature;
-
-        private PITextBox txtMessageTime;
-
-        private PITabControl m_tabControl;
-
-        public List<COrder> pxlOrder { get; set; }
-        private COrder pSingleOrder { get { return pxlOrder[0]; } }
-
-        private CMTSettings setting;
-
-        private CMTGeneralSettings generalSetting;
-
         /// <summary>
         /// Searches in the assigned CStatusCodeList and checks, if all PUs of the order are assigned to one of the
         /// pack status codes in the mapping list.
@@ -169,7 +149,7 @@ namespace DalsaTor
                                 {
                                     if (ruleStatuscodes.Contains(spak.psStatusCode))
                                     {
-                                        if (rule.peECheckType == CStatusCodeRule.ECheckType.Packstuecke)
+                                        if (rule.peECheckType == CStatusCodeRule.ECheck.All)
                                         {
                                             if (all == lxStatusOrderPackList.Count)
                                             {
@@ -256,7 +236,7 @@ namespace DalsaTor
                                 {
                                     if (ruleStatuscodes.Contains(spak.psStatusCode))
                                     {
-                                        if (rule.peECheckType == CStatusCodeRule.ECheckType.Packstuecke)
+                                        if (rule.peECheckType == CStatusCodeRule.ECheck.All)
                                         {
                                             // With one order, every unit of the order must have a
                                             // status for this check to pass. Here the order's unit
@@ -406,7 +386,7 @@ namespace DalsaTor
                     {
                         if (xlPackStatusList.Contains(spak.psStatusCode))
                         {
-                            if (ced.peECheckType == CStatusCodeMapping.ECheckType.Packstuecke)
+                            if (ced.peECheckType == CStatusCodeMapping.ECheck.All)
                             {
                                 // A Packstuecke mapping needs every unit of the order to have a
                                 // status, all ending on the same code. Otherwise the next unit is
@@ -736,7 +716,7 @@ namespace DalsaTor
                         o.pdtSignatureDate = dtSignatureDate;
                         // The parsed points are not kept; only the parse itself runs for each
                         // order.
-                        List<string> dots = new PISignature.CSignaturePoints(o.psSignature).pTXSignature;
+                        string dots = new PISignature.CSignaturePoints(o.psSignature).pTXSignature;
                     }
                     SaveAndClose(cmbSignature.GetBoxLabel());
                 }
@@ -765,7 +745,7 @@ namespace DalsaTor
                 {
                     o.psSignature = sSignature;
                     o.pdtSignatureDate = dtSignatureDate;
-                    List<string> dots = new PISignature.CSignaturePoints(o.psSignature).pTXSignature;
+                    string dots = new PISignature.CSignaturePoints(o.psSignature).pTXSignature;
                 }
                 SaveAndCloseSpecial(cmbSignature.GetBoxLabel());
             }

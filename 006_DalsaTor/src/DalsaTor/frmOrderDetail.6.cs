@@ -13,7 +13,6 @@ using Android.Widget;
 using Fennenix.Mobil.BaseLib;
 using GUILayer;
 using DatabaseLib;
-using TeamViewerAPI;
 
 using static Fennenix.Mobil.BaseLib.Logging;
 using static Extensions;
@@ -23,7 +22,6 @@ using SQLite;
 using ZXing;
 using Android.Hardware;
 using ZXing.Mobile;
-using Intel.Dfs.Barcode;
 
 namespace DalsaTor
 {
@@ -311,7 +309,7 @@ namespace DalsaTor
                     using (CSQL.LockDb())
                     {
                         var all = from st in CSQL.pDBLocked.Table<CStatus>()
-                                  where st.pi4OrderOId == pSingleOrder.pi4OId && (int)st.peStatusType == (int)CStatus.EStatusType.Standard
+                                  where st.pi4OrderOId == pSingleOrder.pi4OId && (int)st.peStatusType == (int)CStatus.EStatusType.OrderStatus
                                   orderby st.pxtCreatedOn descending
                                   select st;
 
@@ -328,7 +326,7 @@ namespace DalsaTor
                     using(CSQL.LockDb())
                     {
                         var all = from st in CSQL.pDBLocked.Table<CStatus>()
-                                  where st.pi4AddressOId == i4CurrentAddressOid && (int)st.peStatusType == (int)CStatus.EStatusType.Standard
+                                  where st.pi4AddressOId == i4CurrentAddressOid && (int)st.peStatusType == (int)CStatus.EStatusType.OrderStatus
                                   orderby st.pxtCreatedOn descending
                                   select st;
 
@@ -351,7 +349,7 @@ namespace DalsaTor
             Logging.AddMessage(mLogMessage);
 
             lstPositions.Clear();
-            if (CConfig.pCurrent.peAppMode == CConfig.EAppMode.Collection)
+            if (CConfig.pCurrent.peAppMode == CConfig.EApplicationMode.Stueckgut)
             {
                 // Automotive mode needs the key to be present and its value to be exactly "1".
                 if (this.generalSetting.pdxlMultiSetting.ContainsKey("ShipmentPickupAutomotiveMode") && this.generalSetting.pdxlMultiSetting.TryGetValue("ShipmentPickupAutomotiveMode") == "1")

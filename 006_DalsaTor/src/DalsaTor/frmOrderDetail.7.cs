@@ -11,16 +11,9 @@ using DatabaseLib;
 using Fennenix.Mobil.BaseLib;
 using Android.Views.InputMethods;
 using Android.Util;
-using UiLib;
-using Android.Support.V4.View;
-using Android.Gms.Maps.Model;
-using Android.Gms.Maps;
-using Float = Java.Lang.Float;
 using Android.Graphics.Drawables;
 using Android.Graphics;
-using PanasonicLib;
 using System.Timers;
-using Unitech.Scanservice.Sdk;
 
 namespace DalsaTor
 {

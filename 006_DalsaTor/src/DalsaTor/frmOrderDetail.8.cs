@@ -176,7 +176,7 @@ namespace DalsaTor
             if (!this.CheckForDamageStatus())
             {
 // Save status
-                if (CConfig.pCurrent.peAppMode == CConfig.EAppMode.kNormal)
+                if (CConfig.pCurrent.peAppMode == CConfig.EApplicationMode.Stueckgut)
                 {
                     // With the NoSignature setting on, the save skips the scan, status, comment
                     // and signature checks entirely and saves at once.
@@ -192,13 +192,13 @@ namespace DalsaTor
                             {
                                 RunOnUiThread(() =>
                                 {
-                                    SaveAndClose();
+                                    SaveAndClose(cmbSignature.GetBoxLabel());
                                 });
                             }));
                         }
                         else
                         {
-                            SaveAndClose();
+                            SaveAndClose(cmbSignature.GetBoxLabel());
                         }
                     }
                     else
@@ -304,7 +304,7 @@ namespace DalsaTor
 
                                         if (shouldGoToSaveAndClose)
                                         {
-                                            this.SaveAndClose();
+                                            this.SaveAndClose(cmbSignature.GetBoxLabel());
                                         }
                                         else if (DatabaseLib.CDriver.GetCurrentDriver().pGeneralSettings.pbShowFreightTools)
                                         {
@@ -428,7 +428,7 @@ namespace DalsaTor
 
                                     if (shouldGoToSaveAndClose)
                                     {
-                                        this.SaveAndClose();
+                                        this.SaveAndClose(cmbSignature.GetBoxLabel());
                                     }
                                     else if (DatabaseLib.CDriver.GetCurrentDriver().pGeneralSettings.pbShowFreightTools)
                                     {
@@ -545,7 +545,7 @@ namespace DalsaTor
 
                                     if (shouldGoToSaveAndClose)
                                     {
-                                        this.SaveAndClose();
+                                        this.SaveAndClose(cmbSignature.GetBoxLabel());
                                     }
                                     else if (genSettigns.pbShowFreightTools)
                                     {
@@ -618,7 +618,7 @@ namespace DalsaTor
             {
                 // Only rules of the correct-reason type apply. With no such rule, the dialog is
                 // not shown.
-                liPropagate = CSQL.pDBLocked.Table<CStatusCodeRule>().Where(Code => Code.peEType == CStatusCodeRule.EPropagateErrors.CorrectReason).ToList();
+                liPropagate = CSQL.pDBLocked.Table<CStatusCodeRule>().Where(Code => Code.pbIsShpStatusPropagationRule).ToList();
             }
 
             if (liPropagate != null && liPropagate.Count > 0)
@@ -675,7 +675,7 @@ namespace DalsaTor
 
             // Cancel and read-only both continue the save flow. Any other result means the picture
             // is still missing, so a warning is shown and the save stops here.
-            if (result == frmShipmentStatusPicture.EClosePreviewType.CancelPreview ||
+            if (result == frmShipmentStatusPicture.EClosePreviewType.Save ||
                 result == frmShipmentStatusPicture.EClosePreviewType.ReadOnly)
             {
 

@@ -10,7 +10,6 @@ using Fennenix.Mobil.BaseLib;
 using DatabaseLib;
 using GUILayer;
 using ThreadInterface;
-using Common = Fennenix.Mobil.BaseLib.Common;
 
 
 namespace DalsaTor
@@ -235,7 +234,7 @@ namespace DalsaTor
         public void ClosePreviewView(frmSignaturePhoto.EClosePreviewType type) 
         {
             btnSaveSignature = GetControl<PIButton>("btnSave2");
-            if (type == frmSignaturePhoto.EClosePreviewType.Ok)
+            if (type == frmSignaturePhoto.EClosePreviewType.Save)
             {
                 btnCancelSignature.SetWeight(4);
                 btnSaveSignature.SetWeight(4);

@@ -14,7 +14,6 @@ using DatabaseLib;
 using GUILayer;
 using ThreadInterface;
 
-using Application = GUILayer.Application;
 
 namespace DalsaTor
 {
@@ -459,7 +458,7 @@ namespace DalsaTor
                 }
             }
 
-            if (CConfig.pCurrent.peAppMode == CConfig.EApplicationMode.PickupAndDelivery)
+            if (CConfig.pCurrent.peAppMode == CConfig.EApplicationMode.Stueckgut)
             {
                 // A negative pi4OrderDefaultState turns the default preset off. Otherwise an empty
                 // or "-1" selection, or an order without recorded status, gets the default
@@ -661,6 +660,61 @@ namespace DalsaTor
                     btnPhoto.pbEnabled = false;
                     cmbQuittung.pbEnabled = false;
                 }
+            }
+        }
+
+        /// <summary>
+        /// The customer status on page 2 can be saved only once a real status is chosen.
+        /// </summary>
+        private void cmbState_ValueChanged(object sender, EventArgs e)
+        {
+            btnSavePage2.pbEnabled = cmbCustomerState.pSelectedValue != "-1";
+        }
+
+        /// <summary>
+        /// A status chosen in the status box counts as selected again (scanForm_FormClosed resets
+        /// the flag before the box is refilled).
+        /// </summary>
+        private void cmbStateNew_ValueChanged(object sender, EventArgs e)
+        {
+            Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "State changed"));
+            isCMBStateSelect = true;
+        }
+
+        private void btnSignature_Click(object sender, EventArgs e)
+        {
+            Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Signature is clicked"));
+            ShowSignatureView(cmbSignature.GetBoxLabel());
+        }
+
+        /// <summary>
+        /// Leaves the signature page and gives back the controls InitTabMessagePageThree hid.
+        /// </summary>
+        private void btnCancel3_Click(object sender, EventArgs e)
+        {
+            tabMessage.pi4ActivePage = 0;
+            lstPositions.ItemClicked += lstPositions_ItemClicked;
+            layoutBarcodes.pbVisible = true;
+            lstPositions.pbVisible = true;
+            btnPhoto.pbVisibleNormal = true;
+            btnSave.pbVisibleNormal = true;
+            btnCancel.pbVisibleNormal = true;
+        }
+
+        private void btnBarcodeAdd_Clicked(object sender, EventArgs e)
+        {
+            AddBarcodeUnits();
+        }
+
+        /// <summary>
+        /// Once the handling instructions were shown, the order no longer counts as first viewed.
+        /// </summary>
+        private void frm_FormClosed(object sender, EventArgs e)
+        {
+            pSingleOrder.pbFirstView = false;
+            using (CSQL.LockDb())
+            {
+                CSQL.pDBLocked.Update(pSingleOrder);
             }
         }
     }

@@ -1,6 +1,4 @@
-using Login;
 using Android.Util;
-using AndroidGUILayer;
 using GUILayer;
 using Android.App;
 using Android.Content;
@@ -17,23 +15,15 @@ using Android.Widget;
 using System.Collections.Generic;
 using System;
 using BaseLib;
-using Log = BaseLib.Log;
 using DatabaseLib;
-using WindowLoadedListener = AndroidGUILayer.WindowLoadedListener;
 using View = Android.Views.View;
-using GEOTrackingLib;
 using System.Runtime.Remoting.Lifetime;
 using System.Linq;
-using static DatabaseLib.Tools;
 using static DatabaseLib.CMTGeneralSettings;
-using static DatabaseLib.CSignature;
 using Java.Lang;
 using Android.Content.Res;
 using Java.Util;
 using Java.Interop;
-using static AndroidGUILayer.Tools.GUITools;
-using static Android.Transitions.ChangeTransform;
-using AndroidGUILayer.Tools;
 
 namespace DalsaTor
 {

@@ -15,7 +15,6 @@ using Java.Interop;
 
 using SB = System.Text.StringBuilder;
 using Fennenix.Mobil.BaseLib;
-using Fennenix.Mobil.ThreadInterface;
 using static Fennenix.Mobil.BaseLib.Logging;
 
 
@@ -278,6 +277,7 @@ namespace DalsaTor
                             break;
                     }
                     break;
+#if OTHER_VERSION // the ParcelService mode of another version of the app (AskChangeOrderState, COrder.SetOrderState/NoSleep): not part of this app, kept out of the build
                 case CConfig.EApplicationMode.ParcelService:
                     lblWeight.pText = GetRes("OrderDetail_Weight") + " " + ord.pr4GrossWeight.ToString("0.##") + " " + GetRes("OrderDetail_WeightMeasure") + ", " + ord.GetPositionCountString();
                     // The cash on delivery text stays empty when the amount is zero or below.
@@ -475,6 +475,7 @@ namespace DalsaTor
                         }
                     };
                     break;
+#endif
             }
 
             // Liefer- und Abholanweisungen
@@ -618,6 +619,7 @@ namespace DalsaTor
                 }
             }
 
+#if OTHER_VERSION // handlers of another version of the app (Pager, PITimer idle screen, CAppData, AndroidGPSReceiver4, PILongClickEventArgs): not part of this app, kept out of the build
             chkSelected.Click += (se, es) =>
             {
                 // The pager counter goes up for a checked item and down for an unchecked one.
@@ -656,6 +658,7 @@ namespace DalsaTor
 
                 AndroidGPSReceiver4.StartRun((DataItemOrderView)newItem, view.pForm);
             };
+#endif
         }
 
         public void btnRejectWorkOrder_click(object sender, EventArgs e)

@@ -7,7 +7,6 @@ using DatabaseLib;
 using Android.Content;
 using Android.OS;
 using SQLite;
-using ExtendedAndroid;
 using ThreadInterface;
 using System.Linq;
 

@@ -9,7 +9,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using DalsaTor.Resources.layout;
 using Fennenix.Mobil.BaseLib;
 using GUILayer;
 using Android.Text;
@@ -120,7 +119,7 @@ namespace DalsaTor
                                             Logging.AddMessage(new LogMessage(Logging.LogLevel.DEBUG, "DB insert new status"));
                                         }
 
-                                        CAppDB.CreateMessage(st);
+                                        CAppDB.CreateMessage(st, CAppDB.EMasterDataType.StatusCodeOrder, false);
 
                                         XLog.DebugLog(XLog.EDebugLogLevel.Info, "Open order details");
                                         Logging.AddMessage(new LogMessage(Logging.LogLevel.DEBUG, "Open order details"));

@@ -26,7 +26,7 @@ namespace DalsaTor
             if (pbShowLinearLayout)
             {
                 PIWaitingBox.Close();
-                XLog.DebugLog(XLog.EDebugLogLevel.eDbgLog_Info, "Order tab selection changed method");
+                XLog.DebugLog(XLog.EDebugLogLevel.Info, "Order tab selection changed method");
                 Logging.AddMessage(new LogMessage(Logging.LogLevel.Event, "Order tab selection is changed"));
 
                 // The Scan and non-Scan paths do the same work in this layout.
@@ -81,7 +81,7 @@ namespace DalsaTor
                     else
                     {
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Event, "Order list is null"));
-                        XLog.DebugLog(XLog.EDebugLogLevel.eDbgLog_Info, "Order tab selection changed m_xlOrders is null");
+                        XLog.DebugLog(XLog.EDebugLogLevel.Info, "Order tab selection changed m_xlOrders is null");
                     }
                 }
                 else
@@ -131,14 +131,14 @@ namespace DalsaTor
                     else
                     {
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Event, "Order list is null"));
-                        XLog.DebugLog(XLog.EDebugLogLevel.eDbgLog_Info, "Order tab selection changed m_xlOrders is null");
+                        XLog.DebugLog(XLog.EDebugLogLevel.Info, "Order tab selection changed m_xlOrders is null");
                     }
                 }
             }
             else
             {
                 ((BaseAdapter)lstOrders.pAdapter).NotifyDataSetChanged();
-                XLog.DebugLog(XLog.EDebugLogLevel.eDbgLog_Info, "Order tab selection changed method");
+                XLog.DebugLog(XLog.EDebugLogLevel.Info, "Order tab selection changed method");
                 Logging.AddMessage(new LogMessage(Logging.LogLevel.Event, "Order tab selection is changed"));
 
                 if (peDialogResult != EDialogResult.Scan)
@@ -190,7 +190,7 @@ namespace DalsaTor
                     else
                     {
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Event, "Order list is null"));
-                        XLog.DebugLog(XLog.EDebugLogLevel.eDbgLog_Info, "Order tab selection changed m_xlOrders is null");
+                        XLog.DebugLog(XLog.EDebugLogLevel.Info, "Order tab selection changed m_xlOrders is null");
                     }
                 }
                 else
@@ -244,7 +244,7 @@ namespace DalsaTor
                     else
                     {
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Event, "Order list is null"));
-                        XLog.DebugLog(XLog.EDebugLogLevel.eDbgLog_Info, "Order tab selection changed m_xlOrders is null");
+                        XLog.DebugLog(XLog.EDebugLogLevel.Info, "Order tab selection changed m_xlOrders is null");
                     }
                 }
             }
@@ -267,22 +267,22 @@ namespace DalsaTor
             // The options appear in the menu in the order they are added here.
             var xlOptions = new List<OptionBoxItem>();
             // Delete is always offered, whatever the type or state of the checked orders.
-            xlOptions.Add(new OptionBoxItem((Screen)this, new Action(this.RemoveSelectedOrders), this.GetRes("Order_Delete")));
+            xlOptions.Add(new OptionBoxItem(new Action(this.RemoveSelectedOrders), this.GetRes("Order_Delete")));
 
             // Pickup actions show only when at least one checked order is a pickup. Accept also
             // needs a checked order still in state New. Decline needs no state check.
             if (this.m_xlOrders.Any(order => order.pbChecked && order.peOrderType == COrder.EOrderType.Pickup))
             {
                 if (this.m_xlOrders.Any(order => order.pbChecked && order.peRecordState == COrder.ERecordState.New))
-                    xlOptions.Add(new OptionBoxItem((Screen)this, new Action(this.AcceptSelectedOrders), this.GetRes("Order_Accept")));
+                    xlOptions.Add(new OptionBoxItem(new Action(this.AcceptSelectedOrders), this.GetRes("Order_Accept")));
 
-                xlOptions.Add(new OptionBoxItem((Screen)this, new Action(this.RejectSelectedOrders), this.GetRes("Order_Decline")));
+                xlOptions.Add(new OptionBoxItem(new Action(this.RejectSelectedOrders), this.GetRes("Order_Decline")));
 
             }
 
             // Reactivate needs at least one checked order that is both Done and read-only.
             if (this.m_xlOrders.Any(order => order.pbChecked && order.peRecordState == COrder.ERecordState.Done && order.pbReadOnly))
-                xlOptions.Add(new OptionBoxItem((Screen)this, new Action(this.ReactivateFinishedOrders), this.GetRes("Order_OrderReactivateLabel")));
+                xlOptions.Add(new OptionBoxItem(new Action(this.ReactivateFinishedOrders), this.GetRes("Order_OrderReactivateLabel")));
 
             // This is an if/else-if chain, so a selection that includes any shipment uses the
             // shipment rules. The pickup Set Status branch below is reached only when no checked
@@ -297,32 +297,32 @@ namespace DalsaTor
                 {
                     if (list.All(order => order.pxlStatus != null && order.pxlStatus.Count > 0))
                     {
-                        xlOptions.Add(new OptionBoxItem((Screen)this, new Action(this.FinishSelecteOrders), this.GetRes("Order_SaveWorkBtn")));
-                        xlOptions.Add(new OptionBoxItem((Screen)this, new Action(this.AddStatusForSelectedOrders), this.GetRes("Order_SetStatus")));
+                        xlOptions.Add(new OptionBoxItem(new Action(this.FinishSelecteOrders), this.GetRes("Order_SaveWorkBtn")));
+                        xlOptions.Add(new OptionBoxItem(new Action(this.AddStatusForSelectedOrders), this.GetRes("Order_SetStatus")));
 
                     }
                     else
-                        xlOptions.Add(new OptionBoxItem((Screen)this, new Action(this.AddStatusForSelectedOrders), this.GetRes("Order_SetStatus")));
+                        xlOptions.Add(new OptionBoxItem(new Action(this.AddStatusForSelectedOrders), this.GetRes("Order_SetStatus")));
                 }
                 else
-                    xlOptions.Add(new OptionBoxItem((Screen)this, new Action(this.AddStatusForSelectedOrders), this.GetRes("Order_SetStatus")));
+                    xlOptions.Add(new OptionBoxItem(new Action(this.AddStatusForSelectedOrders), this.GetRes("Order_SetStatus")));
             }
             else if (this.m_xlOrders.Any(order => order.pbChecked && order.peOrderType == COrder.EOrderType.Pickup))
             {
                 if (m_xlOrders.Any(order => order.pbChecked && order.peRecordState != COrder.ERecordState.Done || order.peRecordState != COrder.ERecordState.Sent))
                 {
-                    xlOptions.Add(new OptionBoxItem((Screen)this, new Action(this.AddStatusForSelectedOrders), this.GetRes("Order_SetStatus")));
+                    xlOptions.Add(new OptionBoxItem(new Action(this.AddStatusForSelectedOrders), this.GetRes("Order_SetStatus")));
                 }
             }
 
             // Navigation needs exactly one checked order, because it targets a single destination.
             // Its label is a literal and is not looked up as a resource.
             if (this.m_xlOrders.Where(o => o.pbChecked).Count() == 1)
-                xlOptions.Add(new OptionBoxItem((Screen)this, new Action(this.NavigateToOrder), "Navigation"));
+                xlOptions.Add(new OptionBoxItem(new Action(this.NavigateToOrder), "Navigation"));
 
             // Resend applies to checked orders that are read-only and already Done or Sent.
             if (this.m_xlOrders.Any(o => o.pbChecked == true && (o.peRecordState == COrder.ERecordState.Done || o.peRecordState == COrder.ERecordState.Sent) && o.pbReadOnly == true))
-                xlOptions.Add(new OptionBoxItem((Screen)this, new Action(this.ResendSelecteOrders), this.GetRes("Order_OrderResendMsgLabel")));
+                xlOptions.Add(new OptionBoxItem(new Action(this.ResendSelecteOrders), this.GetRes("Order_OrderResendMsgLabel")));
 
             // The options dialog offers only a Cancel button. Every other action is started from
             // the option items.

@@ -16,7 +16,6 @@ using BaseLib;
 using Fennenix.Mobil.BaseLib;
 using DatabaseLib;  
 using ZXing.Mobile;
-using GARRALIABarcodeReaderLib; 
 
 namespace DalsaTor
 {
@@ -156,6 +155,33 @@ namespace DalsaTor
             }
         }
         #endregion private void UpdateView()
+
+        /// <summary>
+        /// Reloads the orders of the active tab and shows them.
+        /// </summary>
+        public void UpdateList()
+        {
+            Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Update list view"));
+            UpdateView();
+        }
+
+        /// <summary>
+        /// Shows m_xlOrders, sorted, in the list in use, with the item kind its adapter reads.
+        /// </summary>
+        private void LoadingReady()
+        {
+            SortActiveOrder();
+            ClearList();
+            foreach (COrder order in m_xlOrders)
+            {
+                if (pbShowLinearLayout)
+                    lstOrderNew.Add(new DataItemOrderView(order.pi4OId, DataItemOrderView.EOrderViewType.Normal));
+                else if (lstOrders.pAdapter is OrderDirectLoadAdapter)
+                    lstOrders.Add(new COrderDirectLoadListViewItem(order));
+                else
+                    lstOrders.Add(new COrderListViewItem(order));
+            }
+        }
 
 
         #region private void UpdateDeleteButtonVisibility()

@@ -9,8 +9,6 @@ using Fennenix.Mobil.BaseLib;
 using DalsaTor.NonGUI;
 using DatabaseLib;
 using Android.Content;
-using GEO.Tracking.Module;
-using DalsaTor.Logging.Model;
 
 namespace DalsaTor
 {

@@ -81,7 +81,7 @@ namespace DalsaTor
 		{
 			get
 			{
-				return (int)Forms.Camera;
+				return (int)EFormTag.Camera;
 			}
 		}
 

@@ -5,7 +5,6 @@ using System.Threading;
 using Android.App;
 using Android.OS;
 using Fennenix.Mobil.BaseLib;
-using Fennenix.Mobil.Internationalization;
 using GUILayer;
 using Android.Graphics;
 using System.IO;
@@ -39,7 +38,7 @@ namespace DalsaTor
 		{
 			get
 			{
-				return (int)Forms.PhotoPreview;
+				return (int)EFormTag.PhotoPreview;
 			}
 		}
 

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using ThreadInterface;
 using GUILayer;
 using DatabaseLib;
-using BarcodeAPI;
-using BarcodeLib;
 using Fennenix.Mobil.BaseLib;
 
 namespace DalsaTor

@@ -13,7 +13,7 @@ using DatabaseLib;
 using Fennenix.Mobil.BaseLib;
 using GUILayer;
 using static GUILayer.PICheckBox;
-using static DalsaTor.frmMessageLog;
+using static Fennenix.Mobil.BaseLib.Logging;
 
 namespace DalsaTor
 {
@@ -501,7 +501,7 @@ namespace DalsaTor
                 // Only orders that are not in the downloaded-closed state are offered to the
                 // scanner for matching.
                 using (CSQL.LockDb())
-                    pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != ECRecordState.eDownloadedClosed).ToList();
+                    pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != COrder.ERecordState.Done).ToList();
 
                 frmCipherLabBarcode.m_lAlreadyScanned.Clear();
                 frmCipherLabBarcode.m_pxlBarcodes.Clear();
@@ -524,7 +524,7 @@ namespace DalsaTor
                 //Auftragsliste aus der lokalen Datenbank holen
                 List<COrder> pxlOrders = null;
                 using (CSQL.LockDb())
-                    pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != ECRecordState.eDownloadedClosed).ToList();
+                    pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != COrder.ERecordState.Done).ToList();
 
                 frmPanasonicBarcode.m_lAlreadyScanned.Clear();
                 frmPanasonicBarcode.m_pxlBarcodes.Clear();
@@ -578,7 +578,7 @@ namespace DalsaTor
             //Auftragsliste aus der lokalen Datenbank holen
             List<COrder> auftraege = null;
             using (CSQL.LockDb())
-                auftraege = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != ECRecordState.eDownloadedClosed).ToList();
+                auftraege = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != COrder.ERecordState.Done).ToList();
 
             frmBarcode.m_lAlreadyScanned.Clear();
             frmBarcode.m_pxlBarcodes.Clear();

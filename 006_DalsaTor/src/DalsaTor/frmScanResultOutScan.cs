@@ -879,7 +879,7 @@ namespace DalsaTor
 
             List<COrder> list = null;
             using (CSQL.LockDb())
-                list = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != CDataObject.ERecordState.Deleted).ToList();
+                list = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != COrder.ERecordState.Deleted).ToList();
             
             // frmLoadingBarcode keeps static lists. They are reset and reseeded from the app-wide
             // scanned list, so barcodes already scanned are recognised there and only new ones are

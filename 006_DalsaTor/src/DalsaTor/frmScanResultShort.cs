@@ -230,12 +230,12 @@ namespace DalsaTor
 					// whatever type comes last.
 					if (pxlOrders.LastOrDefault().peOrderType == COrder.EOrderType.Pickup)
 					{
-						rulesS = (List<CStatusCodeRule>)CSQL.pDBLocked.Table<CStatusCodeRule>().Where(Code => Code.peEType == CStatusCodeRule.ERuleType.PickupStatus).ToList();
+						rulesS = (List<CStatusCodeRule>)CSQL.pDBLocked.Table<CStatusCodeRule>().Where(Code => Code.peEType == CStatusCodeRule.EType.Pickup).ToList();
 						special = "pick";
 					}
 					else
 					{
-						rulesS = (List<CStatusCodeRule>)CSQL.pDBLocked.Table<CStatusCodeRule>().Where(Code => Code.peEType == CStatusCodeRule.ERuleType.ShipmentStatusNormal || Code.peEType == CStatusCodeRule.ERuleType.ShipmentStatusHandover).ToList();
+						rulesS = (List<CStatusCodeRule>)CSQL.pDBLocked.Table<CStatusCodeRule>().Where(Code => Code.peEType == CStatusCodeRule.EType.Shipment || Code.peEType == CStatusCodeRule.EType.Both).ToList();
 						special = "ship";
 					}
 				}
@@ -691,7 +691,7 @@ namespace DalsaTor
 									if (codes.Contains(s.psStatusCode))
 									{
 										//check if all package units in all orders have the same status come from rule
-										if (r.peECheckType == CStatusCodeRule.ECheckType.AllSame)
+										if (r.peECheckType == CStatusCodeRule.ECheck.All)
 										{
 											if (packCount == statusPackList.Count)
 											{
@@ -758,7 +758,7 @@ namespace DalsaTor
 									if (codes.Contains(s.psStatusCode))
 									{
 										//check if all package units in all orders have the same status come from rule
-										if (r.peECheckType == CStatusCodeRule.ECheckType.AllSame)
+										if (r.peECheckType == CStatusCodeRule.ECheck.All)
 										{
 											// Single order: AllSame requires every unit of the
 											// order to have a non-customer status, e.g. 3 units

@@ -15,14 +15,12 @@ using Garralia.Brc.Android;
 
 using GARRALIABarcodeReader;
 using GUILayer;
-using GUIAndroid;
 using ThreadInterface;
 using DalsaTor;
 using DatabaseLib;
 using Android.Hardware;
 using Fennenix.Mobil.BaseLib;
 using Android.Graphics;
-using Android.Hardware.Camera2;
 using System.Timers;
 using Android.Media;
 

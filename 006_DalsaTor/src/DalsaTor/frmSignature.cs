@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GUILayer;
+using ThreadInterface;
 using ThreadPriority = System.Threading.ThreadPriority;
 using Android.Graphics;
 using Fennenix.Mobil.BaseLib;
@@ -346,7 +347,7 @@ namespace DalsaTor
                 Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Save signature"));
                 string folder = Environment.ExternalStorageDirectory.AbsolutePath;
                 string absolutePath;
-                DriverGeneralSettings driverSettings = CDriver.GetCurrentDriver().pGeneralSettings;
+                CMTGeneralSettings driverSettings = CDriver.GetCurrentDriver().pGeneralSettings;
 
                 // The signature image is saved to the root of external storage. The same path is
                 // then written to every order.

@@ -157,7 +157,7 @@ namespace DalsaTor
 						if (PIDevice.isConnected (PIDevice.serviceUrl)) {
 							Logging.AddMessage (new LogMessage (Logging.LogLevel.Verbose, "Network connection is available"));
 							PIDevice.EResultCodes resultCode = PIDevice.GetReturnCode (PIDevice.IsDriverAuthorized (driver.psIMEI));
-							if (resultCode == PIDevice.EResultCodes.OK) {
+							if (resultCode == PIDevice.EResultCodes.Ok) {
 								// An authorized driver only reaches the main menu when at least
 								// one status code is stored locally; with zero rows no screen is
 								// opened here.
@@ -173,7 +173,7 @@ namespace DalsaTor
 									// The server check only ever sets the flag to true; it is
 									// never cleared here, so an earlier stored flag still leads to
 									// the login screen.
-									if (PIDevice.IsUpdateAvailable (PIApp.pVersionNumber) == PIDevice.EResultCodes.OK) {
+									if (PIDevice.IsUpdateAvailable (PIApp.pVersionNumber) == PIDevice.EResultCodes.Ok) {
 										SetUpdateFlag(true);
 									}
 
@@ -212,7 +212,7 @@ namespace DalsaTor
 								// stored release number allows it; the app is then switched to
 								// offline mode before the main menu opens.
 								if (MasterData.IsDriverOfflineAuhorized (driver.psReleaseNumber, driver)) {
-									Application.eConnectionModus = PIDevice.EConnectionModus.offline;
+									Application.eConnectionModus = PIDevice.EConnectionModus.Offline;
 									Application.pOfflineStatusIcon.SetIconAndText("offline_i", "Network", "Offline");
 									Application.pbIsConfigInitialized = true;
 									Logging.AddMessage (new LogMessage (Logging.LogLevel.Verbose, "Config is initalized"));

@@ -5,13 +5,9 @@ using System.Threading;
 using Android.App;
 using Android.OS;
 using Fennenix.Mobil.BaseLib;
-using Fennenix.Mobil.Communication;
-using Fennenix.Mobil.Internationalization;
-using Fennenix.Mobil.Modules.Barcode;
 using GUILayer;
 using Android.Preferences;
 using DatabaseLib;
-using Fennenix.Mobil.BaseLib.GEO_Module;
 using Android.Util;
 using SQLite;
 
@@ -29,7 +25,7 @@ namespace DalsaTor
 		{
 			get
 			{
-				return (int)Forms.TransportOrderLoadingScanSelect;
+				return (int)EFormTag.TransportOrderLoadingScanSelect;
 			}
 		}
 

@@ -12,7 +12,6 @@ using Android.OS;
 using Android.Widget;
 using System.Collections.Generic;
 using System.Drawing;
-using DalsaTor.Helper;
 using Android.Graphics.Drawables;
  
 using GARRALIABarcodeReader;

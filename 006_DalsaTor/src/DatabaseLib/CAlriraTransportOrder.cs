@@ -11,7 +11,6 @@ using System.IO;
 using Android.OS;
 using DalsaTor.NonGUI;
 using GUILayer;
-using Fennenix.Mobil.BaseLib.UI;
 
 #endregion
 

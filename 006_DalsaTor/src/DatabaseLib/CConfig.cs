@@ -224,35 +224,35 @@ namespace DatabaseLib
                 this.pServerAddress = z8Entry.psValue;
 
             if (z8Config.TryGetValue("ChkSignature", out z8Entry))
-                this.piChkSignature = z8Entry.psValue.ToInt();
+                this.piChkSignature = z8Entry.psValue.ToInt(0);
 
             // TransmissionInterval, read later, overrides this when both keys exist.
             if (z8Config.TryGetValue("SyncTime", out z8Entry))
-                this.pi4TransmissionInterval = z8Entry.psValue.ToInt();
+                this.pi4TransmissionInterval = z8Entry.psValue.ToInt(0);
 
             if (z8Config.TryGetValue("SingleBarcodeScan", out z8Entry))
-                this.piSingleBarcodeScan = z8Entry.psValue.ToInt();
+                this.piSingleBarcodeScan = z8Entry.psValue.ToInt(0);
 
             if (z8Config.TryGetValue("LogDebugLevel", out z8Entry))
-                this.piLogDebugLevel = z8Entry.psValue.ToInt();
+                this.piLogDebugLevel = z8Entry.psValue.ToInt(0);
             
             if (z8Config.TryGetValue("ChkSignatory", out z8Entry))
-                this.piChkSignatory = z8Entry.psValue.ToInt();
+                this.piChkSignatory = z8Entry.psValue.ToInt(0);
 
             if (z8Config.TryGetValue("ChkShipmentStatus", out z8Entry))
-                this.piChkShipmentStatus = z8Entry.psValue.ToInt();
+                this.piChkShipmentStatus = z8Entry.psValue.ToInt(0);
 
             if (z8Config.TryGetValue("ChkDamagePattern", out z8Entry))
-                this.piChkDamagePattern = z8Entry.psValue.ToInt();
+                this.piChkDamagePattern = z8Entry.psValue.ToInt(0);
 
             if (z8Config.TryGetValue("ChkStatusClosedAllowed", out z8Entry))
-                this.piChkStatusCloseAllowed = z8Entry.psValue.ToInt();
+                this.piChkStatusCloseAllowed = z8Entry.psValue.ToInt(0);
 
             if (z8Config.TryGetValue("ChkShowLoadingPackageView", out z8Entry))
-                this.piChkShowLoadingPackageView = z8Entry.psValue.ToInt();
+                this.piChkShowLoadingPackageView = z8Entry.psValue.ToInt(0);
 
             if (z8Config.TryGetValue("ChkConfigSaveGeoCoords", out z8Entry))
-                this.piSaveGeoCoords = z8Entry.psValue.ToInt();
+                this.piSaveGeoCoords = z8Entry.psValue.ToInt(0);
 
             if (z8Config.TryGetValue("ServerPath", out z8Entry))
                 this.pServerPath = z8Entry.psValue;

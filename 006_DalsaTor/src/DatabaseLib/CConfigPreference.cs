@@ -66,7 +66,7 @@ namespace DatabaseLib
                         // New shared preferences log every 180000, e.g. 180 seconds if the unit is
                         // milliseconds.
                         m_ConfigPreference.pi4LoggingInterval = 180000;
-                        CSQL.Insert(m_ConfigPreference);
+                        CSQL.pDBLocked.Insert(m_ConfigPreference);
                         // Read back after the insert so the returned object carries the key the
                         // database assigned.
                         m_ConfigPreference = CSQL.pDBLocked.Table<CConfigPreference>().Where(c => c.piDriverId == 0).FirstOrDefault();

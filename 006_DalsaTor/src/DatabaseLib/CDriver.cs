@@ -206,7 +206,7 @@ namespace DatabaseLib
 			{
 				using (CSQL.LockDb())
 				{
-					return CSQL.pDBLocked.Table<CTransportOrder>().Where(t => t.peTransportOrderStatus == (int)ETransportOrderStatus.Ready).LastOrDefault();
+					return CSQL.pDBLocked.Table<CTransportOrder>().Where(t => t.peTransportOrderStatus == CTransportOrder.ETransportOrderStatus.Ready).LastOrDefault();
 				}
 			}
 		}

@@ -339,7 +339,7 @@ namespace DatabaseLib
                     List<string> dictValues = val.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries).ToList();
                     // An entry with only a key maps to an empty string. An entry with more than
                     // one "|" keeps only an empty text, because Count is then above 2.
-                    dictPremiumOrder.Add(dictValues[0].ToInt(), dictValues.Count == 2 ? dictValues[1] : "");
+                    dictPremiumOrder.Add(dictValues[0].ToInt(0), dictValues.Count == 2 ? dictValues[1] : "");
                 }
                
                 // The dictionary is rebuilt from the string on every read, so the field only holds
@@ -2605,13 +2605,26 @@ namespace DatabaseLib
             /// <summary>
             /// Scan
             /// </summary>
-            Scan = 3
+            Scan = 3,
+
+            // The names other versions of the app use for these states.
+            ReadyToLoad = Scan, Unread = Read, Cancelled = Read
 
         }
 
         #endregion
 
         #region Type-ENUM
+
+        /// <summary>
+        /// How the receipt of a pickup sheet is signed; the values are the keys of the receipt box.
+        /// </summary>
+        public enum EPickShptSigningType
+        {
+            OnDevice = 1,
+            OnPaper = 2,
+            OnPaperWithPhoto = 3
+        }
 
         /// <summary>
         /// Type of an order
@@ -2624,6 +2637,8 @@ namespace DatabaseLib
             Shipment = 2,
             Pickup = 1,
             FTL = 3,
+            // The unloading list shows the delivered shipments.
+            Unloading = Shipment,
         }
 
         #endregion
@@ -2726,7 +2741,10 @@ namespace DatabaseLib
             /// <summary>
             /// For direct storage use case when the other courier has already sent the DEL information for his part
             /// </summary>
-            DirectLoadDoneComplete = 12
+            DirectLoadDoneComplete = 12,
+
+            // The names other versions of the app use for these states.
+            InWork = Work, WorkDone = Done, ArchivedDone = Done, Deleted = Done
         }
         /// <summary>
         /// Record state of the order's unloading situation

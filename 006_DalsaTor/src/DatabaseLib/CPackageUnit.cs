@@ -25,7 +25,9 @@ namespace DatabaseLib
             Scan,
             ScanAuto,
             Add,
-            UnloadingAdd
+            UnloadingAdd,
+            // The name another version of the app uses for units that were not added.
+            Default = Manuell
         }
 
         #region AttributeTable

@@ -26,7 +26,8 @@ namespace DatabaseLib
 		{
 			None = 0,
 			Signature = 1,
-			Photo = 2
+			Photo = 2,
+			CustomSetting = 3
 		}
 
 		public string ps4StatusCode {get;set;}

@@ -23,6 +23,18 @@ namespace DatabaseLib
             , PutInPlaceImage = 13
             , DriverImage = 16
         }
+
+        /// <summary>
+        /// pi4Status of an upload: CAppDB queues new ones as 1, and GetActiveImageToDos picks 1 and 2.
+        /// </summary>
+        public enum EProcessed
+        {
+            New = 1,
+            Waiting = 2,
+            Processing = 3,
+            Processed = 4,
+            Error = 5
+        }
         #endregion Enums
         #region Properties
         [PrimaryKey, AutoIncrement]

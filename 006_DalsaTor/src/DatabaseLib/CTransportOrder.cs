@@ -25,7 +25,10 @@ namespace DatabaseLib
 			/// Starts at 1, so a stored zero matches no named status.
 			/// </summary>
 			New = 1,
-			LoadingFinish = 2
+			LoadingFinish = 2,
+
+			// The names other versions of the app use for these states.
+			PlannedForLoading = New, Started = New, LoadingScanCompleted = LoadingFinish, Ready = LoadingFinish
 		}
 
 		[PrimaryKey, AutoIncrement]

@@ -5,7 +5,6 @@ using System.Text;
 using System.Xml;
 using Android.App;
 using Android.Content;
-using Android.Hardware.Camera2;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
@@ -15,15 +14,11 @@ using DatabaseLib;
 using GUILayer;
 using SQLite;
 using Fennenix.Mobil.BaseLib;
+using ComLib.Db;
 using Environment = Android.OS.Environment;
 using Console = System.Console;
-using Dolphin;
 using DalsaTor.NonGUI;
 using System.Reflection;
-using DalsaTor.Resources;
-using GUILayer.ThreadInterface;
-using DatabaseLib.Synchronisation;
-using Fennenix.Service.MobileService.Service.Connected.Schema.V1_0;
 using System.IO;
 using System.Diagnostics;
 
@@ -42,6 +37,9 @@ namespace DalsaTor.NonGUI
         /// message. The attribute value is the enum name, so renaming a member changes what is
         /// sent.
         /// </summary>
+        // The XML writers below call the extension Extensions.AddValue as a plain method.
+        private static void AddValue(XmlNode node, string sTagName, string sValue) { node.AddValue(sTagName, sValue); }
+
         public enum EMasterDataType
         {
             None = 0,
@@ -92,7 +90,7 @@ namespace DalsaTor.NonGUI
                 CSQL.pDBLocked.DeleteAll<CPackageUnit>();
                 CSQL.pDBLocked.DeleteAll<CTransportOrder>();
             }
-            if (DataType == CConfig.EApplicationMode.Delivery)
+            if (DataType == CConfig.EApplicationMode.Stueckgut)
             {
                 string CDemoCustomerMode = CConfig.pCurrent.peDemoCustomerMode.ToString();
                 // The resource name is built from the enum name: a mode whose ToString() is "X"
@@ -353,7 +351,7 @@ namespace DalsaTor.NonGUI
                                 // any other value means load unit status. A code that does not
                                 // parse becomes -1.
                                 string eType = values[3];
-                                atscms.Add(new CStatusCodeMapping { piShipmentStatusCode = values[0].ToInt(-1), peECheckType = values[2].ToString().Equals("a") ? CStatusCodeMapping.ECheck.CheckPackageStatus : CStatusCodeMapping.ECheck.CheckLoadUnitStatus, peEType = (CStatusCodeMapping.EType)eType.ToInt(), psPackageStatusCodes = values[1] });
+                                atscms.Add(new CStatusCodeMapping { piShipmentStatusCode = values[0].ToInt(-1), peECheckType = values[2].ToString().Equals("a") ? CStatusCodeMapping.ECheck.All : CStatusCodeMapping.ECheck.Single, peEType = (CStatusCodeMapping.EType)eType.ToInt(0), psPackageStatusCodes = values[1] });
                             }
                         }
                     }
@@ -653,11 +651,11 @@ namespace DalsaTor.NonGUI
                 {
                     // psMTCIds is sTmp without its trailing comma, so order 4711 gives "4711," and
                     // then "4711".
-                    todo = new CToDo { pi4Type = 791, ptCreationDate = DateTime.Now, psMTCIds = sTmp.Substring(0, sTmp.Length - 1), psStatusCode = OrderStatus.ps4StatusCode, psCoordinateLatitude = OrderStatus.psCoordinateLatitude, psCoordinateLongitude = OrderStatus.psCoordinateLongitude, piProviderType = OrderStatus.piProviderType, pfAccuracy = OrderStatus.pfAccuracy, psAdditionalInfo = sw.ToString(), eMessageType = CToDo.EMessageType.ScanData, pi4Status = 1 };
+                    todo = new CToDo { pi4Type = 791, ptCreationDate = DateTime.Now, psMTCIds = sTmp.Substring(0, sTmp.Length - 1), psStatusCode = OrderStatus.ps4StatusCode, psCoordinateLatitude = OrderStatus.psCoordinateLatitude, psCoordinateLongitude = OrderStatus.psCoordinateLongitude, piProviderType = OrderStatus.piProviderType, pfAccuracy = OrderStatus.pfAccuracy, psAdditionalInfo = sw.ToString(), eMessageType = CToDo.EMessageType.AutomotiveScan, pi4Status = 1 };
                 }
                 else
                 {
-                    todo = new CToDo { pi4Type = 791, ptCreationDate = DateTime.Now, psMTCIds = sTmp.Substring(0, sTmp.Length - 1), psStatusCode = OrderStatus.ps4StatusCode, psCoordinateLatitude = OrderStatus.psCoordinateLatitude, psCoordinateLongitude = OrderStatus.psCoordinateLongitude, piProviderType = OrderStatus.piProviderType, pfAccuracy = OrderStatus.pfAccuracy, psAdditionalInfo = sw.ToString(), eMessageType = CToDo.EMessageType.Common, pi4Status = 1 };
+                    todo = new CToDo { pi4Type = 791, ptCreationDate = DateTime.Now, psMTCIds = sTmp.Substring(0, sTmp.Length - 1), psStatusCode = OrderStatus.ps4StatusCode, psCoordinateLatitude = OrderStatus.psCoordinateLatitude, psCoordinateLongitude = OrderStatus.psCoordinateLongitude, piProviderType = OrderStatus.piProviderType, pfAccuracy = OrderStatus.pfAccuracy, psAdditionalInfo = sw.ToString(), eMessageType = CToDo.EMessageType.ScanBeforeLoading, pi4Status = 1 };
                 }
                 using (CSQL.LockDb())
                 {
@@ -785,7 +783,7 @@ namespace DalsaTor.NonGUI
                 // otherwise this line throws. Only that first transport order's server id is
                 // stored.
                 todo.psMTCIds = xmlOrders.FirstOrDefault().pTransportOrder.pi4ServerOId.ToString();
-                todo.eMessageType = CToDo.EMessageType.PickUpScanStatus;
+                todo.eMessageType = CToDo.EMessageType.LoadingScanIndirect;
                 todosToInsert.Add(todo);
                 using (CSQL.LockDb())
                 {
@@ -1036,7 +1034,7 @@ namespace DalsaTor.NonGUI
             {
                 // psAdditionalInfo carries the status creation time in TN date format, and
                 // psMTCIds carries the roll card id.
-                CToDo todo = new CToDo { pi4Type = 791, psStatusCode = status.ps4StatusCode, ptCreationDate = DateTime.Now, psCoordinateLatitude = status.psCoordinateLatitude, psCoordinateLongitude = status.psCoordinateLongitude, piProviderType = status.piProviderType, pfAccuracy = status.pfAccuracy, psAdditionalInfo = FormatAsTNDate(status.pxtCreatedOn), psMTCIds = status.pi4RollCardId.ToString(), eMessageType = CToDo.EMessageType.AlriraStatus, pi4Status = 1 };
+                CToDo todo = new CToDo { pi4Type = 791, psStatusCode = status.ps4StatusCode, ptCreationDate = DateTime.Now, psCoordinateLatitude = status.psCoordinateLatitude, psCoordinateLongitude = status.psCoordinateLongitude, piProviderType = status.piProviderType, pfAccuracy = status.pfAccuracy, psAdditionalInfo = FormatAsTNDate(status.pxtCreatedOn), psMTCIds = status.pi4RollCardId.ToString(), eMessageType = CToDo.EMessageType.Alrira, pi4Status = 1 };
 
                 using (CSQL.LockDb())
                 {
@@ -1060,7 +1058,7 @@ namespace DalsaTor.NonGUI
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Create alrira status message"));
             try
             {
-                CToDo todo = new CToDo { pi4Type = 791, ptCreationDate = DateTime.Now, psStatusCode = status.ps4StatusCode, psExtraValue = status.psMsgTextExtra, psCoordinateLatitude = status.psCoordinateLatitude, psCoordinateLongitude = status.psCoordinateLongitude, piProviderType = status.piProviderType, pfAccuracy = status.pfAccuracy, psAdditionalInfo = FormatAsTNDate(status.pxtCreatedOn), psMTCIds = status.pi4RollCardId.ToString(), eMessageType = CToDo.EMessageType.AlriraStatus, pi4Status = 1 };
+                CToDo todo = new CToDo { pi4Type = 791, ptCreationDate = DateTime.Now, psStatusCode = status.ps4StatusCode, psExtraValue = status.psMsgTextExtra, psCoordinateLatitude = status.psCoordinateLatitude, psCoordinateLongitude = status.psCoordinateLongitude, piProviderType = status.piProviderType, pfAccuracy = status.pfAccuracy, psAdditionalInfo = FormatAsTNDate(status.pxtCreatedOn), psMTCIds = status.pi4RollCardId.ToString(), eMessageType = CToDo.EMessageType.Alrira, pi4Status = 1 };
 
                 using (CSQL.LockDb())
                 {
@@ -1279,7 +1277,7 @@ namespace DalsaTor.NonGUI
 
                         // Only a code equal to the Shipment enum value gives Shipment; every other
                         // code, including a missing one, gives Pickup.
-                        if (node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt() == (int)COrder.EOrderType.Shipment)
+                        if (node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt(0) == (int)COrder.EOrderType.Shipment)
                         {
                             coOrder.peOrderType = COrder.EOrderType.Shipment;
                         }
@@ -1318,8 +1316,8 @@ namespace DalsaTor.NonGUI
                         }
                         #endregion                    
 
-                        coOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt();
-                        coOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt();
+                        coOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt(0);
+                        coOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt(0);
 
                         #region read Data
                         coOrder.psReference = node.GetTextSafe("ShipmentNo");
@@ -1507,19 +1505,19 @@ namespace DalsaTor.NonGUI
                             coPosition.psContentDesc = xPositionNode.GetTextSafe("ContentDesc");
                             coPosition.psTLPackageCode = xPositionNode.GetTextSafe("TLPackageCode");
                             coPosition.pr8GrossWeight = xPositionNode.GetTextSafe("GrossWeightValue").ToFloat();
-                            coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt();
-                            coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt();
+                            coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt(0);
+                            coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt(0);
                             coPosition.psSignAndNo = xPositionNode.GetTextSafe("SignAndNo");
                             coPosition.pr8FreightWeight = xPositionNode.GetTextSafe("PosWeight").ToFloat();
-                            coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt();
-                            coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt();
+                            coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt(0);
+                            coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt(0);
 
                             //Aufnehmen / Zuladung
                             if (DatabaseLib.CConfig.pCurrent.peAppMode == DatabaseLib.CConfig.EApplicationMode.PickupSheet)
                             {
                                 coPosition.psLoadUnit = xPositionNode.GetTextSafe("ContainerType");
-                                coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt();
-                                coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt();
+                                coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt(0);
+                                coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt(0);
                                 coPosition.psPartNr = xPositionNode.GetTextSafe("PartNr");
                             }
                             using (CSQL.LockDb())
@@ -1531,10 +1529,10 @@ namespace DalsaTor.NonGUI
                             foreach (XmlNode pu in xPositionNode.SelectNodes("Pu"))
                             {
                                 CPackageUnit tmpunit = new CPackageUnit();
-                                tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt();
+                                tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt(0);
 
                                 tmpunit.pi4PositionOId = coPosition.pi4OId;
-                                tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt();
+                                tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt(0);
                                 tmpunit.psBarcode = pu.GetTextSafe("Barcode");
 
                                 lstPku.Add(tmpunit);
@@ -1618,14 +1616,14 @@ namespace DalsaTor.NonGUI
                         TONew.peTransportOrderStatus = CTransportOrder.ETransportOrderStatus.New;
 
                         TONew.psReference = tmpTONode.GetTextSafe("Reference");
-                        TONew.pi4ServerOId = tmpTONode.Attributes["ObjectId"].InnerText.ToInt();
+                        TONew.pi4ServerOId = tmpTONode.Attributes["ObjectId"].InnerText.ToInt(0);
                         TONew.psImportTNAlias = tmpTONode.GetTextSafe("ImportTNAlias");
                         TONew.psTransportEnd = tmpTONode.GetTextSafe("TransportEnd");
                         TONew.psTransportStart = tmpTONode.GetTextSafe("TransportStart");
                         TONew.pbIsOnLocationStart = tmpTONode.GetTextSafe("IsOnLocationStart") == "1" ? true : false;
                         TONew.pbHasArrivedLocationEnd = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
                         TONew.pbHasLeftLocationStart = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
-                        TONew.pi4ExternalOId = tmpTONode.GetTextSafe("ExternalOId").ToInt();
+                        TONew.pi4ExternalOId = tmpTONode.GetTextSafe("ExternalOId").ToInt(0);
                         TONew.peTransportOrderType = CTransportOrder.ETransportOrderType.DirectLoad;
                         using (CSQL.LockDb())
                         {
@@ -1638,7 +1636,7 @@ namespace DalsaTor.NonGUI
                     // check.
                     foreach (XmlNode node in tmpTONode.SelectNodes("Shipment"))
                     {
-                        int pi4ObjectId = node.Attributes["ObjectId"].InnerText.ToInt();
+                        int pi4ObjectId = node.Attributes["ObjectId"].InnerText.ToInt(0);
 
                         List<COrder> TOLoaded = null;
                         using (CSQL.LockDb())
@@ -1655,7 +1653,7 @@ namespace DalsaTor.NonGUI
                         }
                         else
                         {
-                            int tdId = node.GetTextSafe("ServerOId").ToInt();
+                            int tdId = node.GetTextSafe("ServerOId").ToInt(0);
                             List<COrder> allOrders = null;
                             using (CSQL.LockDb())
                             {
@@ -1675,10 +1673,10 @@ namespace DalsaTor.NonGUI
 
                                 coOrder.pbIsDemoData = true;
                                 coOrder.peOrderBadgeState = COrder.EOrderBadgeState.New;
-                                coOrder.pi4SequenceOnTransportOrder = node.GetTextSafe("SequenceOnTransportOrder").ToInt();
+                                coOrder.pi4SequenceOnTransportOrder = node.GetTextSafe("SequenceOnTransportOrder").ToInt(0);
 
                                 coOrder.pi4OTransportOrderId = TONew.pi4OId;
-                                COrder.EOrderType i4nr = (COrder.EOrderType)node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt();
+                                COrder.EOrderType i4nr = (COrder.EOrderType)node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt(0);
                                 coOrder.peOrderType = i4nr;
                                 //wenn die Option gesetzt ist und Typ == Shipment
                                 if (node.GetTextSafe("AutoAccept") != "N" || coOrder.peOrderType == COrder.EOrderType.Shipment)
@@ -1698,8 +1696,8 @@ namespace DalsaTor.NonGUI
 
                                 string tmpStr = node.GetTextSafe("ShipmentNo");
                                 coOrder.psReference = tmpStr;
-                                coOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt();
-                                coOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt();
+                                coOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt(0);
+                                coOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt(0);
 
                                 coOrder.psPostageCode = node.GetTextSafe("PostageCode");
 
@@ -1893,19 +1891,19 @@ namespace DalsaTor.NonGUI
                                     coPosition.psContentDesc = xPositionNode.GetTextSafe("ContentDesc");
                                     coPosition.psTLPackageCode = xPositionNode.GetTextSafe("TLPackageCode");
                                     coPosition.pr8GrossWeight = xPositionNode.GetTextSafe("GrossWeightValue").ToFloat();
-                                    coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt();
-                                    coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt();
+                                    coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt(0);
+                                    coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt(0);
                                     coPosition.psSignAndNo = xPositionNode.GetTextSafe("SignAndNo");
                                     coPosition.pr8FreightWeight = xPositionNode.GetTextSafe("PosWeight").ToFloat();
-                                    coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt();
-                                    coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt();
+                                    coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt(0);
+                                    coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt(0);
 
                                     //Aufnehmen / Zuladung
                                     if (DatabaseLib.CConfig.pCurrent.peAppMode == DatabaseLib.CConfig.EApplicationMode.PickupSheet)
                                     {
                                         coPosition.psLoadUnit = xPositionNode.GetTextSafe("ContainerType");
-                                        coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt();
-                                        coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt();
+                                        coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt(0);
+                                        coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt(0);
                                         coPosition.psPartNr = xPositionNode.GetTextSafe("PartNr");
 
 
@@ -1930,10 +1928,10 @@ namespace DalsaTor.NonGUI
                                     foreach (XmlNode pu in xPositionNode.SelectNodes("Pu"))
                                     {
                                         CPackageUnit tmpunit = new CPackageUnit();
-                                        tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt();
+                                        tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt(0);
 
                                         tmpunit.pi4PositionOId = coPosition.pi4OId;
-                                        tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt();
+                                        tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt(0);
                                         tmpunit.psBarcode = pu.GetTextSafe("Barcode");
                                         //V2:Pu
                                         CPackageUnit tmpunitClone = CPackageUnit.Clone(tmpunit);
@@ -1998,7 +1996,7 @@ namespace DalsaTor.NonGUI
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Get MTC Signers from service"));
             string signers = GUILayer.PIDevice.GetSignersForTransportOrder(tOrder.pi4ServerOId);
             GUILayer.PIDevice.EResultCodes resultCode = GUILayer.PIDevice.GetReturnCode(signers);
-            if (resultCode == GUILayer.PIDevice.EResultCodes.IsOk)
+            if (resultCode == GUILayer.PIDevice.EResultCodes.Ok)
             {
                 FillSigners(signers);
             }
@@ -2131,14 +2129,14 @@ namespace DalsaTor.NonGUI
                         TONew.peTransportOrderStatus = CTransportOrder.ETransportOrderStatus.New;
 
                         TONew.psReference = tmpTONode.GetTextSafe("Reference");
-                        TONew.pi4ServerOId = tmpTONode.Attributes["ObjectId"].InnerText.ToInt();
+                        TONew.pi4ServerOId = tmpTONode.Attributes["ObjectId"].InnerText.ToInt(0);
                         TONew.psImportTNAlias = tmpTONode.GetTextSafe("ImportTNAlias");
                         TONew.psTransportEnd = tmpTONode.GetTextSafe("TransportEnd");
                         TONew.psTransportStart = tmpTONode.GetTextSafe("TransportStart");
                         TONew.pbIsOnLocationStart = tmpTONode.GetTextSafe("IsOnLocationStart") == "1" ? true : false;
                         TONew.pbHasArrivedLocationEnd = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
                         TONew.pbHasLeftLocationStart = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
-                        TONew.pi4ExternalOId = tmpTONode.GetTextSafe("ExternalOId").ToInt();
+                        TONew.pi4ExternalOId = tmpTONode.GetTextSafe("ExternalOId").ToInt(0);
                         // The signers are fetched before the transport order is inserted, so an
                         // exception from the service call ends the import in the catch.
                         SetSignersForTransportOrder(TONew);
@@ -2169,7 +2167,7 @@ namespace DalsaTor.NonGUI
                     {
                         string otest = node.GetTextSafe("Reference");
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Import Shipmentref:" + otest));
-                        int pi4ObjectId = node.Attributes["ObjectId"].InnerText.ToInt();
+                        int pi4ObjectId = node.Attributes["ObjectId"].InnerText.ToInt(0);
 
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Import ShipmentOID:" + pi4ObjectId.ToString()));
                         List<COrder> TOLoaded = null;
@@ -2191,7 +2189,7 @@ namespace DalsaTor.NonGUI
                         else
                         {
                             //Datacheck
-                            int tdId = node.GetTextSafe("ServerOId").ToInt();
+                            int tdId = node.GetTextSafe("ServerOId").ToInt(0);
                             List<COrder> allOrders = null;
                             using (CSQL.LockDb())
                             {
@@ -2218,10 +2216,10 @@ namespace DalsaTor.NonGUI
                                 coTourOrder.pi4OTransportOrderId = TONew.pi4OId;
                                 coTourOrder.peOrderBadgeState = COrder.EOrderBadgeState.New;
                                 oidlist.Add(pi4ObjectId.ToString());
-                                coTourOrder.pi4SequenceOnTransportOrder = node.GetTextSafe("SequenceOnTransportOrder").ToInt();
+                                coTourOrder.pi4SequenceOnTransportOrder = node.GetTextSafe("SequenceOnTransportOrder").ToInt(0);
 
                                 #region AutoAccept
-                                COrder.EOrderType i4nr = (COrder.EOrderType)node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt();
+                                COrder.EOrderType i4nr = (COrder.EOrderType)node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt(0);
                                 coTourOrder.peOrderType = i4nr;
                                 // A missing, empty or literal "null" AutoAccept keeps the order
                                 // New, even when it is a shipment. The other importers accept
@@ -2259,8 +2257,8 @@ namespace DalsaTor.NonGUI
                                 coTourOrder.psCustomerNumber = node.GetTextSafe("CustomerNo");
                                 coTourOrder.psAdditionalFile = node.GetTextSafe("AdditionalShpInfo");
                                 coTourOrder.psCustomerOrderNumber = node.GetTextSafe("CustomerOrderNo");
-                                coTourOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt();
-                                coTourOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt();
+                                coTourOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt(0);
+                                coTourOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt(0);
                                 coTourOrder.psPostageCode = node.GetTextSafe("PostageCode");
                                 coTourOrder.pr4ValueOfGoods = node.GetTextSafe("GoodsValueAmount").ToFloat();
                                 coTourOrder.pr4InsuranceValue = node.GetTextSafe("InsuranceValueAmount").ToFloat();
@@ -2420,7 +2418,7 @@ namespace DalsaTor.NonGUI
                                     CAdditionalPackage pac = new CAdditionalPackage();
                                     pac.pi4OrderOId = coTourOrder.pi4OId;
                                     pac.psPackageCode = xAPackageNode.GetTextSafe("PackageCode");
-                                    pac.pi4PkgNum = xAPackageNode.GetTextSafe("PkgNum").ToInt();
+                                    pac.pi4PkgNum = xAPackageNode.GetTextSafe("PkgNum").ToInt(0);
 
                                     using (CSQL.LockDb())
                                     {
@@ -2474,19 +2472,19 @@ namespace DalsaTor.NonGUI
                                     coPosition.psContentDesc = xPositionNode.GetTextSafe("ContentDesc");
                                     coPosition.psTLPackageCode = xPositionNode.GetTextSafe("TLPackageCode");
                                     coPosition.pr8GrossWeight = xPositionNode.GetTextSafe("GrossWeightValue").ToFloat();
-                                    coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt();
-                                    coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt();
+                                    coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt(0);
+                                    coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt(0);
                                     coPosition.psSignAndNo = xPositionNode.GetTextSafe("SignAndNo");
                                     coPosition.pr8FreightWeight = xPositionNode.GetTextSafe("PosWeight").ToFloat();
-                                    coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt();
-                                    coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt();
+                                    coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt(0);
+                                    coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt(0);
 
                                     //Aufnehmen / Zuladung
                                     if (DatabaseLib.CConfig.pCurrent.peAppMode == DatabaseLib.CConfig.EApplicationMode.PickupSheet)
                                     {
                                         coPosition.psLoadUnit = xPositionNode.GetTextSafe("ContainerType");
-                                        coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt();
-                                        coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt();
+                                        coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt(0);
+                                        coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt(0);
                                         coPosition.psPartNr = xPositionNode.GetTextSafe("PartNr");
 
 
@@ -2502,10 +2500,10 @@ namespace DalsaTor.NonGUI
                                     foreach (XmlNode pu in xPositionNode.SelectNodes("Pu"))
                                     {
                                         CPackageUnit tmpunit = new CPackageUnit();
-                                        tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt();
+                                        tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt(0);
 
                                         tmpunit.pi4PositionOId = coPosition.pi4OId;
-                                        tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt();
+                                        tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt(0);
                                         tmpunit.psBarcode = pu.GetTextSafe("Barcode");
 
                                         lstPku.Add(tmpunit);
@@ -2643,7 +2641,7 @@ namespace DalsaTor.NonGUI
                             coOrder.psAdditionalFile = node.Attributes["AdditionalFile"].InnerText;
                         }
 
-                        if (node.GetTextSafe("ShpType").ToInt() == (int)COrder.EOrderType.Shipment)
+                        if (node.GetTextSafe("ShpType").ToInt(0) == (int)COrder.EOrderType.Shipment)
                         {
                             coOrder.peOrderType = COrder.EOrderType.Shipment;
                         }
@@ -2654,7 +2652,7 @@ namespace DalsaTor.NonGUI
 
                         // The order's server id is read from OIdSender here, unlike the other
                         // formats.
-                        coOrder.pi4OIdServer = node.GetTextSafe("OIdSender").ToInt();
+                        coOrder.pi4OIdServer = node.GetTextSafe("OIdSender").ToInt(0);
                         coOrder.psReference = node.GetTextSafe("ShipmentNo");
                         coOrder.psPostageCode = node.GetTextSafe("PostageCode");
                         coOrder.pr4ValueOfGoods = node.GetTextSafe("GoodsValueAmount").ToFloat();
@@ -2829,19 +2827,19 @@ namespace DalsaTor.NonGUI
                             coPosition.psContentDesc = xPositionNode.GetTextSafe("ContentDesc");
                             coPosition.psTLPackageCode = xPositionNode.GetTextSafe("TLPackageCode");
                             coPosition.pr8GrossWeight = xPositionNode.GetTextSafe("GrossWeightValue").ToFloat();
-                            coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt();
-                            coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt();
+                            coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt(0);
+                            coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt(0);
                             coPosition.psSignAndNo = xPositionNode.GetTextSafe("SignAndNo");
                             coPosition.pr8FreightWeight = xPositionNode.GetTextSafe("PosWeight").ToFloat();
-                            coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt();
-                            coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt();
+                            coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt(0);
+                            coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt(0);
 
                             //Aufnehmen / Zuladung
                             if (DatabaseLib.CConfig.pCurrent.peAppMode == DatabaseLib.CConfig.EApplicationMode.PickupSheet)
                             {
                                 coPosition.psLoadUnit = xPositionNode.GetTextSafe("ContainerType");
-                                coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt();
-                                coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt();
+                                coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt(0);
+                                coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt(0);
                                 coPosition.psPartNr = xPositionNode.GetTextSafe("PartNr");
                             }
                             using (CSQL.LockDb())
@@ -2857,9 +2855,9 @@ namespace DalsaTor.NonGUI
                                 // other importers read it from the ObjectId attribute of the Pu
                                 // node.
                                 string sObjectId = pu.GetTextSafe("ObjectId");
-                                tmpunit.pi4ObjectId = sObjectId.ToInt();
+                                tmpunit.pi4ObjectId = sObjectId.ToInt(0);
                                 tmpunit.pi4PositionOId = coPosition.pi4OId;
-                                tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt();
+                                tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt(0);
                                 tmpunit.psBarcode = pu.GetTextSafe("Barcode");
                                 lstPku.Add(tmpunit);
                             }
@@ -2980,7 +2978,7 @@ namespace DalsaTor.NonGUI
                         TONew.pbIsOnLocationStart = tmpTONode.GetTextSafe("IsOnLocationStart") == "1" ? true : false;
                         TONew.pbHasArrivedLocationEnd = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
                         TONew.pbHasLeftLocationStart = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
-                        TONew.pi4ExternalOId = tmpTONode.GetTextSafe("ExternalOId").ToInt();
+                        TONew.pi4ExternalOId = tmpTONode.GetTextSafe("ExternalOId").ToInt(0);
                         string transType = tmpTONode.SelectSingleNode("TransportOrderType").GetTextSafe("NameResourceValue");
                         switch (transType)
                         {
@@ -2998,7 +2996,7 @@ namespace DalsaTor.NonGUI
                         #endregion
                         foreach (XmlNode node in tmpTONode.SelectNodes("Shipment"))
                         {
-                            int pi4ObjectId = node.Attributes["ObjectId"].InnerText.ToInt();
+                            int pi4ObjectId = node.Attributes["ObjectId"].InnerText.ToInt(0);
                             List<COrder> TOLoaded = null;
                             using (CSQL.LockDb())
                             {
@@ -3021,8 +3019,8 @@ namespace DalsaTor.NonGUI
                                 coTourOrder.pi4OTransportOrderId = TONew.pi4OId;
                                 coTourOrder.peOrderBadgeState = COrder.EOrderBadgeState.New;
                                 oidlist.Add(pi4ObjectId.ToString());
-                                coTourOrder.pi4SequenceOnTransportOrder = node.GetTextSafe("SequenceOnTransportOrder").ToInt();
-                                COrder.EOrderType i4nr = (COrder.EOrderType)node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt();
+                                coTourOrder.pi4SequenceOnTransportOrder = node.GetTextSafe("SequenceOnTransportOrder").ToInt(0);
+                                COrder.EOrderType i4nr = (COrder.EOrderType)node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt(0);
                                 coTourOrder.peOrderType = i4nr;
                                 if (node.GetTextSafe("AutoAccept") != "N" || coTourOrder.peOrderType == COrder.EOrderType.Shipment)
                                     coTourOrder.peRecordState = COrder.ERecordState.Accept;
@@ -3034,8 +3032,8 @@ namespace DalsaTor.NonGUI
                                 }
                                 string tmpStr2 = node.GetTextSafe("ShipmentNo");
                                 coTourOrder.psReference = tmpStr2;
-                                coTourOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt();
-                                coTourOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt();
+                                coTourOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt(0);
+                                coTourOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt(0);
                                 coTourOrder.psPostageCode = node.GetTextSafe("PostageCode");
                                 coTourOrder.pr4ValueOfGoods = node.GetTextSafe("GoodsValueAmount").ToFloat();
                                 coTourOrder.pr4InsuranceValue = node.GetTextSafe("InsuranceValueAmount").ToFloat();
@@ -3152,17 +3150,17 @@ namespace DalsaTor.NonGUI
                                     coPosition.psContentDesc = xPositionNode.GetTextSafe("ContentDesc");
                                     coPosition.psTLPackageCode = xPositionNode.GetTextSafe("TLPackageCode");
                                     coPosition.pr8GrossWeight = xPositionNode.GetTextSafe("GrossWeightValue").ToFloat();
-                                    coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt();
-                                    coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt();
+                                    coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt(0);
+                                    coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt(0);
                                     coPosition.psSignAndNo = xPositionNode.GetTextSafe("SignAndNo");
                                     coPosition.pr8FreightWeight = xPositionNode.GetTextSafe("PosWeight").ToFloat();
-                                    coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt();
-                                    coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt();
+                                    coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt(0);
+                                    coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt(0);
                                     if (DatabaseLib.CConfig.pCurrent.peAppMode == DatabaseLib.CConfig.EApplicationMode.PickupSheet)
                                     {
                                         coPosition.psLoadUnit = xPositionNode.GetTextSafe("ContainerType");
-                                        coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt();
-                                        coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt();
+                                        coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt(0);
+                                        coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt(0);
                                         coPosition.psPartNr = xPositionNode.GetTextSafe("PartNr");
                                     }
                                     using (CSQL.LockDb()) { CSQL.pDBLocked.Insert(coPosition); }
@@ -3171,9 +3169,9 @@ namespace DalsaTor.NonGUI
                                     foreach (XmlNode pu in xPositionNode.SelectNodes("Pu"))
                                     {
                                         CPackageUnit tmpunit = new CPackageUnit();
-                                        tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt();
+                                        tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt(0);
                                         tmpunit.pi4PositionOId = coPosition.pi4OId;
-                                        tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt();
+                                        tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt(0);
                                         tmpunit.psBarcode = pu.GetTextSafe("Barcode");
                                         lstPku.Add(tmpunit);
                                     }
@@ -3266,7 +3264,7 @@ namespace DalsaTor.NonGUI
                     string sql = PIDevice.SendBackupToMTC(sdCard.AbsolutePath + "//" + backupDBPath, sInfo);
 
                     GUILayer.PIDevice.EResultCodes resultCode = GUILayer.PIDevice.GetReturnCode(sql);
-                    if (resultCode == GUILayer.PIDevice.EResultCodes.IsOk)
+                    if (resultCode == GUILayer.PIDevice.EResultCodes.Ok)
                     { isOK = true; }
 
                     if (isOK)

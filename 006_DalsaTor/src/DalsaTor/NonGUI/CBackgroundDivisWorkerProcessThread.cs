@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Threading;
-using Fennenix.Mobil.BaseLib.Thread;
 using System.Collections.Generic;
 using ThreadInterface;
 

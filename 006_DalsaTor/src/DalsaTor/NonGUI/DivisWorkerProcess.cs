@@ -58,7 +58,7 @@ namespace DalsaTor.NonGUI
                     {
                         PIDevice.EResultCodes piResult = PIDevice.GetReturnCode(PIDevice.SendDivisDataToMTC(divisToDo.psAdditionalInfo, divisToDo.pTransportOrder.pi4ServerOId));
                         
-                        if (piResult == PIDevice.EResultCodes.Finished)
+                        if (piResult == PIDevice.EResultCodes.Ok)
                         {
                             divisToDo.pi4Status = 6;
                             using (CSQL.LockDb())

@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using Android.Content;
 using Android.Database;
-using Android.Database.Sqlite;
 using Fennenix.Mobil.BaseLib;
 
 namespace GUILayer.Controls
@@ -12,7 +11,7 @@ namespace GUILayer.Controls
 
         public EOrderViewType peOrderViewType { get; set; }
 
-        public DalsaTor.NonGUI.Db.COrder pOrder { get; set; }
+        public DatabaseLib.COrder pOrder { get; set; }
 
         public DataItemOrder()
         {}
@@ -23,7 +22,7 @@ namespace GUILayer.Controls
             peOrderViewType = orderViewType;
             using (Fennenix.Mobil.BaseLib.CSQL.LockDb())
             {
-                pOrder = Fennenix.Mobil.BaseLib.CSQL.pDBLocked.Table<DalsaTor.NonGUI.Db.COrder>().Where(o => o.pi4OId == oidOrder).FirstOrDefault();
+                pOrder = Fennenix.Mobil.BaseLib.CSQL.pDBLocked.Table<DatabaseLib.COrder>().Where(o => o.pi4OId == oidOrder).FirstOrDefault();
             }
         }
 

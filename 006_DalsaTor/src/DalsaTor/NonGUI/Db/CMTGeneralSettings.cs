@@ -4,11 +4,9 @@ using System.Linq;
 
 using Fennenix.Mobil.BaseLib;
 
-using ELMobile.Database;
-
 using SQLite;
 
-namespace DalsaTor.NonGUI.Db {
+namespace DatabaseLib {
 	[Serializable()]
 	public class CMTGeneralSettings {
 		[PrimaryKey, AutoIncrement()]

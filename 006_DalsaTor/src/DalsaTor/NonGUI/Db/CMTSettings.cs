@@ -3,7 +3,7 @@ using System;
 using SQLite;
 
 
-namespace DalsaTor.NonGUI.Db
+namespace DatabaseLib
 {
     [Serializable]
     public class CMTSettings
