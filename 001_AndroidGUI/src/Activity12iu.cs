@@ -5,11 +5,9 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
-using Android.Support.V7.App;
 using Android.Views;
 using Android.Widget;
 using GUILayer;
-using List = Java.Util.ArrayList;
 
 //Android Activity class is created for each UI form
 
@@ -46,7 +44,7 @@ namespace AndroidGUI
 						// bundle are not used.
 						if (bundle.ContainsKey (kvp.Key))
 						{
-							Java.Lang.Object jo = bundle.GetSerializable (kvp.Key);
+							Java.IO.ISerializable jo = bundle.GetSerializable (kvp.Key);
 							DataEntry de = (DataEntry)bundle.GetSerializable (kvp.Key);
 							dataEntries.Add (kvp.Key, de);
 						}

@@ -21,7 +21,6 @@ using BaseLib;
 using GUILayer.Controls;
 using ZXing.Mobile;
 using GUILayer;
-using static GUILayer.LabelSharp;
 using ZXing;
 
 namespace AndroidGUI

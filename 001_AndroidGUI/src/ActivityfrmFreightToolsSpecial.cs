@@ -18,7 +18,6 @@ using Android.Text.Method;
 using DalsaTor;
 using static Android.Views.View;
 using GUILayer.Controls;
-using static GUILayer.SortableListViewContainer;
 using BaseLib;
 
 namespace AndroidGUI

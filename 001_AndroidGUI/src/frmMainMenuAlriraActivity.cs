@@ -8,14 +8,12 @@ using Android.Widget;
 using Android.OS;
 using Android.Graphics;
 using Android.Util;
-using Android.Animation;
 using Android.Hardware;
-using Java.Lang;
 using Android.Runtime;
-using Android.Security.Keystore;
 using Android.Graphics.Drawables;
 using GUILayer;
 using DalsaTor;
+using Application = DalsaTor.Application;
 
 namespace AndroidGUI
 {

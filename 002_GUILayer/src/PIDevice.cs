@@ -169,7 +169,8 @@ namespace GUILayer
             Error = 3,
             Exception = 4,
             Warning = 5,
-            All = 6
+            All = 6,
+            info = Info
         }
 
         public enum EConnectingType

@@ -8,7 +8,7 @@ using System.Xml.Schema;
  
 	public static class Extensions
 	{
-		public static int ToInt (this string sInput, int i4DefaultValue)
+		public static int ToInt (this string sInput, int i4DefaultValue = 0)
 		{
 			try {
                 // Only a lowercase "0x" prefix is read as hex; for "0xFF" the digits "FF" give

@@ -279,7 +279,7 @@ namespace AndroidHost
 
         // ---- the screen ----
 
-        /// <summary>The view the user means: by id name, else by text; in the top dialog first, then in the top activity.</summary>
+        /// <summary>The view the user means: by id name, else by text or image name; in the top dialog if one shows, else in the top activity.</summary>
         static View Find(string key)
         {
             var roots = Dialog.Showing.Reverse().Select(d => d.Window.DecorView).ToList();
@@ -289,7 +289,8 @@ namespace AndroidHost
                 var views = Visible(root).ToList();
                 var found = views.FirstOrDefault(v => IdName(v) == key)
                     ?? views.FirstOrDefault(v => v is TextView && ((TextView)v).Text == key)
-                    ?? views.FirstOrDefault(v => v is TextView && string.Equals(((TextView)v).Text, key, StringComparison.OrdinalIgnoreCase));
+                    ?? views.FirstOrDefault(v => v is TextView && string.Equals(((TextView)v).Text, key, StringComparison.OrdinalIgnoreCase))
+                    ?? views.FirstOrDefault(v => ImageName(v) == key);
                 if (found != null) return found;
             }
             throw new UserError("no view " + key + " on the screen");
@@ -308,6 +309,13 @@ namespace AndroidHost
         static string IdName(View v)
         {
             return v.Id == 0 || v.Id == -1 ? null : Resources.NameOf(v.Id, "id") ?? "#" + v.Id;
+        }
+
+        /// <summary>The drawable an image view shows, by name.</summary>
+        static string ImageName(View v)
+        {
+            var image = v as ImageView;
+            return image == null || image.ImageResourceId == 0 ? null : Resources.NameOf(image.ImageResourceId, "drawable");
         }
 
         static void PrintScreen()
@@ -358,6 +366,7 @@ namespace AndroidHost
                     if (!string.IsNullOrEmpty(text.Text)) line.Append(" \"").Append(text.Text).Append('"');
                     else if (!string.IsNullOrEmpty(text.Hint)) line.Append(" hint \"").Append(text.Hint).Append('"');
                 }
+                if (ImageName(view) != null) line.Append(" image ").Append(ImageName(view));
                 var compound = view as CompoundButton;
                 if (compound != null) line.Append(compound.Checked ? " [x]" : " [ ]");
                 var adapter = view as AdapterView;

@@ -899,9 +899,9 @@ namespace DalsaTor
             pUnloadingBarcodeScanned = new List<CUnloadingBarcode>();
             allThreads = new List<Thread>();
             allWorkerThreads = new List<IWorkerThread>();
-            PIDevice.LogMessage(EDebugLogLevel.Info, "------------------------------------------------------------------------");
-            PIDevice.LogMessage(EDebugLogLevel.Info, "Application starts");
-            PIDevice.LogMessage(EDebugLogLevel.Info, "------------------------------------------------------------------------");
+            PIDevice.LogMessage(EDebugLogLevel.info, "------------------------------------------------------------------------");
+            PIDevice.LogMessage(EDebugLogLevel.info, "Application starts");
+            PIDevice.LogMessage(EDebugLogLevel.info, "------------------------------------------------------------------------");
 
             CSQL.CreateConnection("txii");
             Logging.AddMessage(new LogMessage(LogLevel.Debug, "Database connection create"));
@@ -1072,7 +1072,7 @@ namespace DalsaTor
                     log = new XLog();
                     XLog.SetInstance(log);
                     XLog.InitDebugLog(CConfig.pCurrent.piLogDebugLevel);
-                    XLog.DebugLog(XLog.EDebugLogLevel.Info, "Log initialized");
+                    XLog.DebugLog(XLog.EDebugLogLevel.info, "Log initialized");
 
                     m_offlineIcon = new PIStatusBarIcon(Form, "online_i");
                     CConfigPreference configPref2 = CConfigPreference.GetConfigPreference();
@@ -1144,7 +1144,7 @@ namespace DalsaTor
             if (log != null)
             {
                 XLog.InitDebugLog(DatabaseLib.CConfig.pCurrent.piLogDebugLevel);
-                XLog.DebugLog(XLog.EDebugLogLevel.Info, "Log initialized");
+                XLog.DebugLog(XLog.EDebugLogLevel.info, "Log initialized");
             }
             if (m_DivisBackgroundThread != null)
             {
@@ -1163,14 +1163,14 @@ namespace DalsaTor
                     if (m_MessageWorkerThread.pbRunning)
                     {
                         m_MessageWorkerThread.EndThread();
-                        XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Message worker thread end");
+                        XLog.DebugLog(XLog.EDebugLogLevel.trace, "Message worker thread end");
                         Logging.AddMessage(new LogMessage(LogLevel.Debug, "Message worker thread end"));
                     }
                     else
                     {
                         m_MessageWorkerThread.StartThread();
                         Logging.AddMessage(new LogMessage(LogLevel.Debug, "Message worker thread start"));
-                        XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Message worker thread start");
+                        XLog.DebugLog(XLog.EDebugLogLevel.trace, "Message worker thread start");
                     }
                 }
             }
@@ -1200,13 +1200,13 @@ namespace DalsaTor
                     if (m_DeleteTOrderWorkerThread.pbRunning)
                     {
                         m_DeleteTOrderWorkerThread.EndThread();
-                        XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Delete tOrder worker thread end");
+                        XLog.DebugLog(XLog.EDebugLogLevel.trace, "Delete tOrder worker thread end");
                         Logging.AddMessage(new LogMessage(LogLevel.Debug, "Delete order worker thread end"));
                     }
                     else
                     {
                         m_DeleteTOrderWorkerThread.StartThread();
-                        XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Delete tOrder worker thread start");
+                        XLog.DebugLog(XLog.EDebugLogLevel.trace, "Delete tOrder worker thread start");
                         Logging.AddMessage(new LogMessage(LogLevel.Debug, "Delete order worker thread start"));
                     }
                 }
@@ -1228,13 +1228,13 @@ namespace DalsaTor
                     if (m_ImageWorkerThread.pbRunning)
                     {
                         m_ImageWorkerThread.EndThread();
-                        XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Image worker thread end");
+                        XLog.DebugLog(XLog.EDebugLogLevel.trace, "Image worker thread end");
                         Logging.AddMessage(new LogMessage(LogLevel.Debug, "Image worker thread end"));
                     }
                     else
                     {
                         m_ImageWorkerThread.StartThread();
-                        XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Image worker thread start");
+                        XLog.DebugLog(XLog.EDebugLogLevel.trace, "Image worker thread start");
                         Logging.AddMessage(new LogMessage(LogLevel.Debug, "Image worker thread start"));
                     }
                 }

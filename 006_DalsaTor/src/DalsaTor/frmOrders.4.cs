@@ -13,7 +13,7 @@ namespace DalsaTor
 		public void SortActiveOrder()
 		{
 			Logging.AddMessage(new LogMessage(Logging.LogLevel.Debug, "Sort active order"));
-			XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Sort active order");
+			XLog.DebugLog(XLog.EDebugLogLevel.Trace, "Sort active order");
 
 			// With no orders the list is left as it is.
 			if (m_xlOrders.Count > 0)
@@ -55,7 +55,7 @@ namespace DalsaTor
 		private void m_tabControl_ActivePageChanged(object sender, EventArgs e)
 		{
 			Logging.AddMessage(new LogMessage(Logging.LogLevel.Debug, "Activew view is changed"));
-			XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Active page changed");
+			XLog.DebugLog(XLog.EDebugLogLevel.Trace, "Active page changed");
 
 			// Switching tabs hides the multi-select buttons and resets their captions. The buttons
 			// may not exist yet, so each is null-checked.
@@ -80,7 +80,7 @@ namespace DalsaTor
 		private void AddStatusForSelectedOrders()
 		{
 			Logging.AddMessage(new LogMessage(Logging.LogLevel.Debug, "Add status for selecetd order"));
-			XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Add status for selected order");
+			XLog.DebugLog(XLog.EDebugLogLevel.Trace, "Add status for selected order");
 			var xlMarkedOrdersList = m_xlOrders.Where(o => o.pbChecked).ToList();
 			List<COrder> xlChecked = new List<COrder>();
 			// Each marked order is added to xlChecked exactly once, in list order.
@@ -127,7 +127,7 @@ namespace DalsaTor
 
 		private void AcceptSelectedOrders()
 		{
-			XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Accept selected order");
+			XLog.DebugLog(XLog.EDebugLogLevel.Trace, "Accept selected order");
 			Logging.AddMessage(new LogMessage(Logging.LogLevel.Debug, "Accept selected order"));
 			// Only checked orders still in state New are accepted. Checked orders in any other
 			// state are left unchanged.
@@ -205,7 +205,7 @@ namespace DalsaTor
 
 		private void RejectSelectedOrders()
 		{
-			XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Reject selected orders");
+			XLog.DebugLog(XLog.EDebugLogLevel.Trace, "Reject selected orders");
 			Logging.AddMessage(new LogMessage(Logging.LogLevel.Debug, "Reject selected order"));
 
 			AlertBoxWithTextInput(GetRes("Order_DeclineOrders"), GetRes("Order_ReasonDeclineOrders"), PIAlertBoxBase.EAlertBoxButtons.BTN_YES_CANCEL, PIAlertBoxBase.EDialogIcons.DI_INFO, (args) =>
@@ -284,7 +284,7 @@ namespace DalsaTor
 
 		private void RemoveSelectedOrders()
 		{
-			XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Remove selected orders");
+			XLog.DebugLog(XLog.EDebugLogLevel.Trace, "Remove selected orders");
 			Logging.AddMessage(new LogMessage(Logging.LogLevel.Debug, "Remove selected orders"));
 			var xlsettings = CDriver.GetCurrentDriver().pGeneralSettings;
 			bool DelOrderPassword = false;

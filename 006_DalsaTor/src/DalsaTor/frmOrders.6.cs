@@ -26,7 +26,7 @@ namespace DalsaTor
             if (pbShowLinearLayout)
             {
                 PIWaitingBox.Close();
-                XLog.DebugLog(XLog.EDebugLogLevel.Info, "Order tab selection changed method");
+                XLog.DebugLog(XLog.EDebugLogLevel.eDbgLog_Info, "Order tab selection changed method");
                 Logging.AddMessage(new LogMessage(Logging.LogLevel.Event, "Order tab selection is changed"));
 
                 // The Scan and non-Scan paths do the same work in this layout.
@@ -81,7 +81,7 @@ namespace DalsaTor
                     else
                     {
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Event, "Order list is null"));
-                        XLog.DebugLog(XLog.EDebugLogLevel.Info, "Order tab selection changed m_xlOrders is null");
+                        XLog.DebugLog(XLog.EDebugLogLevel.eDbgLog_Info, "Order tab selection changed m_xlOrders is null");
                     }
                 }
                 else
@@ -131,14 +131,14 @@ namespace DalsaTor
                     else
                     {
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Event, "Order list is null"));
-                        XLog.DebugLog(XLog.EDebugLogLevel.Info, "Order tab selection changed m_xlOrders is null");
+                        XLog.DebugLog(XLog.EDebugLogLevel.eDbgLog_Info, "Order tab selection changed m_xlOrders is null");
                     }
                 }
             }
             else
             {
                 ((BaseAdapter)lstOrders.pAdapter).NotifyDataSetChanged();
-                XLog.DebugLog(XLog.EDebugLogLevel.Info, "Order tab selection changed method");
+                XLog.DebugLog(XLog.EDebugLogLevel.eDbgLog_Info, "Order tab selection changed method");
                 Logging.AddMessage(new LogMessage(Logging.LogLevel.Event, "Order tab selection is changed"));
 
                 if (peDialogResult != EDialogResult.Scan)
@@ -190,7 +190,7 @@ namespace DalsaTor
                     else
                     {
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Event, "Order list is null"));
-                        XLog.DebugLog(XLog.EDebugLogLevel.Info, "Order tab selection changed m_xlOrders is null");
+                        XLog.DebugLog(XLog.EDebugLogLevel.eDbgLog_Info, "Order tab selection changed m_xlOrders is null");
                     }
                 }
                 else
@@ -244,7 +244,7 @@ namespace DalsaTor
                     else
                     {
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Event, "Order list is null"));
-                        XLog.DebugLog(XLog.EDebugLogLevel.Info, "Order tab selection changed m_xlOrders is null");
+                        XLog.DebugLog(XLog.EDebugLogLevel.eDbgLog_Info, "Order tab selection changed m_xlOrders is null");
                     }
                 }
             }

@@ -85,7 +85,7 @@ namespace DalsaTor {
                     btnShowAllOrderMenu.pbVisible = true;
                 }
             }
-            XLog.DebugLog(XLog.EDebugLogLevel.Info, "Init form frmOrders");
+            XLog.DebugLog(XLog.EDebugLogLevel.eImportant, "Init form frmOrders");
             PIButton btnScanCode = base.GetControl<PIButton>("btnScan");
             // Search form for control "tabControl"
             this.m_tabControl = base.GetControl<PITabControl>("tabControl");

@@ -169,7 +169,7 @@ namespace DalsaTor
         {
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Sort active order"));
 
-            XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Sort active order");
+            XLog.DebugLog(XLog.EDebugLogLevel.Detail_2, "Sort active order");
 
             // An empty list is left untouched.
             if (m_xlOrders.Count > 0)
@@ -211,7 +211,7 @@ namespace DalsaTor
         private void m_tabControl_ActivePageChanged(object sender, EventArgs e)
         {
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Activew view is changed"));
-            XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Active page changed");
+            XLog.DebugLog(XLog.EDebugLogLevel.Detail_2, "Active page changed");
 
             if (btnDeleteDoneOrders != null)
             {
@@ -224,7 +224,7 @@ namespace DalsaTor
         {
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Add status for selecetd order"));
 
-            XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Add status for selected order");
+            XLog.DebugLog(XLog.EDebugLogLevel.Detail_2, "Add status for selected order");
 
             List<COrder> orders = m_xlOrders.Where(o => o.pbChecked).ToList();
 
@@ -279,7 +279,7 @@ namespace DalsaTor
         /// </summary>
         public void UpdateList()
         {
-            XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Update listview in frmOrders");
+            XLog.DebugLog(XLog.EDebugLogLevel.Detail_2, "Update listview in frmOrders");
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Update list view"));
             m_tabControl.RefreshLayout();
 
@@ -520,7 +520,7 @@ namespace DalsaTor
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Order item is clicked"));
 
             PIDevice.GetLocation();
-            XLog.DebugLog(XLog.EDebugLogLevel.Debug, "List view item clicked");
+            XLog.DebugLog(XLog.EDebugLogLevel.Detail_2, "List view item clicked");
 
             COrder order = ((CUnloadingOrderListViewItem)item.pData).pOrder;
         }
@@ -534,7 +534,7 @@ namespace DalsaTor
         {
             ((Android.Widget.BaseAdapter)lstOrders.pAdapter).NotifyDataSetChanged();
 
-            XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Order tab selection changed method");
+            XLog.DebugLog(XLog.EDebugLogLevel.Detail_2, "Order tab selection changed method");
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Order tab selection is changed"));
 
             if (m_xlOrders != null)
@@ -557,7 +557,7 @@ namespace DalsaTor
             {
                 Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Order list is null"));
 
-                XLog.DebugLog(XLog.EDebugLogLevel.Debug, "Order tab selection changed m_xlOrders is null");
+                XLog.DebugLog(XLog.EDebugLogLevel.Detail_2, "Order tab selection changed m_xlOrders is null");
             }
         }
 

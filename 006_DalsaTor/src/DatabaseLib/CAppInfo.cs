@@ -124,11 +124,11 @@ namespace DatabaseLib
             lNewVersion = newVersion.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             // Both versions need at least three dot-separated parts or the indexing throws; equal
             // versions give false.
-            if (lCurVersion[0].ToInt(0) > lNewVersion[0].ToInt(0)) return true;
-            if (lCurVersion[0].ToInt(0) < lNewVersion[0].ToInt(0)) return false;
-            if (lCurVersion[1].ToInt(0) > lNewVersion[1].ToInt(0)) return true;
-            if (lCurVersion[1].ToInt(0) < lNewVersion[1].ToInt(0)) return false;
-            if (lCurVersion[2].ToInt(0) > lNewVersion[2].ToInt(0)) return true;
+            if (lCurVersion[0].ToInt() > lNewVersion[0].ToInt()) return true;
+            if (lCurVersion[0].ToInt() < lNewVersion[0].ToInt()) return false;
+            if (lCurVersion[1].ToInt() > lNewVersion[1].ToInt()) return true;
+            if (lCurVersion[1].ToInt() < lNewVersion[1].ToInt()) return false;
+            if (lCurVersion[2].ToInt() > lNewVersion[2].ToInt()) return true;
 
             return bReturn;
         }

@@ -224,35 +224,35 @@ namespace DatabaseLib
                 this.pServerAddress = z8Entry.psValue;
 
             if (z8Config.TryGetValue("ChkSignature", out z8Entry))
-                this.piChkSignature = z8Entry.psValue.ToInt(0);
+                this.piChkSignature = z8Entry.psValue.ToInt();
 
             // TransmissionInterval, read later, overrides this when both keys exist.
             if (z8Config.TryGetValue("SyncTime", out z8Entry))
-                this.pi4TransmissionInterval = z8Entry.psValue.ToInt(0);
+                this.pi4TransmissionInterval = z8Entry.psValue.ToInt();
 
             if (z8Config.TryGetValue("SingleBarcodeScan", out z8Entry))
-                this.piSingleBarcodeScan = z8Entry.psValue.ToInt(0);
+                this.piSingleBarcodeScan = z8Entry.psValue.ToInt();
 
             if (z8Config.TryGetValue("LogDebugLevel", out z8Entry))
-                this.piLogDebugLevel = z8Entry.psValue.ToInt(0);
+                this.piLogDebugLevel = z8Entry.psValue.ToInt();
             
             if (z8Config.TryGetValue("ChkSignatory", out z8Entry))
-                this.piChkSignatory = z8Entry.psValue.ToInt(0);
+                this.piChkSignatory = z8Entry.psValue.ToInt();
 
             if (z8Config.TryGetValue("ChkShipmentStatus", out z8Entry))
-                this.piChkShipmentStatus = z8Entry.psValue.ToInt(0);
+                this.piChkShipmentStatus = z8Entry.psValue.ToInt();
 
             if (z8Config.TryGetValue("ChkDamagePattern", out z8Entry))
-                this.piChkDamagePattern = z8Entry.psValue.ToInt(0);
+                this.piChkDamagePattern = z8Entry.psValue.ToInt();
 
             if (z8Config.TryGetValue("ChkStatusClosedAllowed", out z8Entry))
-                this.piChkStatusCloseAllowed = z8Entry.psValue.ToInt(0);
+                this.piChkStatusCloseAllowed = z8Entry.psValue.ToInt();
 
             if (z8Config.TryGetValue("ChkShowLoadingPackageView", out z8Entry))
-                this.piChkShowLoadingPackageView = z8Entry.psValue.ToInt(0);
+                this.piChkShowLoadingPackageView = z8Entry.psValue.ToInt();
 
             if (z8Config.TryGetValue("ChkConfigSaveGeoCoords", out z8Entry))
-                this.piSaveGeoCoords = z8Entry.psValue.ToInt(0);
+                this.piSaveGeoCoords = z8Entry.psValue.ToInt();
 
             if (z8Config.TryGetValue("ServerPath", out z8Entry))
                 this.pServerPath = z8Entry.psValue;

@@ -339,7 +339,7 @@ namespace DatabaseLib
                     List<string> dictValues = val.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries).ToList();
                     // An entry with only a key maps to an empty string. An entry with more than
                     // one "|" keeps only an empty text, because Count is then above 2.
-                    dictPremiumOrder.Add(dictValues[0].ToInt(0), dictValues.Count == 2 ? dictValues[1] : "");
+                    dictPremiumOrder.Add(dictValues[0].ToInt(), dictValues.Count == 2 ? dictValues[1] : "");
                 }
                
                 // The dictionary is rebuilt from the string on every read, so the field only holds

@@ -1,8 +1,8 @@
 // Stand-in for the Android platform (Mono.Android): android.view.LayoutInflater. It reads the
 // app's layout XML (Resources/layout/NAME.xml) and makes a view per element: Android tags are the
 // stand-in's widget classes, dotted tags the app's own view classes; each is made with
-// (Context, IAttributeSet) and gets its id (Resource.Id.x), text, hint, visibility, enabled and
-// checked state from the attributes.
+// (Context, IAttributeSet) and gets its id (Resource.Id.x), text, hint, image, visibility, enabled
+// and checked state from the attributes.
 using System;
 using System.Linq;
 using System.Xml.Linq;
@@ -72,6 +72,7 @@ namespace Android.Views
                     case "text": if (view is TextView) ((TextView)view).Text = Context.Resources.Text(value); break;
                     case "hint": if (view is TextView) ((TextView)view).Hint = Context.Resources.Text(value); break;
                     case "checked": if (view is CompoundButton) ((CompoundButton)view).Checked = bool.Parse(value); break;
+                    case "src": if (view is ImageView) ((ImageView)view).SetImageResource(Context.Resources.GetIdentifier(value.Substring(1), null, null)); break;
                 }
             }
             AddChildren(view as ViewGroup, e);

@@ -52,7 +52,8 @@ namespace Java.IO
         {
             try
             {
-                if (System.IO.File.Exists(Path)) System.IO.File.Move(Path, dest.Path);
+                // As java.io.File on Linux: a file that is there already is replaced.
+                if (System.IO.File.Exists(Path)) { if (System.IO.File.Exists(dest.Path)) System.IO.File.Delete(dest.Path); System.IO.File.Move(Path, dest.Path); }
                 else Directory.Move(Path, dest.Path);
                 return true;
             }

@@ -1277,7 +1277,7 @@ namespace DalsaTor.NonGUI
 
                         // Only a code equal to the Shipment enum value gives Shipment; every other
                         // code, including a missing one, gives Pickup.
-                        if (node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt(0) == (int)COrder.EOrderType.Shipment)
+                        if (node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt() == (int)COrder.EOrderType.Shipment)
                         {
                             coOrder.peOrderType = COrder.EOrderType.Shipment;
                         }
@@ -1316,8 +1316,8 @@ namespace DalsaTor.NonGUI
                         }
                         #endregion                    
 
-                        coOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt(0);
-                        coOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt(0);
+                        coOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt();
+                        coOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt();
 
                         #region read Data
                         coOrder.psReference = node.GetTextSafe("ShipmentNo");
@@ -1505,19 +1505,19 @@ namespace DalsaTor.NonGUI
                             coPosition.psContentDesc = xPositionNode.GetTextSafe("ContentDesc");
                             coPosition.psTLPackageCode = xPositionNode.GetTextSafe("TLPackageCode");
                             coPosition.pr8GrossWeight = xPositionNode.GetTextSafe("GrossWeightValue").ToFloat();
-                            coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt(0);
-                            coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt(0);
+                            coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt();
+                            coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt();
                             coPosition.psSignAndNo = xPositionNode.GetTextSafe("SignAndNo");
                             coPosition.pr8FreightWeight = xPositionNode.GetTextSafe("PosWeight").ToFloat();
-                            coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt(0);
-                            coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt(0);
+                            coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt();
+                            coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt();
 
                             //Aufnehmen / Zuladung
                             if (DatabaseLib.CConfig.pCurrent.peAppMode == DatabaseLib.CConfig.EApplicationMode.PickupSheet)
                             {
                                 coPosition.psLoadUnit = xPositionNode.GetTextSafe("ContainerType");
-                                coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt(0);
-                                coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt(0);
+                                coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt();
+                                coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt();
                                 coPosition.psPartNr = xPositionNode.GetTextSafe("PartNr");
                             }
                             using (CSQL.LockDb())
@@ -1529,10 +1529,10 @@ namespace DalsaTor.NonGUI
                             foreach (XmlNode pu in xPositionNode.SelectNodes("Pu"))
                             {
                                 CPackageUnit tmpunit = new CPackageUnit();
-                                tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt(0);
+                                tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt();
 
                                 tmpunit.pi4PositionOId = coPosition.pi4OId;
-                                tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt(0);
+                                tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt();
                                 tmpunit.psBarcode = pu.GetTextSafe("Barcode");
 
                                 lstPku.Add(tmpunit);
@@ -1616,14 +1616,14 @@ namespace DalsaTor.NonGUI
                         TONew.peTransportOrderStatus = CTransportOrder.ETransportOrderStatus.New;
 
                         TONew.psReference = tmpTONode.GetTextSafe("Reference");
-                        TONew.pi4ServerOId = tmpTONode.Attributes["ObjectId"].InnerText.ToInt(0);
+                        TONew.pi4ServerOId = tmpTONode.Attributes["ObjectId"].InnerText.ToInt();
                         TONew.psImportTNAlias = tmpTONode.GetTextSafe("ImportTNAlias");
                         TONew.psTransportEnd = tmpTONode.GetTextSafe("TransportEnd");
                         TONew.psTransportStart = tmpTONode.GetTextSafe("TransportStart");
                         TONew.pbIsOnLocationStart = tmpTONode.GetTextSafe("IsOnLocationStart") == "1" ? true : false;
                         TONew.pbHasArrivedLocationEnd = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
                         TONew.pbHasLeftLocationStart = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
-                        TONew.pi4ExternalOId = tmpTONode.GetTextSafe("ExternalOId").ToInt(0);
+                        TONew.pi4ExternalOId = tmpTONode.GetTextSafe("ExternalOId").ToInt();
                         TONew.peTransportOrderType = CTransportOrder.ETransportOrderType.DirectLoad;
                         using (CSQL.LockDb())
                         {
@@ -1636,7 +1636,7 @@ namespace DalsaTor.NonGUI
                     // check.
                     foreach (XmlNode node in tmpTONode.SelectNodes("Shipment"))
                     {
-                        int pi4ObjectId = node.Attributes["ObjectId"].InnerText.ToInt(0);
+                        int pi4ObjectId = node.Attributes["ObjectId"].InnerText.ToInt();
 
                         List<COrder> TOLoaded = null;
                         using (CSQL.LockDb())
@@ -1653,7 +1653,7 @@ namespace DalsaTor.NonGUI
                         }
                         else
                         {
-                            int tdId = node.GetTextSafe("ServerOId").ToInt(0);
+                            int tdId = node.GetTextSafe("ServerOId").ToInt();
                             List<COrder> allOrders = null;
                             using (CSQL.LockDb())
                             {
@@ -1673,10 +1673,10 @@ namespace DalsaTor.NonGUI
 
                                 coOrder.pbIsDemoData = true;
                                 coOrder.peOrderBadgeState = COrder.EOrderBadgeState.New;
-                                coOrder.pi4SequenceOnTransportOrder = node.GetTextSafe("SequenceOnTransportOrder").ToInt(0);
+                                coOrder.pi4SequenceOnTransportOrder = node.GetTextSafe("SequenceOnTransportOrder").ToInt();
 
                                 coOrder.pi4OTransportOrderId = TONew.pi4OId;
-                                COrder.EOrderType i4nr = (COrder.EOrderType)node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt(0);
+                                COrder.EOrderType i4nr = (COrder.EOrderType)node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt();
                                 coOrder.peOrderType = i4nr;
                                 //wenn die Option gesetzt ist und Typ == Shipment
                                 if (node.GetTextSafe("AutoAccept") != "N" || coOrder.peOrderType == COrder.EOrderType.Shipment)
@@ -1696,8 +1696,8 @@ namespace DalsaTor.NonGUI
 
                                 string tmpStr = node.GetTextSafe("ShipmentNo");
                                 coOrder.psReference = tmpStr;
-                                coOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt(0);
-                                coOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt(0);
+                                coOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt();
+                                coOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt();
 
                                 coOrder.psPostageCode = node.GetTextSafe("PostageCode");
 
@@ -1891,19 +1891,19 @@ namespace DalsaTor.NonGUI
                                     coPosition.psContentDesc = xPositionNode.GetTextSafe("ContentDesc");
                                     coPosition.psTLPackageCode = xPositionNode.GetTextSafe("TLPackageCode");
                                     coPosition.pr8GrossWeight = xPositionNode.GetTextSafe("GrossWeightValue").ToFloat();
-                                    coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt(0);
-                                    coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt(0);
+                                    coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt();
+                                    coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt();
                                     coPosition.psSignAndNo = xPositionNode.GetTextSafe("SignAndNo");
                                     coPosition.pr8FreightWeight = xPositionNode.GetTextSafe("PosWeight").ToFloat();
-                                    coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt(0);
-                                    coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt(0);
+                                    coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt();
+                                    coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt();
 
                                     //Aufnehmen / Zuladung
                                     if (DatabaseLib.CConfig.pCurrent.peAppMode == DatabaseLib.CConfig.EApplicationMode.PickupSheet)
                                     {
                                         coPosition.psLoadUnit = xPositionNode.GetTextSafe("ContainerType");
-                                        coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt(0);
-                                        coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt(0);
+                                        coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt();
+                                        coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt();
                                         coPosition.psPartNr = xPositionNode.GetTextSafe("PartNr");
 
 
@@ -1928,10 +1928,10 @@ namespace DalsaTor.NonGUI
                                     foreach (XmlNode pu in xPositionNode.SelectNodes("Pu"))
                                     {
                                         CPackageUnit tmpunit = new CPackageUnit();
-                                        tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt(0);
+                                        tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt();
 
                                         tmpunit.pi4PositionOId = coPosition.pi4OId;
-                                        tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt(0);
+                                        tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt();
                                         tmpunit.psBarcode = pu.GetTextSafe("Barcode");
                                         //V2:Pu
                                         CPackageUnit tmpunitClone = CPackageUnit.Clone(tmpunit);
@@ -2129,14 +2129,14 @@ namespace DalsaTor.NonGUI
                         TONew.peTransportOrderStatus = CTransportOrder.ETransportOrderStatus.New;
 
                         TONew.psReference = tmpTONode.GetTextSafe("Reference");
-                        TONew.pi4ServerOId = tmpTONode.Attributes["ObjectId"].InnerText.ToInt(0);
+                        TONew.pi4ServerOId = tmpTONode.Attributes["ObjectId"].InnerText.ToInt();
                         TONew.psImportTNAlias = tmpTONode.GetTextSafe("ImportTNAlias");
                         TONew.psTransportEnd = tmpTONode.GetTextSafe("TransportEnd");
                         TONew.psTransportStart = tmpTONode.GetTextSafe("TransportStart");
                         TONew.pbIsOnLocationStart = tmpTONode.GetTextSafe("IsOnLocationStart") == "1" ? true : false;
                         TONew.pbHasArrivedLocationEnd = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
                         TONew.pbHasLeftLocationStart = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
-                        TONew.pi4ExternalOId = tmpTONode.GetTextSafe("ExternalOId").ToInt(0);
+                        TONew.pi4ExternalOId = tmpTONode.GetTextSafe("ExternalOId").ToInt();
                         // The signers are fetched before the transport order is inserted, so an
                         // exception from the service call ends the import in the catch.
                         SetSignersForTransportOrder(TONew);
@@ -2167,7 +2167,7 @@ namespace DalsaTor.NonGUI
                     {
                         string otest = node.GetTextSafe("Reference");
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Import Shipmentref:" + otest));
-                        int pi4ObjectId = node.Attributes["ObjectId"].InnerText.ToInt(0);
+                        int pi4ObjectId = node.Attributes["ObjectId"].InnerText.ToInt();
 
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Import ShipmentOID:" + pi4ObjectId.ToString()));
                         List<COrder> TOLoaded = null;
@@ -2189,7 +2189,7 @@ namespace DalsaTor.NonGUI
                         else
                         {
                             //Datacheck
-                            int tdId = node.GetTextSafe("ServerOId").ToInt(0);
+                            int tdId = node.GetTextSafe("ServerOId").ToInt();
                             List<COrder> allOrders = null;
                             using (CSQL.LockDb())
                             {
@@ -2216,10 +2216,10 @@ namespace DalsaTor.NonGUI
                                 coTourOrder.pi4OTransportOrderId = TONew.pi4OId;
                                 coTourOrder.peOrderBadgeState = COrder.EOrderBadgeState.New;
                                 oidlist.Add(pi4ObjectId.ToString());
-                                coTourOrder.pi4SequenceOnTransportOrder = node.GetTextSafe("SequenceOnTransportOrder").ToInt(0);
+                                coTourOrder.pi4SequenceOnTransportOrder = node.GetTextSafe("SequenceOnTransportOrder").ToInt();
 
                                 #region AutoAccept
-                                COrder.EOrderType i4nr = (COrder.EOrderType)node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt(0);
+                                COrder.EOrderType i4nr = (COrder.EOrderType)node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt();
                                 coTourOrder.peOrderType = i4nr;
                                 // A missing, empty or literal "null" AutoAccept keeps the order
                                 // New, even when it is a shipment. The other importers accept
@@ -2257,8 +2257,8 @@ namespace DalsaTor.NonGUI
                                 coTourOrder.psCustomerNumber = node.GetTextSafe("CustomerNo");
                                 coTourOrder.psAdditionalFile = node.GetTextSafe("AdditionalShpInfo");
                                 coTourOrder.psCustomerOrderNumber = node.GetTextSafe("CustomerOrderNo");
-                                coTourOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt(0);
-                                coTourOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt(0);
+                                coTourOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt();
+                                coTourOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt();
                                 coTourOrder.psPostageCode = node.GetTextSafe("PostageCode");
                                 coTourOrder.pr4ValueOfGoods = node.GetTextSafe("GoodsValueAmount").ToFloat();
                                 coTourOrder.pr4InsuranceValue = node.GetTextSafe("InsuranceValueAmount").ToFloat();
@@ -2418,7 +2418,7 @@ namespace DalsaTor.NonGUI
                                     CAdditionalPackage pac = new CAdditionalPackage();
                                     pac.pi4OrderOId = coTourOrder.pi4OId;
                                     pac.psPackageCode = xAPackageNode.GetTextSafe("PackageCode");
-                                    pac.pi4PkgNum = xAPackageNode.GetTextSafe("PkgNum").ToInt(0);
+                                    pac.pi4PkgNum = xAPackageNode.GetTextSafe("PkgNum").ToInt();
 
                                     using (CSQL.LockDb())
                                     {
@@ -2472,19 +2472,19 @@ namespace DalsaTor.NonGUI
                                     coPosition.psContentDesc = xPositionNode.GetTextSafe("ContentDesc");
                                     coPosition.psTLPackageCode = xPositionNode.GetTextSafe("TLPackageCode");
                                     coPosition.pr8GrossWeight = xPositionNode.GetTextSafe("GrossWeightValue").ToFloat();
-                                    coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt(0);
-                                    coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt(0);
+                                    coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt();
+                                    coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt();
                                     coPosition.psSignAndNo = xPositionNode.GetTextSafe("SignAndNo");
                                     coPosition.pr8FreightWeight = xPositionNode.GetTextSafe("PosWeight").ToFloat();
-                                    coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt(0);
-                                    coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt(0);
+                                    coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt();
+                                    coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt();
 
                                     //Aufnehmen / Zuladung
                                     if (DatabaseLib.CConfig.pCurrent.peAppMode == DatabaseLib.CConfig.EApplicationMode.PickupSheet)
                                     {
                                         coPosition.psLoadUnit = xPositionNode.GetTextSafe("ContainerType");
-                                        coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt(0);
-                                        coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt(0);
+                                        coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt();
+                                        coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt();
                                         coPosition.psPartNr = xPositionNode.GetTextSafe("PartNr");
 
 
@@ -2500,10 +2500,10 @@ namespace DalsaTor.NonGUI
                                     foreach (XmlNode pu in xPositionNode.SelectNodes("Pu"))
                                     {
                                         CPackageUnit tmpunit = new CPackageUnit();
-                                        tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt(0);
+                                        tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt();
 
                                         tmpunit.pi4PositionOId = coPosition.pi4OId;
-                                        tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt(0);
+                                        tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt();
                                         tmpunit.psBarcode = pu.GetTextSafe("Barcode");
 
                                         lstPku.Add(tmpunit);
@@ -2641,7 +2641,7 @@ namespace DalsaTor.NonGUI
                             coOrder.psAdditionalFile = node.Attributes["AdditionalFile"].InnerText;
                         }
 
-                        if (node.GetTextSafe("ShpType").ToInt(0) == (int)COrder.EOrderType.Shipment)
+                        if (node.GetTextSafe("ShpType").ToInt() == (int)COrder.EOrderType.Shipment)
                         {
                             coOrder.peOrderType = COrder.EOrderType.Shipment;
                         }
@@ -2652,7 +2652,7 @@ namespace DalsaTor.NonGUI
 
                         // The order's server id is read from OIdSender here, unlike the other
                         // formats.
-                        coOrder.pi4OIdServer = node.GetTextSafe("OIdSender").ToInt(0);
+                        coOrder.pi4OIdServer = node.GetTextSafe("OIdSender").ToInt();
                         coOrder.psReference = node.GetTextSafe("ShipmentNo");
                         coOrder.psPostageCode = node.GetTextSafe("PostageCode");
                         coOrder.pr4ValueOfGoods = node.GetTextSafe("GoodsValueAmount").ToFloat();
@@ -2827,19 +2827,19 @@ namespace DalsaTor.NonGUI
                             coPosition.psContentDesc = xPositionNode.GetTextSafe("ContentDesc");
                             coPosition.psTLPackageCode = xPositionNode.GetTextSafe("TLPackageCode");
                             coPosition.pr8GrossWeight = xPositionNode.GetTextSafe("GrossWeightValue").ToFloat();
-                            coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt(0);
-                            coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt(0);
+                            coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt();
+                            coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt();
                             coPosition.psSignAndNo = xPositionNode.GetTextSafe("SignAndNo");
                             coPosition.pr8FreightWeight = xPositionNode.GetTextSafe("PosWeight").ToFloat();
-                            coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt(0);
-                            coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt(0);
+                            coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt();
+                            coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt();
 
                             //Aufnehmen / Zuladung
                             if (DatabaseLib.CConfig.pCurrent.peAppMode == DatabaseLib.CConfig.EApplicationMode.PickupSheet)
                             {
                                 coPosition.psLoadUnit = xPositionNode.GetTextSafe("ContainerType");
-                                coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt(0);
-                                coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt(0);
+                                coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt();
+                                coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt();
                                 coPosition.psPartNr = xPositionNode.GetTextSafe("PartNr");
                             }
                             using (CSQL.LockDb())
@@ -2855,9 +2855,9 @@ namespace DalsaTor.NonGUI
                                 // other importers read it from the ObjectId attribute of the Pu
                                 // node.
                                 string sObjectId = pu.GetTextSafe("ObjectId");
-                                tmpunit.pi4ObjectId = sObjectId.ToInt(0);
+                                tmpunit.pi4ObjectId = sObjectId.ToInt();
                                 tmpunit.pi4PositionOId = coPosition.pi4OId;
-                                tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt(0);
+                                tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt();
                                 tmpunit.psBarcode = pu.GetTextSafe("Barcode");
                                 lstPku.Add(tmpunit);
                             }
@@ -2978,7 +2978,7 @@ namespace DalsaTor.NonGUI
                         TONew.pbIsOnLocationStart = tmpTONode.GetTextSafe("IsOnLocationStart") == "1" ? true : false;
                         TONew.pbHasArrivedLocationEnd = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
                         TONew.pbHasLeftLocationStart = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
-                        TONew.pi4ExternalOId = tmpTONode.GetTextSafe("ExternalOId").ToInt(0);
+                        TONew.pi4ExternalOId = tmpTONode.GetTextSafe("ExternalOId").ToInt();
                         string transType = tmpTONode.SelectSingleNode("TransportOrderType").GetTextSafe("NameResourceValue");
                         switch (transType)
                         {
@@ -2996,7 +2996,7 @@ namespace DalsaTor.NonGUI
                         #endregion
                         foreach (XmlNode node in tmpTONode.SelectNodes("Shipment"))
                         {
-                            int pi4ObjectId = node.Attributes["ObjectId"].InnerText.ToInt(0);
+                            int pi4ObjectId = node.Attributes["ObjectId"].InnerText.ToInt();
                             List<COrder> TOLoaded = null;
                             using (CSQL.LockDb())
                             {
@@ -3019,8 +3019,8 @@ namespace DalsaTor.NonGUI
                                 coTourOrder.pi4OTransportOrderId = TONew.pi4OId;
                                 coTourOrder.peOrderBadgeState = COrder.EOrderBadgeState.New;
                                 oidlist.Add(pi4ObjectId.ToString());
-                                coTourOrder.pi4SequenceOnTransportOrder = node.GetTextSafe("SequenceOnTransportOrder").ToInt(0);
-                                COrder.EOrderType i4nr = (COrder.EOrderType)node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt(0);
+                                coTourOrder.pi4SequenceOnTransportOrder = node.GetTextSafe("SequenceOnTransportOrder").ToInt();
+                                COrder.EOrderType i4nr = (COrder.EOrderType)node.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt();
                                 coTourOrder.peOrderType = i4nr;
                                 if (node.GetTextSafe("AutoAccept") != "N" || coTourOrder.peOrderType == COrder.EOrderType.Shipment)
                                     coTourOrder.peRecordState = COrder.ERecordState.Accept;
@@ -3032,8 +3032,8 @@ namespace DalsaTor.NonGUI
                                 }
                                 string tmpStr2 = node.GetTextSafe("ShipmentNo");
                                 coTourOrder.psReference = tmpStr2;
-                                coTourOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt(0);
-                                coTourOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt(0);
+                                coTourOrder.pi4OIdTranspoDispoServer = node.GetTextSafe("ServerOId").ToInt();
+                                coTourOrder.pi4OIdServer = node.Attributes["ObjectId"].InnerText.ToInt();
                                 coTourOrder.psPostageCode = node.GetTextSafe("PostageCode");
                                 coTourOrder.pr4ValueOfGoods = node.GetTextSafe("GoodsValueAmount").ToFloat();
                                 coTourOrder.pr4InsuranceValue = node.GetTextSafe("InsuranceValueAmount").ToFloat();
@@ -3150,17 +3150,17 @@ namespace DalsaTor.NonGUI
                                     coPosition.psContentDesc = xPositionNode.GetTextSafe("ContentDesc");
                                     coPosition.psTLPackageCode = xPositionNode.GetTextSafe("TLPackageCode");
                                     coPosition.pr8GrossWeight = xPositionNode.GetTextSafe("GrossWeightValue").ToFloat();
-                                    coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt(0);
-                                    coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt(0);
+                                    coPosition.pi4NoPackagesOnPaletts = xPositionNode.GetTextSafe("NoPackagesOnPaletts").ToInt();
+                                    coPosition.pi4KindOfPackageOnPaletts = xPositionNode.GetTextSafe("KindOfPackageOnPaletts").ToInt();
                                     coPosition.psSignAndNo = xPositionNode.GetTextSafe("SignAndNo");
                                     coPosition.pr8FreightWeight = xPositionNode.GetTextSafe("PosWeight").ToFloat();
-                                    coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt(0);
-                                    coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt(0);
+                                    coPosition.pi4PosNo = xPositionNode.GetTextSafe("NumPu").ToInt();
+                                    coPosition.pi4Server4OId = xPositionNode.Attributes["ObjectId"].InnerText.ToInt();
                                     if (DatabaseLib.CConfig.pCurrent.peAppMode == DatabaseLib.CConfig.EApplicationMode.PickupSheet)
                                     {
                                         coPosition.psLoadUnit = xPositionNode.GetTextSafe("ContainerType");
-                                        coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt(0);
-                                        coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt(0);
+                                        coPosition.pi4Amount = xPositionNode.GetTextSafe("NumContainer").ToInt();
+                                        coPosition.pi4AmountUnits = xPositionNode.GetTextSafe("LoadingContent").ToInt();
                                         coPosition.psPartNr = xPositionNode.GetTextSafe("PartNr");
                                     }
                                     using (CSQL.LockDb()) { CSQL.pDBLocked.Insert(coPosition); }
@@ -3169,9 +3169,9 @@ namespace DalsaTor.NonGUI
                                     foreach (XmlNode pu in xPositionNode.SelectNodes("Pu"))
                                     {
                                         CPackageUnit tmpunit = new CPackageUnit();
-                                        tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt(0);
+                                        tmpunit.pi4ObjectId = pu.Attributes["ObjectId"].InnerText.ToInt();
                                         tmpunit.pi4PositionOId = coPosition.pi4OId;
-                                        tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt(0);
+                                        tmpunit.pi4BarcodeType = pu.GetTextSafe("BarcodeType").ToInt();
                                         tmpunit.psBarcode = pu.GetTextSafe("Barcode");
                                         lstPku.Add(tmpunit);
                                     }

@@ -56,7 +56,11 @@ namespace Fennenix.Mobil.BaseLib {
             Error                       = 3,
             Exception                   = 4,
             Warning                     = 5,
-            All                         = 6
+            All                         = 6,
+
+            // Spellings the callers use for the levels above.
+            info = Info, eDbgLog_Info = Info, eImportant = Info,
+            trace = Debug, Trace = Debug, Detail_2 = Debug
 
         }
 

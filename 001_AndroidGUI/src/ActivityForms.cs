@@ -1,0 +1,310 @@
+using Android.App;
+using Android.OS;
+using GUILayer;
+
+//Android Activity class is created for each UI form
+
+namespace AndroidGUI
+{
+	// The forms below are opened by CreateForm and had no Activity linking them.
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmOrders))]
+	public class ActivityfrmOrders : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmOrders);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmMainMenu))]
+	public class ActivityfrmMainMenu : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmMainMenu);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmUserPreferences))]
+	public class ActivityfrmUserPreferences : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmUserPreferences);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmFinishedScanOrders))]
+	public class ActivityfrmFinishedScanOrders : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmFinishedScanOrders);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmScanResultOutScan))]
+	public class ActivityfrmScanResultOutScan : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmScanResultOutScan);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmPicturePreview))]
+	public class ActivityfrmPicturePreview : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmPicturePreview);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmPicturePreviewOrder))]
+	public class ActivityfrmPicturePreviewOrder : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmPicturePreviewOrder);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmBarcode))]
+	public class ActivityfrmBarcode : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmBarcode);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmBarcodeFocus))]
+	public class ActivityfrmBarcodeFocus : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmBarcodeFocus);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmCipherLabBarcode))]
+	public class ActivityfrmCipherLabBarcode : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmCipherLabBarcode);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmCipherLabBarcodeUnloading))]
+	public class ActivityfrmCipherLabBarcodeUnloading : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmCipherLabBarcodeUnloading);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmCipherLabGateBarcode))]
+	public class ActivityfrmCipherLabGateBarcode : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmCipherLabGateBarcode);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmDolphinBarcode))]
+	public class ActivityfrmDolphinBarcode : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmDolphinBarcode);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmGateBarcodeReader))]
+	public class ActivityfrmGateBarcodeReader : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmGateBarcodeReader);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmLoadingBarcode))]
+	public class ActivityfrmLoadingBarcode : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmLoadingBarcode);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmMetricBarcode))]
+	public class ActivityfrmMetricBarcode : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmMetricBarcode);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmPanasonicBarcode))]
+	public class ActivityfrmPanasonicBarcode : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmPanasonicBarcode);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmSymbolBarcode))]
+	public class ActivityfrmSymbolBarcode : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmSymbolBarcode);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmSymbolBarcodeLoading))]
+	public class ActivityfrmSymbolBarcodeLoading : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmSymbolBarcodeLoading);
+		}
+	}
+
+	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+	[LinkedPIForm(PIForm = typeof(DalsaTor.frmUnitechBarcode))]
+	public class ActivityfrmUnitechBarcode : RenleVik
+	{
+		protected override void OnCreateEL (Bundle bundle)
+		{
+			// Sets app display language
+			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
+			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
+			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
+			//Sets the .axml that contains the definition of the GUI
+			SetContentView (Resource.Layout.frmUnitechBarcode);
+		}
+	}
+}
