@@ -234,6 +234,7 @@ namespace AndroidGUI {
 			global::ZXing.Mobile.Resource.String.StatusCodePositonShort_5 = global::AndroidGUI.Resource.String.StatusCodePositonShort_5;
 			global::ZXing.Mobile.Resource.String.TabButton_9005 = global::AndroidGUI.Resource.String.TabButton_9005;
 			global::ZXing.Mobile.Resource.String.TabButton_9006 = global::AndroidGUI.Resource.String.TabButton_9006;
+			global::ZXing.Mobile.Resource.String.TabButton_9007 = global::AndroidGUI.Resource.String.TabButton_9007;
 			global::ZXing.Mobile.Resource.String.TabButton_9008 = global::AndroidGUI.Resource.String.TabButton_9008;
 			global::ZXing.Mobile.Resource.String.TNSender = global::AndroidGUI.Resource.String.TNSender;
 		}
@@ -324,82 +325,88 @@ namespace AndroidGUI {
 			public static int @checked = 2130837522;
 			
 			// aapt resource value: 0x7f020013
-			public static int DeliveryIcon = 2130837523;
+			public static int de_flag = 2130837523;
 			
 			// aapt resource value: 0x7f020014
-			public static int deliveryicon_black = 2130837524;
+			public static int DeliveryIcon = 2130837524;
 			
 			// aapt resource value: 0x7f020015
-			public static int deliveryicon_green = 2130837525;
+			public static int deliveryicon_black = 2130837525;
 			
 			// aapt resource value: 0x7f020016
-			public static int deliveryicon_yellow = 2130837526;
+			public static int deliveryicon_green = 2130837526;
 			
 			// aapt resource value: 0x7f020017
-			public static int fragezeichen = 2130837527;
+			public static int deliveryicon_yellow = 2130837527;
 			
 			// aapt resource value: 0x7f020018
-			public static int icon = 2130837528;
+			public static int en_flag = 2130837528;
 			
 			// aapt resource value: 0x7f020019
-			public static int icon_ok = 2130837529;
+			public static int fragezeichen = 2130837529;
 			
 			// aapt resource value: 0x7f02001a
-			public static int iconmt1 = 2130837530;
+			public static int icon = 2130837530;
 			
 			// aapt resource value: 0x7f02001b
-			public static int iconorder = 2130837531;
+			public static int icon_ok = 2130837531;
 			
 			// aapt resource value: 0x7f02001c
-			public static int imagegpsgreen = 2130837532;
+			public static int iconmt1 = 2130837532;
 			
 			// aapt resource value: 0x7f02001d
-			public static int imagegpsred = 2130837533;
+			public static int iconorder = 2130837533;
 			
 			// aapt resource value: 0x7f02001e
-			public static int imagegpsyellow = 2130837534;
+			public static int imagegpsgreen = 2130837534;
 			
 			// aapt resource value: 0x7f02001f
-			public static int imginfo = 2130837535;
+			public static int imagegpsred = 2130837535;
 			
 			// aapt resource value: 0x7f020020
-			public static int incmsgicon = 2130837536;
+			public static int imagegpsyellow = 2130837536;
 			
 			// aapt resource value: 0x7f020021
-			public static int mt_order_decline = 2130837537;
+			public static int imginfo = 2130837537;
 			
 			// aapt resource value: 0x7f020022
-			public static int mt_pause = 2130837538;
+			public static int incmsgicon = 2130837538;
 			
 			// aapt resource value: 0x7f020023
-			public static int mt_play = 2130837539;
+			public static int mt_order_decline = 2130837539;
 			
 			// aapt resource value: 0x7f020024
-			public static int offline_i = 2130837540;
+			public static int mt_pause = 2130837540;
 			
 			// aapt resource value: 0x7f020025
-			public static int online_i = 2130837541;
+			public static int mt_play = 2130837541;
 			
 			// aapt resource value: 0x7f020026
-			public static int outmsgicon = 2130837542;
+			public static int offline_i = 2130837542;
 			
 			// aapt resource value: 0x7f020027
-			public static int pickupicon_black = 2130837543;
+			public static int online_i = 2130837543;
 			
 			// aapt resource value: 0x7f020028
-			public static int pickupicon_green = 2130837544;
+			public static int outmsgicon = 2130837544;
 			
 			// aapt resource value: 0x7f020029
-			public static int pickupicon_yellow = 2130837545;
+			public static int pickupicon_black = 2130837545;
 			
 			// aapt resource value: 0x7f02002a
-			public static int question = 2130837546;
+			public static int pickupicon_green = 2130837546;
 			
 			// aapt resource value: 0x7f02002b
-			public static int tastatur_weiss = 2130837547;
+			public static int pickupicon_yellow = 2130837547;
 			
 			// aapt resource value: 0x7f02002c
-			public static int warning = 2130837548;
+			public static int question = 2130837548;
+			
+			// aapt resource value: 0x7f02002d
+			public static int tastatur_weiss = 2130837549;
+			
+			// aapt resource value: 0x7f02002e
+			public static int warning = 2130837550;
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -414,11 +421,11 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f09006f
 			public static int activitymainRelativeLayout = 2131296367;
 			
-			// aapt resource value: 0x7f09008d
-			public static int auftragslist = 2131296397;
+			// aapt resource value: 0x7f09008f
+			public static int auftragslist = 2131296399;
 			
-			// aapt resource value: 0x7f09008e
-			public static int auftragslist_linear = 2131296398;
+			// aapt resource value: 0x7f090090
+			public static int auftragslist_linear = 2131296400;
 			
 			// aapt resource value: 0x7f09003c
 			public static int btnAccept = 2131296316;
@@ -462,8 +469,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f09001b
 			public static int btnCancelPackage = 2131296283;
 			
-			// aapt resource value: 0x7f0900eb
-			public static int btnCancelPage2 = 2131296491;
+			// aapt resource value: 0x7f0900ed
+			public static int btnCancelPage2 = 2131296493;
 			
 			// aapt resource value: 0x7f09011f
 			public static int btnCancelSelection = 2131296543;
@@ -483,8 +490,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f09003d
 			public static int btnDeleteBarcode = 2131296317;
 			
-			// aapt resource value: 0x7f09008b
-			public static int btnDeleteDoneOrders = 2131296395;
+			// aapt resource value: 0x7f090089
+			public static int btnDeleteDoneOrders = 2131296393;
 			
 			// aapt resource value: 0x7f090032
 			public static int btnDeletePU = 2131296306;
@@ -507,17 +514,17 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f090116
 			public static int btnEndOrderCancel = 2131296534;
 			
-			// aapt resource value: 0x7f09007b
-			public static int btnExit = 2131296379;
+			// aapt resource value: 0x7f09007d
+			public static int btnExit = 2131296381;
 			
 			// aapt resource value: 0x7f090037
 			public static int btnHome = 2131296311;
 			
-			// aapt resource value: 0x7f09009d
-			public static int btnKeyboard = 2131296413;
+			// aapt resource value: 0x7f09009f
+			public static int btnKeyboard = 2131296415;
 			
-			// aapt resource value: 0x7f09009b
-			public static int btnKeyboardManuell = 2131296411;
+			// aapt resource value: 0x7f09009d
+			public static int btnKeyboardManuell = 2131296413;
 			
 			// aapt resource value: 0x7f09005d
 			public static int btnLastBarcode = 2131296349;
@@ -525,8 +532,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f090046
 			public static int btnLayoutView = 2131296326;
 			
-			// aapt resource value: 0x7f090077
-			public static int btnLoadingScan = 2131296375;
+			// aapt resource value: 0x7f090078
+			public static int btnLoadingScan = 2131296376;
 			
 			// aapt resource value: 0x7f090072
 			public static int btnLogin = 2131296370;
@@ -537,11 +544,11 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f0900bb
 			public static int btnMenu = 2131296443;
 			
-			// aapt resource value: 0x7f0900a3
-			public static int btnMessages = 2131296419;
+			// aapt resource value: 0x7f09007c
+			public static int btnMessages = 2131296380;
 			
-			// aapt resource value: 0x7f090085
-			public static int btnNewImage = 2131296389;
+			// aapt resource value: 0x7f090087
+			public static int btnNewImage = 2131296391;
 			
 			// aapt resource value: 0x7f0900ba
 			public static int btnNewMessage = 2131296442;
@@ -552,11 +559,11 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f090020
 			public static int btnOk = 2131296288;
 			
-			// aapt resource value: 0x7f09009c
-			public static int btnOkManuell = 2131296412;
+			// aapt resource value: 0x7f09009e
+			public static int btnOkManuell = 2131296414;
 			
-			// aapt resource value: 0x7f0900a5
-			public static int btnOrders = 2131296421;
+			// aapt resource value: 0x7f090077
+			public static int btnOrders = 2131296375;
 			
 			// aapt resource value: 0x7f0900b5
 			public static int btnPhoneCall = 2131296437;
@@ -570,8 +577,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f0900fd
 			public static int btnPreview = 2131296509;
 			
-			// aapt resource value: 0x7f090091
-			public static int btnPreviewBack = 2131296401;
+			// aapt resource value: 0x7f090093
+			public static int btnPreviewBack = 2131296403;
 			
 			// aapt resource value: 0x7f090033
 			public static int btnPreviewDelete = 2131296307;
@@ -582,8 +589,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f0900b6
 			public static int btnRecStatus = 2131296438;
 			
-			// aapt resource value: 0x7f090079
-			public static int btnRefresh = 2131296377;
+			// aapt resource value: 0x7f09007a
+			public static int btnRefresh = 2131296378;
 			
 			// aapt resource value: 0x7f0900c7
 			public static int btnRemoveOrder = 2131296455;
@@ -603,29 +610,29 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f09001c
 			public static int btnSavePackage = 2131296284;
 			
-			// aapt resource value: 0x7f0900ea
-			public static int btnSavePage2 = 2131296490;
+			// aapt resource value: 0x7f0900ec
+			public static int btnSavePage2 = 2131296492;
 			
-			// aapt resource value: 0x7f090093
-			public static int btnSaveScan = 2131296403;
+			// aapt resource value: 0x7f090095
+			public static int btnSaveScan = 2131296405;
 			
 			// aapt resource value: 0x7f0900c8
 			public static int btnSaveWorkOrder = 2131296456;
 			
-			// aapt resource value: 0x7f0900a4
-			public static int btnScan = 2131296420;
+			// aapt resource value: 0x7f0900a5
+			public static int btnScan = 2131296421;
 			
 			// aapt resource value: 0x7f090071
 			public static int btnScanDriverId = 2131296369;
 			
-			// aapt resource value: 0x7f09007a
-			public static int btnScanner = 2131296378;
+			// aapt resource value: 0x7f09007b
+			public static int btnScanner = 2131296379;
 			
-			// aapt resource value: 0x7f0900a1
-			public static int btnScanTour = 2131296417;
+			// aapt resource value: 0x7f0900a3
+			public static int btnScanTour = 2131296419;
 			
-			// aapt resource value: 0x7f090078
-			public static int btnSettings = 2131296376;
+			// aapt resource value: 0x7f090079
+			public static int btnSettings = 2131296377;
 			
 			// aapt resource value: 0x7f0900cf
 			public static int btnShowAdditionalFile = 2131296463;
@@ -633,8 +640,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f0900e7
 			public static int btnSignature = 2131296487;
 			
-			// aapt resource value: 0x7f0900ec
-			public static int btnSignaturePhotoPreview = 2131296492;
+			// aapt resource value: 0x7f0900ee
+			public static int btnSignaturePhotoPreview = 2131296494;
 			
 			// aapt resource value: 0x7f0900dd
 			public static int btnSpecial1 = 2131296477;
@@ -648,8 +655,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f0900e1
 			public static int btnSpecial4 = 2131296481;
 			
-			// aapt resource value: 0x7f090086
-			public static int btnStatusMultiple = 2131296390;
+			// aapt resource value: 0x7f090088
+			public static int btnStatusMultiple = 2131296392;
 			
 			// aapt resource value: 0x7f0900af
 			public static int btnStop = 2131296431;
@@ -705,8 +712,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f090016
 			public static int cmbRecipientLanguage = 2131296278;
 			
-			// aapt resource value: 0x7f0900ef
-			public static int cmbSignature = 2131296495;
+			// aapt resource value: 0x7f0900f1
+			public static int cmbSignature = 2131296497;
 			
 			// aapt resource value: 0x7f0900fb
 			public static int cmbStateNew = 2131296507;
@@ -744,11 +751,11 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f090042
 			public static int iconImage = 2131296322;
 			
-			// aapt resource value: 0x7f0900a2
-			public static int image1 = 2131296418;
+			// aapt resource value: 0x7f0900a4
+			public static int image1 = 2131296420;
 			
-			// aapt resource value: 0x7f090080
-			public static int imageView1 = 2131296384;
+			// aapt resource value: 0x7f090082
+			public static int imageView1 = 2131296386;
 			
 			// aapt resource value: 0x7f09005e
 			public static int imgBarcodeFound = 2131296350;
@@ -762,8 +769,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f090070
 			public static int imgLogo = 2131296368;
 			
-			// aapt resource value: 0x7f090092
-			public static int imgPreviewPicture = 2131296402;
+			// aapt resource value: 0x7f090094
+			public static int imgPreviewPicture = 2131296404;
 			
 			// aapt resource value: 0x7f090100
 			public static int imgScanner = 2131296512;
@@ -771,8 +778,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f090023
 			public static int imgSignature = 2131296291;
 			
-			// aapt resource value: 0x7f090098
-			public static int layBarcodeManuell = 2131296408;
+			// aapt resource value: 0x7f09009a
+			public static int layBarcodeManuell = 2131296410;
 			
 			// aapt resource value: 0x7f090108
 			public static int layCheck = 2131296520;
@@ -780,8 +787,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f09003e
 			public static int layDelete = 2131296318;
 			
-			// aapt resource value: 0x7f090097
-			public static int layNormalBarcodeScan = 2131296407;
+			// aapt resource value: 0x7f090099
+			public static int layNormalBarcodeScan = 2131296409;
 			
 			// aapt resource value: 0x7f09004b
 			public static int layOrderList = 2131296331;
@@ -801,8 +808,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f0900c2
 			public static int lblAddress = 2131296450;
 			
-			// aapt resource value: 0x7f090090
-			public static int lblAdvancedStatus = 2131296400;
+			// aapt resource value: 0x7f090092
+			public static int lblAdvancedStatus = 2131296402;
 			
 			// aapt resource value: 0x7f09010c
 			public static int lblAmount = 2131296524;
@@ -867,8 +874,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f0900fe
 			public static int lblFilename = 2131296510;
 			
-			// aapt resource value: 0x7f0900f2
-			public static int lblHeaderComment = 2131296498;
+			// aapt resource value: 0x7f0900f4
+			public static int lblHeaderComment = 2131296500;
 			
 			// aapt resource value: 0x7f090103
 			public static int lblHeaderNoExchange = 2131296515;
@@ -879,8 +886,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f090102
 			public static int lblHeaderReject = 2131296514;
 			
-			// aapt resource value: 0x7f0900f0
-			public static int lblHeaderStatus = 2131296496;
+			// aapt resource value: 0x7f0900f2
+			public static int lblHeaderStatus = 2131296498;
 			
 			// aapt resource value: 0x7f090002
 			public static int lblHeaderTitle = 2131296258;
@@ -888,8 +895,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f090003
 			public static int lblHeaderType = 2131296259;
 			
-			// aapt resource value: 0x7f0900f1
-			public static int lblHeaderWhen = 2131296497;
+			// aapt resource value: 0x7f0900f3
+			public static int lblHeaderWhen = 2131296499;
 			
 			// aapt resource value: 0x7f0900a6
 			public static int lblHIstruction = 2131296422;
@@ -1002,8 +1009,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f090120
 			public static int lblWhen = 2131296544;
 			
-			// aapt resource value: 0x7f090083
-			public static int linearMain = 2131296387;
+			// aapt resource value: 0x7f090085
+			public static int linearMain = 2131296389;
 			
 			// aapt resource value: 0x7f0900b0
 			public static int linearOverlay = 2131296432;
@@ -1032,8 +1039,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f09004c
 			public static int listOrders = 2131296332;
 			
-			// aapt resource value: 0x7f09009e
-			public static int listView1 = 2131296414;
+			// aapt resource value: 0x7f0900a0
+			public static int listView1 = 2131296416;
 			
 			// aapt resource value: 0x7f0900aa
 			public static int LoadingScanLayout = 2131296426;
@@ -1041,8 +1048,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f0900ff
 			public static int lstBarcodes = 2131296511;
 			
-			// aapt resource value: 0x7f090084
-			public static int lstImages = 2131296388;
+			// aapt resource value: 0x7f090086
+			public static int lstImages = 2131296390;
 			
 			// aapt resource value: 0x7f09006c
 			public static int lstInstructions = 2131296364;
@@ -1059,14 +1066,14 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f090115
 			public static int lstOrders = 2131296533;
 			
-			// aapt resource value: 0x7f090095
-			public static int lstOrdersMissing = 2131296405;
-			
-			// aapt resource value: 0x7f090094
-			public static int lstOrdersOverload = 2131296404;
+			// aapt resource value: 0x7f090097
+			public static int lstOrdersMissing = 2131296407;
 			
 			// aapt resource value: 0x7f090096
-			public static int lstOrdersReady = 2131296406;
+			public static int lstOrdersOverload = 2131296406;
+			
+			// aapt resource value: 0x7f090098
+			public static int lstOrdersReady = 2131296408;
 			
 			// aapt resource value: 0x7f09006b
 			public static int lstPackageUnits = 2131296363;
@@ -1080,17 +1087,17 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f0900a9
 			public static int MapViewLayout = 2131296425;
 			
-			// aapt resource value: 0x7f09007c
-			public static int messagesBadgeImage = 2131296380;
-			
-			// aapt resource value: 0x7f09007d
-			public static int messagesBadgeText = 2131296381;
-			
 			// aapt resource value: 0x7f09007e
-			public static int ordersBadgeImage = 2131296382;
+			public static int messagesBadgeImage = 2131296382;
 			
 			// aapt resource value: 0x7f09007f
-			public static int ordersBadgeText = 2131296383;
+			public static int messagesBadgeText = 2131296383;
+			
+			// aapt resource value: 0x7f090080
+			public static int ordersBadgeImage = 2131296384;
+			
+			// aapt resource value: 0x7f090081
+			public static int ordersBadgeText = 2131296385;
 			
 			// aapt resource value: 0x7f0900b1
 			public static int ordersLoadingScanBadgeImage = 2131296433;
@@ -1104,11 +1111,11 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f09005f
 			public static int ordersScanText = 2131296351;
 			
-			// aapt resource value: 0x7f090081
-			public static int ordersStatusText = 2131296385;
+			// aapt resource value: 0x7f090083
+			public static int ordersStatusText = 2131296387;
 			
-			// aapt resource value: 0x7f090082
-			public static int ordersText = 2131296386;
+			// aapt resource value: 0x7f090084
+			public static int ordersText = 2131296388;
 			
 			// aapt resource value: 0x7f09001e
 			public static int packagelist = 2131296286;
@@ -1149,8 +1156,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f090066
 			public static int status = 2131296358;
 			
-			// aapt resource value: 0x7f09009f
-			public static int statusList = 2131296415;
+			// aapt resource value: 0x7f0900a1
+			public static int statusList = 2131296417;
 			
 			// aapt resource value: 0x7f090064
 			public static int surfaceView1 = 2131296356;
@@ -1161,35 +1168,35 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f0900d8
 			public static int symbolPickup = 2131296472;
 			
-			// aapt resource value: 0x7f0900f4
-			public static int tabButton1 = 2131296500;
+			// aapt resource value: 0x7f0900e8
+			public static int tabButton1 = 2131296488;
 			
-			// aapt resource value: 0x7f0900f3
-			public static int tabButton2 = 2131296499;
+			// aapt resource value: 0x7f0900e9
+			public static int tabButton2 = 2131296489;
 			
-			// aapt resource value: 0x7f090089
-			public static int tabButtonAll = 2131296393;
+			// aapt resource value: 0x7f09008e
+			public static int tabButtonAll = 2131296398;
 			
-			// aapt resource value: 0x7f09008a
-			public static int tabButtonAllOrders = 2131296394;
-			
-			// aapt resource value: 0x7f090088
-			public static int tabButtonPickup = 2131296392;
-			
-			// aapt resource value: 0x7f090087
-			public static int tabButtonShipment = 2131296391;
+			// aapt resource value: 0x7f09008d
+			public static int tabButtonAllOrders = 2131296397;
 			
 			// aapt resource value: 0x7f09008c
-			public static int tabControl = 2131296396;
+			public static int tabButtonPickup = 2131296396;
 			
-			// aapt resource value: 0x7f0900e8
-			public static int tabMessage = 2131296488;
+			// aapt resource value: 0x7f09008b
+			public static int tabButtonShipment = 2131296395;
+			
+			// aapt resource value: 0x7f09008a
+			public static int tabControl = 2131296394;
+			
+			// aapt resource value: 0x7f0900ea
+			public static int tabMessage = 2131296490;
 			
 			// aapt resource value: 0x7f09010f
 			public static int tabPositionPages = 2131296527;
 			
-			// aapt resource value: 0x7f0900e9
-			public static int tabTitle = 2131296489;
+			// aapt resource value: 0x7f0900eb
+			public static int tabTitle = 2131296491;
 			
 			// aapt resource value: 0x7f090050
 			public static int text = 2131296336;
@@ -1218,8 +1225,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f09002a
 			public static int txtArticleNo = 2131296298;
 			
-			// aapt resource value: 0x7f09009a
-			public static int txtBarcode = 2131296410;
+			// aapt resource value: 0x7f09009c
+			public static int txtBarcode = 2131296412;
 			
 			// aapt resource value: 0x7f090001
 			public static int txtComment = 2131296257;
@@ -1233,11 +1240,11 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f090065
 			public static int txtGateNumber = 2131296357;
 			
-			// aapt resource value: 0x7f0900ed
-			public static int txtInfo = 2131296493;
+			// aapt resource value: 0x7f0900ef
+			public static int txtInfo = 2131296495;
 			
-			// aapt resource value: 0x7f0900ee
-			public static int txtInfoPage2 = 2131296494;
+			// aapt resource value: 0x7f0900f0
+			public static int txtInfoPage2 = 2131296496;
 			
 			// aapt resource value: 0x7f090051
 			public static int txtInput = 2131296337;
@@ -1272,8 +1279,8 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f09003a
 			public static int txtTitle = 2131296314;
 			
-			// aapt resource value: 0x7f0900a0
-			public static int txtTour = 2131296416;
+			// aapt resource value: 0x7f0900a2
+			public static int txtTour = 2131296418;
 			
 			// aapt resource value: 0x7f090105
 			public static int txtZurueck = 2131296517;
@@ -1284,14 +1291,14 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f090040
 			public static int value = 2131296320;
 			
-			// aapt resource value: 0x7f09008f
-			public static int verticalLayout1 = 2131296399;
+			// aapt resource value: 0x7f090091
+			public static int verticalLayout1 = 2131296401;
 			
 			// aapt resource value: 0x7f0900b9
 			public static int viewButtons = 2131296441;
 			
-			// aapt resource value: 0x7f090099
-			public static int viewSwitcher = 2131296409;
+			// aapt resource value: 0x7f09009b
+			public static int viewSwitcher = 2131296411;
 			
 			// aapt resource value: 0x7f090069
 			public static int webViewMap = 2131296361;
@@ -2390,34 +2397,52 @@ namespace AndroidGUI {
 			public static int TabButton_9006 = 2131099882;
 			
 			// aapt resource value: 0x7f0600eb
-			public static int TabButton_9008 = 2131099883;
+			public static int TabButton_9007 = 2131099883;
 			
 			// aapt resource value: 0x7f0600ec
-			public static int TNSender = 2131099884;
+			public static int TabButton_9008 = 2131099884;
 			
 			// aapt resource value: 0x7f0600ed
-			public static int TourTitle = 2131099885;
+			public static int TabButton_MsgAll = 2131099885;
 			
 			// aapt resource value: 0x7f0600ee
-			public static int TransportOrderCreationDate = 2131099886;
+			public static int TabButton_MsgIncoming = 2131099886;
 			
 			// aapt resource value: 0x7f0600ef
-			public static int TransportOrderLoadingScanSelect_NoTOrder_selected = 2131099887;
+			public static int TabButton_MsgOutgoing = 2131099887;
 			
 			// aapt resource value: 0x7f0600f0
-			public static int UnloadingNoSelectionText = 2131099888;
+			public static int TabButton_Positions = 2131099888;
 			
 			// aapt resource value: 0x7f0600f1
-			public static int UnloadingNoSelectionTitle = 2131099889;
+			public static int TabButton_Status = 2131099889;
 			
 			// aapt resource value: 0x7f0600f2
-			public static int UnloadingOverview = 2131099890;
+			public static int TNSender = 2131099890;
 			
 			// aapt resource value: 0x7f0600f3
-			public static int UnloadingScanTitleText = 2131099891;
+			public static int TourTitle = 2131099891;
 			
 			// aapt resource value: 0x7f0600f4
-			public static int UpdateAvailable = 2131099892;
+			public static int TransportOrderCreationDate = 2131099892;
+			
+			// aapt resource value: 0x7f0600f5
+			public static int TransportOrderLoadingScanSelect_NoTOrder_selected = 2131099893;
+			
+			// aapt resource value: 0x7f0600f6
+			public static int UnloadingNoSelectionText = 2131099894;
+			
+			// aapt resource value: 0x7f0600f7
+			public static int UnloadingNoSelectionTitle = 2131099895;
+			
+			// aapt resource value: 0x7f0600f8
+			public static int UnloadingOverview = 2131099896;
+			
+			// aapt resource value: 0x7f0600f9
+			public static int UnloadingScanTitleText = 2131099897;
+			
+			// aapt resource value: 0x7f0600fa
+			public static int UpdateAvailable = 2131099898;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -198,9 +198,9 @@ namespace GUILayer
         /// <param name="type">The type of PIForm</param>
         public static Type GetUIType(Type type)
         {
-            // Throws KeyNotFoundException for an unregistered type, so a null result never comes
-            // from here.
-            return m_dicPIToUI[type];
+            // Null for an unregistered type, which CreateForm reports as not registered.
+            Type uiType;
+            return m_dicPIToUI.TryGetValue(type, out uiType) ? uiType : null;
         }
 
         /// <summary>

@@ -23,6 +23,55 @@ namespace AndroidHost
         public UserError(string message) : base(message) { }
     }
 
+    /// <summary>The launcher in process (the tests' AppHarness makes it in an AppDomain of its own, as
+    /// the app has statics): the app runs on a UI thread of its own; Act feeds an action and gives
+    /// back what was printed until the launcher asks for the next one. The app's data folder is the
+    /// process's Personal folder (HOME, which Mono reads once at start).</summary>
+    public class InProcess : MarshalByRefObject
+    {
+        readonly System.Collections.Concurrent.BlockingCollection<string> m_actions = new System.Collections.Concurrent.BlockingCollection<string>();
+        readonly SemaphoreSlim m_asked = new SemaphoreSlim(0);
+        readonly StringWriter m_printed = new StringWriter();
+        TextWriter m_out;
+
+        public string Start(string appPath, string dataFolder)
+        {
+            string home = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            if (Path.GetFullPath(home).TrimEnd('/') != Path.GetFullPath(dataFolder).TrimEnd('/'))
+                throw new InvalidOperationException("The app's data folder is this process's HOME (" + home + "), not " + dataFolder + ".");
+            Console.SetOut(m_out = TextWriter.Synchronized(m_printed));
+            new Thread(() => { try { Program.Start(appPath, new Feed(this)); } finally { m_asked.Release(); } }) { IsBackground = true, Name = "main" }.Start();
+            return Printed();
+        }
+
+        public string Act(string line)
+        {
+            m_actions.Add(line);
+            return Printed();
+        }
+
+        string Printed()
+        {
+            if (!m_asked.Wait(TimeSpan.FromMinutes(3)))
+                throw new TimeoutException("the launcher did not ask for the next action in 3 minutes");
+            lock (m_out)
+            {
+                string text = m_printed.ToString();
+                m_printed.GetStringBuilder().Clear();
+                return text;
+            }
+        }
+
+        public override object InitializeLifetimeService() { return null; }
+
+        sealed class Feed : TextReader
+        {
+            readonly InProcess m_phone;
+            public Feed(InProcess phone) { m_phone = phone; }
+            public override string ReadLine() { m_phone.m_asked.Release(); return m_phone.m_actions.Take(); }
+        }
+    }
+
     static class Program
     {
         static Assembly s_app;
@@ -47,6 +96,16 @@ namespace AndroidHost
                 Console.Error.WriteLine("usage: AndroidHost [--data DIR] [path/AndroidGUI.dll] < actions");
                 return 2;
             }
+            Start(path, Console.In);
+            Console.Out.Flush();
+            System.Environment.Exit(0);
+            return 0;
+        }
+
+        /// <summary>Starts the app at path on this thread (the UI thread) and runs the actions read from
+        /// actions, printing the screen after each to Console.Out; returns at their end or at quit.</summary>
+        internal static void Start(string path, TextReader actions)
+        {
             MainThread.Attach();
             Load(path);
             AppDomain.CurrentDomain.UnhandledException += (s, e) => Console.WriteLine("crash: " + e.ExceptionObject);
@@ -65,7 +124,7 @@ namespace AndroidHost
             PrintScreen();
 
             string line;
-            while ((line = Console.ReadLine()) != null)
+            while ((line = actions.ReadLine()) != null)
             {
                 line = line.Trim();
                 if (line.Length == 0 || line.StartsWith("#")) continue;
@@ -75,9 +134,6 @@ namespace AndroidHost
                 Settle();
                 PrintScreen();
             }
-            Console.Out.Flush();
-            System.Environment.Exit(0);
-            return 0;
         }
 
         /// <summary>The app's assembly: the argument, or AndroidGUI.dll beside the launcher or in 001_AndroidGUI/bin/Debug.</summary>
@@ -186,7 +242,10 @@ namespace AndroidHost
                 case "item":
                     var list = (AdapterView)Find(arg);
                     int position = int.Parse(rest);
-                    list.PerformItemClick(null, position, list.GetItemIdAtPosition(position));
+                    // A tap on a row: a row with a click listener of its own takes it, else the list does.
+                    var row = list.GetChildAt(position);
+                    if (row == null || !row.PerformClick())
+                        list.PerformItemClick(null, position, list.GetItemIdAtPosition(position));
                     break;
                 case "back":
                     var dialog = Dialog.Showing.LastOrDefault();

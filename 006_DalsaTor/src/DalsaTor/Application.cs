@@ -1220,6 +1220,18 @@ namespace DalsaTor
                     Logging.AddMessage(new LogMessage(LogLevel.Debug, "GeoTracking Todo worker thread start"));
                 }
             }
+            if (m_NetworkStatusWorkerThread != null && !m_NetworkStatusWorkerThread.pbRunning)
+            {
+                m_NetworkStatusWorkerThread.StartThread();
+            }
+            if (m_UpdateWorkerThread != null && !m_UpdateWorkerThread.pbRunning)
+            {
+                m_UpdateWorkerThread.StartThread();
+            }
+            if (m_ExtraLogWorkerProcess != null && !m_ExtraLogWorkerProcess.pbRunning)
+            {
+                m_ExtraLogWorkerProcess.StartThread();
+            }
             if (m_ImageWorkerThread != null)
             {
                 m_ImageWorkerThread.pi4Sleep = 20000;

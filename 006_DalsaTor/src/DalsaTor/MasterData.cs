@@ -268,7 +268,6 @@ namespace DalsaTor
                         CSQL.pDBLocked.DropTable<CMTSettings>();
                         CSQL.pDBLocked.CreateTable<CMTSettings>();
                     }
-                }
 
             if (!string.IsNullOrEmpty(result))
             {
@@ -485,6 +484,7 @@ namespace DalsaTor
                     Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "DB Insert general setting"));
                 }
             }
+                }
 
         }
 
@@ -1164,7 +1164,7 @@ namespace DalsaTor
         /// <param name="shortValue">The short value.</param>
         /// <param name="longValue">The long value.</param>
         /// <param name="statusType">Type of the status.</param>
-        private static void CreateStatusCode(string language, string statusCode, string shortValue, string longValue, CStatusCode.EStatusType statusType, string category, int orderseq, bool isTree = false, string dependStatusCode = null)
+        private static void CreateStatusCode(string language, string statusCode, string longValue, string shortValue, CStatusCode.EStatusType statusType, string category, int orderseq, bool isTree = false, string dependStatusCode = null)
         {
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Create status code"));
             bool pbExtraMessageValue = false;

@@ -214,6 +214,20 @@ namespace DalsaTor
 
                         }
                     }
+#else // this app's upload: the XML and the PIDevice wrapper that frmMainMenuWithOverlay.7.cs (UpdateDataForVelrorexScan) calls
+                    this.RunOnUiThread(() => PIProgressBox.SetActualStatus(10));
+                    velrorexXml = MasterData.GetVelrorexXml(barcodes);
+                    this.RunOnUiThread(() => PIProgressBox.SetActualStatus(30));
+                    // error is set when the service answers with a result code: the delivery note was scanned before.
+                    string velrorexResult = PIDevice.InsertDataForVelrorexScan(velrorexXml, ref error);
+                    if (!string.IsNullOrEmpty(velrorexResult) && !error)
+                        DalsaTor.NonGUI.CAppDB.FillOrdersFromXml(velrorexResult);
+                    this.RunOnUiThread(() =>
+                    {
+                        DataVelrorexFinish();
+                        if (string.IsNullOrEmpty(velrorexResult) || error)
+                            StandardAlertBox(GetRes("ResultCodeErrorLabel"), string.IsNullOrEmpty(velrorexResult) ? "Keine Verbindung zum Service" : "Lieferschein wurde schon gescannt!", PIAlertBox.EAlertBoxButtons.OK, PIAlertBox.EDialogIcons.peAlert, (args) => PIAlertBox.Close());
+                    });
 #endif
                 })));
 
@@ -221,7 +235,6 @@ namespace DalsaTor
 
         }
 
-#if OTHER_VERSION // only the upload above calls it; UpdateVelrorex is of another version too
         /// <summary>
         /// The progress box must be closed before the refresh, because it stays open after an error
         /// in the upload thread.
@@ -229,9 +242,8 @@ namespace DalsaTor
         private void DataVelrorexFinish()
         {
             PIProgressBox.Close();
-            UpdateVelrorex();
+            UpdateViasit();
         }
-#endif
 
 
         /// <summary>

@@ -41,14 +41,14 @@ namespace DalsaTor
 			if (SystemClock.ElapsedRealtime() - mLastButtonMenuClickTime < 1000){return;}
 			mLastButtonMenuClickTime = SystemClock.ElapsedRealtime();
 
-			// An empty cell type is filled with "order_type2" and saved before the orders list is
+			// An empty cell type is filled with "order_type_2" and saved before the orders list is
 			// built, so that list always has a layout to use.
 			if (string.IsNullOrEmpty(CConfig.pCurrent.psOrderCellType))
 			{
 				CConfig psConfig = CConfig.pCurrent;
 				if (psConfig != null)
 				{
-					CConfig.pCurrent.psOrderCellType = "order_type2";
+					CConfig.pCurrent.psOrderCellType = "order_type_2";
 
 					using (CSQL.LockDb())
 					{

@@ -113,7 +113,7 @@ namespace DalsaTor
             PIDevice.StopLocator();
             // The interval is read as a string and parsed. The default "60000" is one minute in
             // milliseconds.
-            String s = (String)PIDevice.GetPreference("PREF_GPS_LOGGING_INTERVAL", "int", "60000");
+            String s = PIDevice.GetPreference("PREF_GPS_LOGGING_INTERVAL", "int", "60000").ToString();
             PIDevice.StartLocator(
                 Android.Locations.Accuracy.Fine,
                 Android.Locations.Power.High,
@@ -343,11 +343,11 @@ namespace DalsaTor
 
                         frmUnloadingBarcode.ShowUnloadingChooseDlg = this.ShowUnloadingChooseDlg;
 
-                        unloadingbar.pxlOrders = pxlOrders;
+                        clUnloadingBar.pxlOrders = pxlOrders;
                         if (gate != null)
                             gate.Close(true);
 
-                        unloadingbar.Show(false);
+                        clUnloadingBar.Show(false);
                     }
                     else
                     {

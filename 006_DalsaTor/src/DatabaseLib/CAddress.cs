@@ -20,7 +20,7 @@ namespace DatabaseLib
         private COrder m_Order;
 
         [PrimaryKey, AutoIncrement]
-        public int pi4OId { get; protected set; }
+        public int pi4OId { get; set; }
 
         public string psCID { get; set; }
 

@@ -15,7 +15,7 @@ namespace DatabaseLib
         private static Dictionary<int, CDefLanguage> m_dicDefLanguages;
 
         [PrimaryKey, AutoIncrement]
-        public int pi4OId { get; protected set; }
+        public int pi4OId { get; set; }
         public int piLanguageId { get; set; }
         public String psLanguage { get; set; }
         public String psImageResId { get; set; }

@@ -13,7 +13,7 @@ namespace DatabaseLib
     public class CDivisTodo
     {
         [PrimaryKey, AutoIncrement]
-        public int pi4OId { get; protected set; }
+        public int pi4OId { get; set; }
         public int pi4Priority { get; set; }
         public int pi4ProcessId { get; set; }
         public int pi4Status { get; set; }

@@ -12,7 +12,7 @@ namespace DatabaseLib
     public class CLogging
     {
         [PrimaryKey, AutoIncrement]
-        public Int32 pi4OId { get;  protected set; }
+        public Int32 pi4OId { get;  set; }
 
         private CDriver m_Driver;
 

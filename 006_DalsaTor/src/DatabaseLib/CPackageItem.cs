@@ -11,7 +11,7 @@ namespace DatabaseLib
     public class CPackageItem
     {
         [PrimaryKey, AutoIncrement]
-        public int pi4OId { get; protected set; }
+        public int pi4OId { get; set; }
 
         public int pi4ServerOId { get; set; }
 

@@ -16,7 +16,7 @@ namespace DatabaseLib
     public class CScanToDo
     {
         [PrimaryKey, AutoIncrement]
-        public Int32 pi4OId { get; protected set; }
+        public Int32 pi4OId { get; set; }
 
         public Int32 pi4Priority { get; set; }
 

@@ -30,7 +30,7 @@ namespace DatabaseLib
         #endregion Enums
         #region Properties
         [PrimaryKey, AutoIncrement]
-        public int pi4OId { get; protected set; }
+        public int pi4OId { get; set; }
         public int pi4RuleType { get; set; }
         public string psAvailableShpStatusCodes { get; set; }
         public string ps4DefaultStatusCode { get; set; }

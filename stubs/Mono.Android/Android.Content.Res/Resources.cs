@@ -52,8 +52,10 @@ namespace Android.Content.Res
                         foreach (var nested in type.GetNestedTypes())
                         {
                             Dictionary<string, int> names;
-                            if (!ids.TryGetValue(nested.Name.ToLowerInvariant(), out names))
-                                ids[nested.Name.ToLowerInvariant()] = names = new Dictionary<string, int>();
+                            // Xamarin names the classes of "anim" and "attr" Animation and Attribute.
+                            string kind = nested.Name == "Animation" ? "anim" : nested.Name == "Attribute" ? "attr" : nested.Name.ToLowerInvariant();
+                            if (!ids.TryGetValue(kind, out names))
+                                ids[kind] = names = new Dictionary<string, int>();
                             foreach (var f in nested.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(int)))
                                 names[f.Name] = (int)f.GetValue(null);
                         }

@@ -1,8 +1,8 @@
 // Stand-in for the Android platform (Mono.Android): android.view.LayoutInflater. It reads the
 // app's layout XML (Resources/layout/NAME.xml) and makes a view per element: Android tags are the
 // stand-in's widget classes, dotted tags the app's own view classes; each is made with
-// (Context, IAttributeSet) and gets its id (Resource.Id.x), text, hint, image, visibility, enabled
-// and checked state from the attributes.
+// (Context, IAttributeSet) and gets its id (Resource.Id.x), text, hint, tag, image, visibility, enabled
+// and checked state from the attributes; a child gets its layout size as layout parameters.
 using System;
 using System.Linq;
 using System.Xml.Linq;
@@ -71,6 +71,7 @@ namespace Android.Views
                     case "enabled": view.Enabled = bool.Parse(value); break;
                     case "text": if (view is TextView) ((TextView)view).Text = Context.Resources.Text(value); break;
                     case "hint": if (view is TextView) ((TextView)view).Hint = Context.Resources.Text(value); break;
+                    case "tag": view.Tag = new Java.Lang.String(value); break;
                     case "checked": if (view is CompoundButton) ((CompoundButton)view).Checked = bool.Parse(value); break;
                     case "src": if (view is ImageView) ((ImageView)view).SetImageResource(Context.Resources.GetIdentifier(value.Substring(1), null, null)); break;
                 }
@@ -82,7 +83,14 @@ namespace Android.Views
         void AddChildren(ViewGroup group, XElement e)
         {
             foreach (var child in e.Elements().Where(c => c.Name.LocalName != "requestFocus"))
-                if (child.Name.LocalName == "merge") AddChildren(group, child); else group.AddView(Make(child));
+                if (child.Name.LocalName == "merge") AddChildren(group, child); else group.AddView(Make(child), new ViewGroup.LayoutParams(Size(child, "layout_width"), Size(child, "layout_height")));
+        }
+
+        /// <summary>A child's layout_width/layout_height as its parent keeps it: match_parent (fill_parent) or wrap_content.</summary>
+        static int Size(XElement e, string name)
+        {
+            string value = (string)e.Attribute(s_android + name);
+            return value == "match_parent" || value == "fill_parent" ? ViewGroup.LayoutParams.MatchParent : ViewGroup.LayoutParams.WrapContent;
         }
 
         /// <summary>The value of "@+id/x" / "@id/x" (Resource.Id.x) or "@android:id/x".</summary>

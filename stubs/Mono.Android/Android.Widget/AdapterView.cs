@@ -1,6 +1,6 @@
 // Stand-in for the Android platform (Mono.Android): android.widget.AdapterView: a view whose
 // children come from an adapter; it holds a selected position, raises ItemSelected when it changes
-// and ItemClick (and tells the click listener) when an item is clicked.
+// (as Android does, afterwards on the UI thread, once for the position it then has) and ItemClick (and tells the click listener) when an item is clicked.
 using System;
 using Android.Content;
 using Android.Database;
@@ -14,6 +14,7 @@ namespace Android.Widget
     {
         public const int InvalidPosition = -1;
         Observer m_observer;
+        int m_notified = InvalidPosition;
 
         protected AdapterView(Context context) : base(context) { }
         protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -30,7 +31,7 @@ namespace Android.Widget
         {
             if (old != null && m_observer != null) old.UnregisterDataSetObserver(m_observer);
             if (adapter != null) adapter.RegisterDataSetObserver(m_observer = new Observer(this));
-            SelectedItemPosition = InvalidPosition;
+            SelectedItemPosition = m_notified = InvalidPosition;
             OnDataChanged();
         }
 
@@ -49,8 +50,14 @@ namespace Android.Widget
             if (position < 0 || position >= Count || position == SelectedItemPosition) return;
             SelectedItemPosition = position;
             OnSelectionChanged();
-            var h = ItemSelected;
-            if (h != null) h(this, new ItemSelectedEventArgs(this, SelectedView, position, RawAdapter.GetItemId(position)));
+            Post(() =>
+            {
+                int now = SelectedItemPosition;
+                if (now == m_notified || now < 0 || now >= Count) return;
+                m_notified = now;
+                var h = ItemSelected;
+                if (h != null) h(this, new ItemSelectedEventArgs(this, SelectedView, now, RawAdapter.GetItemId(now)));
+            });
         }
 
         internal virtual void OnSelectionChanged() { }

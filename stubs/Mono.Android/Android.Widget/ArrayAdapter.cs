@@ -39,8 +39,21 @@ namespace Android.Widget
         void Changed() { NotifyDataSetChanged(); }
 
         IList Target { get { return m_original ?? m_objects; } }
-        internal void AddItem(object item) { Target.Add(item); Changed(); }
-        internal void InsertItem(object item, int index) { Target.Insert(index, item); Changed(); }
+        internal void AddItem(object item) { Taking(item).Add(item); Changed(); }
+        internal void InsertItem(object item, int index) { Taking(item).Insert(index, item); Changed(); }
+
+        /// <summary>The list that takes an item: Java's list takes any object, so a typed list given
+        /// to the adapter becomes an untyped copy when an item of another type is added.</summary>
+        IList Taking(object item)
+        {
+            var type = Target.GetType();
+            if (item != null && type.IsGenericType && !type.GetGenericArguments()[0].IsInstanceOfType(item))
+            {
+                if (m_original != null) m_original = new ArrayList(m_original);
+                else m_objects = new ArrayList(m_objects);
+            }
+            return Target;
+        }
         internal void RemoveItem(object item) { Target.Remove(item); Changed(); }
         internal void AddItems(IEnumerable items) { foreach (var i in items) Target.Add(i); Changed(); }
         internal int PositionOf(object item) { return m_objects.IndexOf(item); }

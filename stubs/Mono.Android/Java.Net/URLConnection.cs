@@ -9,6 +9,7 @@ namespace Java.Net
     {
         protected readonly HttpWebRequest m_request;
         protected HttpWebResponse m_response;
+        MemoryStream m_body;
 
         protected URLConnection(System.Uri uri) { m_request = (HttpWebRequest)WebRequest.Create(uri); }
 
@@ -29,9 +30,17 @@ namespace Java.Net
                 m_response = e.Response as HttpWebResponse;
                 if (m_response == null) throw new Java.IO.IOException(e.Message);
             }
+            // The body is read at once and its stream closed, so no .NET connection to the host stays taken
+            // (System.Net allows two at a time; Java has no such limit).
+            using (var stream = m_response.GetResponseStream())
+            {
+                m_body = new MemoryStream();
+                stream.CopyTo(m_body);
+                m_body.Position = 0;
+            }
         }
 
         public int ContentLength { get { Connect(); return (int)m_response.ContentLength; } }
-        public Stream InputStream { get { Connect(); return m_response.GetResponseStream(); } }
+        public Stream InputStream { get { Connect(); return m_body; } }
     }
 }

@@ -21,7 +21,7 @@ namespace ComLib.Db
 
 		[PrimaryKey]
 		[AutoIncrement]
-		public int pi4OId { get; protected set; }
+		public int pi4OId { get; set; }
 
 		public double pdLongitude { get; set; }
 		public double pdLatitude { get; set; }

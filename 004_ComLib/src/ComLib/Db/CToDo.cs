@@ -28,7 +28,7 @@ namespace ComLib.Db
 
 		[PrimaryKey]
 		[AutoIncrement]
-		public int pi4OId { get; protected set; }
+		public int pi4OId { get; set; }
 
 		public int pi4Priority { get; set; }
 		public string psMTCIds { get; set; }

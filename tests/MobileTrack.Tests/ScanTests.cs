@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace MobileTrack.Tests
+{
+    /// <summary>
+    /// The back-end with the example seed set for the scan jobs: no manual tours, so the main menu's
+    /// scanner opens at once (with manual tours it waits for a loading scan); with velrorex the OU
+    /// is of the VELROREX customer, whose scanner is the delivery-note scan.
+    /// </summary>
+    public class ScanServer : ServerFixture
+    {
+        public ScanServer(bool velrorex) : base(Seed(velrorex)) { }
+
+        static string Seed(bool velrorex)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            string seed = File.ReadAllText(Path.Combine(dir, "seed.xml")).Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>");
+            if (velrorex)
+                seed = seed.Replace("<SettingMulti1>", "<SettingMulti1>CustomerSetting=VELROREX;");
+            string file = Path.Combine(dir, velrorex ? "seed-velrorex.xml" : "seed-scan.xml");
+            File.WriteAllText(file, seed);
+            return file;
+        }
+    }
+
+    /// <summary>A CipherLab phone (the make is read when the app starts) against ScanServer.</summary>
+    public class CipherLabPhone : AppHarness
+    {
+        public CipherLabPhone() : base(() => { Environment.SetEnvironmentVariable("ANDROID_MANUFACTURER", "CipherLab"); return new ScanServer(false); })
+        {
+            Environment.SetEnvironmentVariable("ANDROID_MANUFACTURER", null);
+        }
+    }
+
+    /// <summary>A phone without a hardware scanner against ScanServer of the VELROREX customer.</summary>
+    public class VelrorexPhone : AppHarness
+    {
+        public VelrorexPhone() : base(() => new ScanServer(true)) { }
+    }
+
+    /// <summary>J4, J34 and J29 on a CipherLab phone: its reader hands each code to the scan forms.</summary>
+    [Collection("app")]
+    [TestCaseOrderer("MobileTrack.Tests.ByNameOrderer", "MobileTrack.Tests")]
+    public class CipherLabScanTests : IClassFixture<CipherLabPhone>
+    {
+        readonly CipherLabPhone m_app;
+
+        public CipherLabScanTests(CipherLabPhone app) { m_app = app; }
+
+        [Fact]
+        public void A_TheDriverIdScannedAtLoginFillsTheFieldWithoutItsStars()
+        {
+            m_app.WaitFor("== AndroidGUI.ActivityLogin");
+            m_app.Do("tap btnScanDriverId");
+            Assert.StartsWith("== AndroidGUI.ActivityfrmCipherLabBarcode", m_app.Screen);
+            m_app.Do("scan *4711*");
+            Assert.StartsWith("== AndroidGUI.ActivityLogin", m_app.Screen);
+            Assert.Contains("txtDriverId EditText \"4711\"", m_app.Screen);
+        }
+
+        [Fact]
+        public void B_AGateCodeNotStartingWithTorOpensNoUnloadingScan()
+        {
+            m_app.Do("tap btnLogin");
+            m_app.WaitFor("[DalsaTor.frmMainMenuWithOverlay]", 60);
+            m_app.Do("tap btnUnloadingScan");
+            m_app.Do("scan 4711");
+            m_app.Do("tap buttonStop");
+            Assert.StartsWith("== AndroidGUI.Activity1 [DalsaTor.frmMainMenuWithOverlay]", m_app.Screen);
+            Assert.Contains("Barcode für Tor-Scannung ist fehlerhaft!", m_app.Screen);
+            m_app.Do("tap Msg_Ok");
+        }
+
+        [Fact]
+        public void C_TheUnloadingScanAtAGateGoesToTheServerAsGateRecords()
+        {
+            m_app.Do("tap btnUnloadingScan");
+            m_app.Do("scan TOR1");
+            m_app.Do("tap buttonStop");
+            Assert.StartsWith("== AndroidGUI.ActivityfrmCipherLabBarcodeUnloading", m_app.Screen);
+            m_app.Do("scan 340000000000000017");
+            m_app.Do("scan 340000000000000024");
+            m_app.Do("tap buttonStop");
+            Assert.Contains("2 / 2 Packstücke erfasst", m_app.Screen);
+            m_app.Do("tap btnAcceptUnloading");
+            string sent = Path.Combine(m_app.Server.Data, "received", "SendDivisXMLMTC.log");
+            for (int i = 0; i < 60 && !File.Exists(sent); i++)
+                m_app.Do("wait 500");
+            Assert.Contains("<divis>340000000000000024", File.ReadAllText(sent));
+        }
+
+        [Fact]
+        public void D_ShipmentCodesScannedFromTheMenuShowUnderTheirShipment()
+        {
+            m_app.Do("tap btnScanner");
+            Assert.StartsWith("== AndroidGUI.ActivityfrmCipherLabBarcode", m_app.Screen);
+            m_app.Do("scan 340000000000000048");
+            m_app.Do("scan 340000000000000055");
+            m_app.Do("tap buttonStop");
+            string screen = m_app.Screen;
+            Assert.StartsWith("== AndroidGUI.ActivityEgalWas [DalsaTor.frmScanResult]", screen);
+            Assert.Contains("lblBarcode TextView \"340000000000000055\"", screen);
+            Assert.Contains("LS-100003", screen);
+        }
+    }
+
+    /// <summary>J35: the VELROREX delivery-note scan, typed in, uploads the notes and takes the orders the server answers.</summary>
+    [Collection("app")]
+    [TestCaseOrderer("MobileTrack.Tests.ByNameOrderer", "MobileTrack.Tests")]
+    public class VelrorexScanTests : IClassFixture<VelrorexPhone>
+    {
+        readonly VelrorexPhone m_app;
+
+        public VelrorexScanTests(VelrorexPhone app) { m_app = app; }
+
+        void ScanDeliveryNote(string number)
+        {
+            m_app.Do("tap btnScanner");
+            m_app.Do("tap btnKeyboard");
+            m_app.Do("type txtBarcode " + number);
+            m_app.Do("tap btnOkManuell");
+            m_app.Do("tap btnOk");
+        }
+
+        [Fact]
+        public void A_AScannedDeliveryNoteBringsItsOrder()
+        {
+            m_app.WaitFor("== AndroidGUI.ActivityLogin");
+            m_app.Do("type txtDriverId 4711");
+            m_app.Do("tap btnLogin");
+            m_app.WaitFor("[DalsaTor.frmMainMenuWithOverlay]", 60);
+            Assert.Contains("ordersBadgeText EditText \"3\"", m_app.WaitFor("ordersBadgeText EditText \"3\""));
+            ScanDeliveryNote("LS-900001");
+            Assert.Contains("ordersBadgeText EditText \"4\"", m_app.WaitFor("ordersBadgeText EditText \"4\""));
+            Assert.Contains("<ScannedPODNumbers>LS-900001;</ScannedPODNumbers>", File.ReadAllText(Path.Combine(m_app.Server.Data, "received", "InsertDataForVelrorexScan.log")));
+        }
+
+        [Fact]
+        public void B_ADeliveryNoteScannedBeforeIsRefused()
+        {
+            ScanDeliveryNote("LS-900001");
+            Assert.Contains("Lieferschein wurde schon gescannt!", m_app.WaitFor("Lieferschein wurde schon gescannt!"));
+        }
+    }
+}
