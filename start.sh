@@ -50,7 +50,7 @@ if [ -n "$CLEAN" ]; then rm -rf "$PHONE_DATA" "$SERVER_DATA"; fi
 mkdir -p "$SERVER_DATA" "$PHONE_DATA"
 mono "$SERVER" --seed "$SEED" --data "$SERVER_DATA" > "${SERVER_DATA%/}.log" 2>&1 &
 SERVER_PID=$!
-trap 'S=$?; kill $SERVER_PID 2>/dev/null; wait $SERVER_PID 2>/dev/null; exit $S' EXIT
+trap 'S=$?; kill $SERVER_PID 2>/dev/null; wait $SERVER_PID 2>/dev/null || true; exit $S' EXIT
 for i in $(seq 100); do
   (exec 3<>/dev/tcp/127.0.0.1/80) 2>/dev/null && break
   kill -0 $SERVER_PID 2>/dev/null || { cat "${SERVER_DATA%/}.log" >&2; exit 1; }

@@ -215,6 +215,20 @@ namespace AndroidGUI {
 			global::ZXing.Mobile.Resource.String.PicturePreview_DamagePicture = global::AndroidGUI.Resource.String.PicturePreview_DamagePicture;
 			global::ZXing.Mobile.Resource.String.PicturePreview_DamagePictureText = global::AndroidGUI.Resource.String.PicturePreview_DamagePictureText;
 			global::ZXing.Mobile.Resource.String.PleaseSelect = global::AndroidGUI.Resource.String.PleaseSelect;
+			global::ZXing.Mobile.Resource.String.ResultCode_0 = global::AndroidGUI.Resource.String.ResultCode_0;
+			global::ZXing.Mobile.Resource.String.ResultCode_10 = global::AndroidGUI.Resource.String.ResultCode_10;
+			global::ZXing.Mobile.Resource.String.ResultCode_11 = global::AndroidGUI.Resource.String.ResultCode_11;
+			global::ZXing.Mobile.Resource.String.ResultCode_12 = global::AndroidGUI.Resource.String.ResultCode_12;
+			global::ZXing.Mobile.Resource.String.ResultCode_13 = global::AndroidGUI.Resource.String.ResultCode_13;
+			global::ZXing.Mobile.Resource.String.ResultCode_14 = global::AndroidGUI.Resource.String.ResultCode_14;
+			global::ZXing.Mobile.Resource.String.ResultCode_15 = global::AndroidGUI.Resource.String.ResultCode_15;
+			global::ZXing.Mobile.Resource.String.ResultCode_16 = global::AndroidGUI.Resource.String.ResultCode_16;
+			global::ZXing.Mobile.Resource.String.ResultCode_17 = global::AndroidGUI.Resource.String.ResultCode_17;
+			global::ZXing.Mobile.Resource.String.ResultCode_18 = global::AndroidGUI.Resource.String.ResultCode_18;
+			global::ZXing.Mobile.Resource.String.ResultCode_19 = global::AndroidGUI.Resource.String.ResultCode_19;
+			global::ZXing.Mobile.Resource.String.ResultCode_20 = global::AndroidGUI.Resource.String.ResultCode_20;
+			global::ZXing.Mobile.Resource.String.ResultCode_21 = global::AndroidGUI.Resource.String.ResultCode_21;
+			global::ZXing.Mobile.Resource.String.ResultCode_22 = global::AndroidGUI.Resource.String.ResultCode_22;
 			global::ZXing.Mobile.Resource.String.ResultCodeErrorLabel = global::AndroidGUI.Resource.String.ResultCodeErrorLabel;
 			global::ZXing.Mobile.Resource.String.ScanningFinished = global::AndroidGUI.Resource.String.ScanningFinished;
 			global::ZXing.Mobile.Resource.String.ScanResult_Select = global::AndroidGUI.Resource.String.ScanResult_Select;
@@ -1129,11 +1143,11 @@ namespace AndroidGUI {
 			// aapt resource value: 0x7f090043
 			public static int progressBarToday = 2131296323;
 			
-			// aapt resource value: 0x7f090008
-			public static int radGeliefert = 2131296264;
-			
 			// aapt resource value: 0x7f090009
-			public static int radioGroup = 2131296265;
+			public static int radGeliefert = 2131296265;
+			
+			// aapt resource value: 0x7f090008
+			public static int radioGroup = 2131296264;
 			
 			// aapt resource value: 0x7f090017
 			public static int rdOrder = 2131296279;
@@ -2301,148 +2315,271 @@ namespace AndroidGUI {
 			public static int ResultCode_ = 2131099850;
 			
 			// aapt resource value: 0x7f0600cb
-			public static int ResultCodeErrorLabel = 2131099851;
+			public static int ResultCode_0 = 2131099851;
 			
 			// aapt resource value: 0x7f0600cc
-			public static int ScanningFinished = 2131099852;
+			public static int ResultCode_10 = 2131099852;
 			
 			// aapt resource value: 0x7f0600cd
-			public static int ScanPackageText1 = 2131099853;
+			public static int ResultCode_11 = 2131099853;
 			
 			// aapt resource value: 0x7f0600ce
-			public static int ScanPackageText2 = 2131099854;
+			public static int ResultCode_12 = 2131099854;
 			
 			// aapt resource value: 0x7f0600cf
-			public static int ScanPackageText3 = 2131099855;
+			public static int ResultCode_13 = 2131099855;
 			
 			// aapt resource value: 0x7f0600d0
-			public static int ScanResult_Select = 2131099856;
+			public static int ResultCode_14 = 2131099856;
 			
 			// aapt resource value: 0x7f0600d1
-			public static int ScanResult_SelectMsg = 2131099857;
+			public static int ResultCode_15 = 2131099857;
 			
 			// aapt resource value: 0x7f0600d2
-			public static int ScanTitleText = 2131099858;
+			public static int ResultCode_16 = 2131099858;
 			
 			// aapt resource value: 0x7f0600d3
-			public static int SettingPassword = 2131099859;
+			public static int ResultCode_17 = 2131099859;
 			
 			// aapt resource value: 0x7f0600d4
-			public static int SettingPasswordInput = 2131099860;
+			public static int ResultCode_18 = 2131099860;
 			
 			// aapt resource value: 0x7f0600d5
-			public static int SettingPasswordNotOk = 2131099861;
+			public static int ResultCode_19 = 2131099861;
 			
 			// aapt resource value: 0x7f0600d6
-			public static int ShipingOrderNr = 2131099862;
+			public static int ResultCode_20 = 2131099862;
 			
 			// aapt resource value: 0x7f0600d7
-			public static int Signature_NoExchange = 2131099863;
+			public static int ResultCode_21 = 2131099863;
 			
 			// aapt resource value: 0x7f0600d8
-			public static int Signature_Number = 2131099864;
+			public static int ResultCode_22 = 2131099864;
 			
 			// aapt resource value: 0x7f0600d9
-			public static int Signature_Reject = 2131099865;
+			public static int ResultCode_29 = 2131099865;
 			
 			// aapt resource value: 0x7f0600da
-			public static int Signature_Typ = 2131099866;
+			public static int ResultCode_30 = 2131099866;
 			
 			// aapt resource value: 0x7f0600db
-			public static int SignatureCustomerOrderLabelVelrorex = 2131099867;
+			public static int ResultCode_31 = 2131099867;
 			
 			// aapt resource value: 0x7f0600dc
-			public static int SignatureOnDevice = 2131099868;
+			public static int ResultCode_35 = 2131099868;
 			
 			// aapt resource value: 0x7f0600dd
-			public static int SignatureOnPaper = 2131099869;
+			public static int ResultCode_36 = 2131099869;
 			
 			// aapt resource value: 0x7f0600de
-			public static int SignatureOnPaperWithPhoto = 2131099870;
+			public static int ResultCode_37 = 2131099870;
 			
 			// aapt resource value: 0x7f0600df
-			public static int StartLogin = 2131099871;
+			public static int ResultCode_AnotherDriverHasAlreadyDoneThisOrder = 2131099871;
 			
 			// aapt resource value: 0x7f0600e0
-			public static int StatusCodePositon_20 = 2131099872;
+			public static int ResultCode_DateExpired = 2131099872;
 			
 			// aapt resource value: 0x7f0600e1
-			public static int StatusCodePositon_21 = 2131099873;
+			public static int ResultCode_DriverAssignDateNotValid = 2131099873;
 			
 			// aapt resource value: 0x7f0600e2
-			public static int StatusCodePositon_5 = 2131099874;
+			public static int ResultCode_DriverIsDynAssign = 2131099874;
 			
 			// aapt resource value: 0x7f0600e3
-			public static int StatusCodePositon_xxx = 2131099875;
+			public static int ResultCode_DriverIsNotActive = 2131099875;
 			
 			// aapt resource value: 0x7f0600e4
-			public static int StatusCodePositonShort_20 = 2131099876;
+			public static int ResultCode_DriverIsNotDynAssign = 2131099876;
 			
 			// aapt resource value: 0x7f0600e5
-			public static int StatusCodePositonShort_21 = 2131099877;
+			public static int ResultCode_DriverNotAllowedForLASI = 2131099877;
 			
 			// aapt resource value: 0x7f0600e6
-			public static int StatusCodePositonShort_5 = 2131099878;
+			public static int ResultCode_DriverNotInDatabase = 2131099878;
 			
 			// aapt resource value: 0x7f0600e7
-			public static int StatusCodePremium_ = 2131099879;
+			public static int ResultCode_DriverOUNotAllowedForAutomotiveMode = 2131099879;
 			
 			// aapt resource value: 0x7f0600e8
-			public static int TabButton_ = 2131099880;
+			public static int ResultCode_ErrorAddBMSBinaryToShipment = 2131099880;
 			
 			// aapt resource value: 0x7f0600e9
-			public static int TabButton_9005 = 2131099881;
+			public static int ResultCode_ErrorAddDamageImage = 2131099881;
 			
 			// aapt resource value: 0x7f0600ea
-			public static int TabButton_9006 = 2131099882;
+			public static int ResultCode_ErrorAddDBBackupToDriver = 2131099882;
 			
 			// aapt resource value: 0x7f0600eb
-			public static int TabButton_9007 = 2131099883;
+			public static int ResultCode_ErrorAddLoadingScanBinary = 2131099883;
 			
 			// aapt resource value: 0x7f0600ec
-			public static int TabButton_9008 = 2131099884;
+			public static int ResultCode_ErrorAddScanXMLToShipment = 2131099884;
 			
 			// aapt resource value: 0x7f0600ed
-			public static int TabButton_MsgAll = 2131099885;
+			public static int ResultCode_ErrorAddSignatureImage = 2131099885;
 			
 			// aapt resource value: 0x7f0600ee
-			public static int TabButton_MsgIncoming = 2131099886;
+			public static int ResultCode_ErrorAddStatus = 2131099886;
 			
 			// aapt resource value: 0x7f0600ef
-			public static int TabButton_MsgOutgoing = 2131099887;
+			public static int ResultCode_ErrorUpdateOrdersForDriver = 2131099887;
 			
 			// aapt resource value: 0x7f0600f0
-			public static int TabButton_Positions = 2131099888;
+			public static int ResultCode_None = 2131099888;
 			
 			// aapt resource value: 0x7f0600f1
-			public static int TabButton_Status = 2131099889;
+			public static int ResultCode_NoShipmentForBMSAvailable = 2131099889;
 			
 			// aapt resource value: 0x7f0600f2
-			public static int TNSender = 2131099890;
+			public static int ResultCode_Ok = 2131099890;
 			
 			// aapt resource value: 0x7f0600f3
-			public static int TourTitle = 2131099891;
+			public static int ResultCode_Value_exceeds_possible_range = 2131099891;
 			
 			// aapt resource value: 0x7f0600f4
-			public static int TransportOrderCreationDate = 2131099892;
+			public static int ResultCodeErrorLabel = 2131099892;
 			
 			// aapt resource value: 0x7f0600f5
-			public static int TransportOrderLoadingScanSelect_NoTOrder_selected = 2131099893;
+			public static int ScanningFinished = 2131099893;
 			
 			// aapt resource value: 0x7f0600f6
-			public static int UnloadingNoSelectionText = 2131099894;
+			public static int ScanPackageText1 = 2131099894;
 			
 			// aapt resource value: 0x7f0600f7
-			public static int UnloadingNoSelectionTitle = 2131099895;
+			public static int ScanPackageText2 = 2131099895;
 			
 			// aapt resource value: 0x7f0600f8
-			public static int UnloadingOverview = 2131099896;
+			public static int ScanPackageText3 = 2131099896;
 			
 			// aapt resource value: 0x7f0600f9
-			public static int UnloadingScanTitleText = 2131099897;
+			public static int ScanResult_Select = 2131099897;
 			
 			// aapt resource value: 0x7f0600fa
-			public static int UpdateAvailable = 2131099898;
+			public static int ScanResult_SelectMsg = 2131099898;
+			
+			// aapt resource value: 0x7f0600fb
+			public static int ScanTitleText = 2131099899;
+			
+			// aapt resource value: 0x7f0600fc
+			public static int SettingPassword = 2131099900;
+			
+			// aapt resource value: 0x7f0600fd
+			public static int SettingPasswordInput = 2131099901;
+			
+			// aapt resource value: 0x7f0600fe
+			public static int SettingPasswordNotOk = 2131099902;
+			
+			// aapt resource value: 0x7f0600ff
+			public static int ShipingOrderNr = 2131099903;
+			
+			// aapt resource value: 0x7f060100
+			public static int Signature_NoExchange = 2131099904;
+			
+			// aapt resource value: 0x7f060101
+			public static int Signature_Number = 2131099905;
+			
+			// aapt resource value: 0x7f060102
+			public static int Signature_Reject = 2131099906;
+			
+			// aapt resource value: 0x7f060103
+			public static int Signature_Typ = 2131099907;
+			
+			// aapt resource value: 0x7f060104
+			public static int SignatureCustomerOrderLabelVelrorex = 2131099908;
+			
+			// aapt resource value: 0x7f060105
+			public static int SignatureOnDevice = 2131099909;
+			
+			// aapt resource value: 0x7f060106
+			public static int SignatureOnPaper = 2131099910;
+			
+			// aapt resource value: 0x7f060107
+			public static int SignatureOnPaperWithPhoto = 2131099911;
+			
+			// aapt resource value: 0x7f060108
+			public static int StartLogin = 2131099912;
+			
+			// aapt resource value: 0x7f060109
+			public static int StatusCodePositon_20 = 2131099913;
+			
+			// aapt resource value: 0x7f06010a
+			public static int StatusCodePositon_21 = 2131099914;
+			
+			// aapt resource value: 0x7f06010b
+			public static int StatusCodePositon_5 = 2131099915;
+			
+			// aapt resource value: 0x7f06010c
+			public static int StatusCodePositon_xxx = 2131099916;
+			
+			// aapt resource value: 0x7f06010d
+			public static int StatusCodePositonShort_20 = 2131099917;
+			
+			// aapt resource value: 0x7f06010e
+			public static int StatusCodePositonShort_21 = 2131099918;
+			
+			// aapt resource value: 0x7f06010f
+			public static int StatusCodePositonShort_5 = 2131099919;
+			
+			// aapt resource value: 0x7f060110
+			public static int StatusCodePremium_ = 2131099920;
+			
+			// aapt resource value: 0x7f060111
+			public static int TabButton_ = 2131099921;
+			
+			// aapt resource value: 0x7f060112
+			public static int TabButton_9005 = 2131099922;
+			
+			// aapt resource value: 0x7f060113
+			public static int TabButton_9006 = 2131099923;
+			
+			// aapt resource value: 0x7f060114
+			public static int TabButton_9007 = 2131099924;
+			
+			// aapt resource value: 0x7f060115
+			public static int TabButton_9008 = 2131099925;
+			
+			// aapt resource value: 0x7f060116
+			public static int TabButton_MsgAll = 2131099926;
+			
+			// aapt resource value: 0x7f060117
+			public static int TabButton_MsgIncoming = 2131099927;
+			
+			// aapt resource value: 0x7f060118
+			public static int TabButton_MsgOutgoing = 2131099928;
+			
+			// aapt resource value: 0x7f060119
+			public static int TabButton_Positions = 2131099929;
+			
+			// aapt resource value: 0x7f06011a
+			public static int TabButton_Status = 2131099930;
+			
+			// aapt resource value: 0x7f06011b
+			public static int TNSender = 2131099931;
+			
+			// aapt resource value: 0x7f06011c
+			public static int TourTitle = 2131099932;
+			
+			// aapt resource value: 0x7f06011d
+			public static int TransportOrderCreationDate = 2131099933;
+			
+			// aapt resource value: 0x7f06011e
+			public static int TransportOrderLoadingScanSelect_NoTOrder_selected = 2131099934;
+			
+			// aapt resource value: 0x7f06011f
+			public static int UnloadingNoSelectionText = 2131099935;
+			
+			// aapt resource value: 0x7f060120
+			public static int UnloadingNoSelectionTitle = 2131099936;
+			
+			// aapt resource value: 0x7f060121
+			public static int UnloadingOverview = 2131099937;
+			
+			// aapt resource value: 0x7f060122
+			public static int UnloadingScanTitleText = 2131099938;
+			
+			// aapt resource value: 0x7f060123
+			public static int UpdateAvailable = 2131099939;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

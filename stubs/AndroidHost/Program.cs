@@ -426,6 +426,8 @@ namespace AndroidHost
                     else if (!string.IsNullOrEmpty(text.Hint)) line.Append(" hint \"").Append(text.Hint).Append('"');
                 }
                 if (ImageName(view) != null) line.Append(" image ").Append(ImageName(view));
+                var web = view as Android.Webkit.WebView;
+                if (web != null && web.Url != null) line.Append(" url ").Append(web.Url);
                 var compound = view as CompoundButton;
                 if (compound != null) line.Append(compound.Checked ? " [x]" : " [ ]");
                 var adapter = view as AdapterView;

@@ -6,8 +6,9 @@ namespace MobileTrack.Tests
 {
     /// <summary>
     /// The back-end with the example seed set for the scan jobs: no manual tours, so the main menu's
-    /// scanner opens at once (with manual tours it waits for a loading scan); with velrorex the OU
-    /// is of the VELROREX customer, whose scanner is the delivery-note scan.
+    /// scanner opens at once (with manual tours it waits for a loading scan), and the header's scan
+    /// button shown; with velrorex the OU is of the VELROREX customer, whose scanner is the
+    /// delivery-note scan.
     /// </summary>
     public class ScanServer : ServerFixture
     {
@@ -16,7 +17,8 @@ namespace MobileTrack.Tests
         static string Seed(bool velrorex)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            string seed = File.ReadAllText(Path.Combine(dir, "seed.xml")).Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>");
+            string seed = File.ReadAllText(Path.Combine(dir, "seed.xml")).Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>")
+                .Replace("<UseScanner>0</UseScanner>", "<UseScanner>1</UseScanner>");
             if (velrorex)
                 seed = seed.Replace("<SettingMulti1>", "<SettingMulti1>CustomerSetting=VELROREX;");
             string file = Path.Combine(dir, velrorex ? "seed-velrorex.xml" : "seed-scan.xml");
@@ -40,7 +42,7 @@ namespace MobileTrack.Tests
         public VelrorexPhone() : base(() => new ScanServer(true)) { }
     }
 
-    /// <summary>J4, J34 and J29 on a CipherLab phone: its reader hands each code to the scan forms.</summary>
+    /// <summary>J4, J34, J29 and J32 on a CipherLab phone: its reader hands each code to the scan forms.</summary>
     [Collection("app")]
     [TestCaseOrderer("MobileTrack.Tests.ByNameOrderer", "MobileTrack.Tests")]
     public class CipherLabScanTests : IClassFixture<CipherLabPhone>
@@ -92,7 +94,7 @@ namespace MobileTrack.Tests
         }
 
         [Fact]
-        public void D_ShipmentCodesScannedFromTheMenuShowUnderTheirShipment()
+        public void D_ShipmentCodesScannedFromTheMenuShowUnderTheirShipmentAndCancelGoesBackToTheMenu()
         {
             m_app.Do("tap btnScanner");
             Assert.StartsWith("== AndroidGUI.ActivityfrmCipherLabBarcode", m_app.Screen);
@@ -101,8 +103,32 @@ namespace MobileTrack.Tests
             m_app.Do("tap buttonStop");
             string screen = m_app.Screen;
             Assert.StartsWith("== AndroidGUI.ActivityEgalWas [DalsaTor.frmScanResult]", screen);
-            Assert.Contains("lblBarcode TextView \"340000000000000055\"", screen);
+            Assert.Contains("lblBarcode TextView \"340000000000000055\"\n      lblStatus TextView \"OrderScanDetail_Status OK\"", screen);
             Assert.Contains("LS-100003", screen);
+            m_app.Do("tap btnCancel");
+            m_app.Do("tap bms_btnaccept");
+            Assert.StartsWith("== AndroidGUI.Activity1 [DalsaTor.frmMainMenuWithOverlay]", m_app.Screen);
+        }
+
+        [Fact]
+        public void E_AcceptedScansReachTheOrderWhereTheHeaderScansAgain()
+        {
+            m_app.Do("wait 1000"); // the menu's scanner button and scan end ignore a second press within a second
+            m_app.Do("tap btnScanner");
+            m_app.Do("scan 340000000000000055");
+            m_app.Do("tap buttonStop");
+            m_app.Do("tap btnAccept");
+            m_app.Do("tap btnOk");
+            Assert.StartsWith("== AndroidGUI.Activity3 [DalsaTor.frmOrderDetail]", m_app.Screen);
+            Assert.Contains("lblBarcode TextView \"340000000000000055\"\n    lblStatus TextView \"OK\"", m_app.Screen);
+            m_app.Do("tap btnScan");
+            m_app.Do("scan 340000000000000031");
+            m_app.Do("tap buttonStop");
+            Assert.StartsWith("== AndroidGUI.ActivityEgalWas [DalsaTor.frmScanResult]", m_app.Screen);
+            Assert.Contains("lblBarcode TextView \"340000000000000031\"", m_app.Screen);
+            m_app.Do("tap btnCancel");
+            m_app.Do("tap bms_btnaccept");
+            Assert.StartsWith("== AndroidGUI.Activity3 [DalsaTor.frmOrderDetail]", m_app.Screen);
         }
     }
 
@@ -141,7 +167,10 @@ namespace MobileTrack.Tests
         public void B_ADeliveryNoteScannedBeforeIsRefused()
         {
             ScanDeliveryNote("LS-900001");
-            Assert.Contains("Lieferschein wurde schon gescannt!", m_app.WaitFor("Lieferschein wurde schon gescannt!"));
+            string printed = m_app.Printed;
+            for (int i = 0; i < 60 && printed.IndexOf("Lieferschein wurde schon gescannt!", StringComparison.OrdinalIgnoreCase) < 0; i++)
+                printed = m_app.Do("wait 500");
+            Assert.Contains("Lieferschein wurde schon gescannt!", printed, StringComparison.OrdinalIgnoreCase);
         }
     }
 }

@@ -114,7 +114,20 @@ namespace MobileTrack.Tests
         }
 
         [Fact]
-        public void D_TheNetworkWorkerShowsTheServerOnlineAndTheLogsAreUploaded()
+        public void D_AQueuedGateRecordIsSentByTheDivisWorker()
+        {
+            DatabaseLib.CDivisTodo divis;
+            using (var db = PhoneDb())
+            {
+                divis = new DatabaseLib.CDivisTodo { pi4TransportOrderId = db.Table<DatabaseLib.CTransportOrder>().First().pi4OId, pi4Type = 791, pi4Status = 1, psAdditionalInfo = "<Divis>workers</Divis>" };
+                db.Insert(divis);
+            }
+            Until(() => { using (var db = PhoneDb()) return db.Get<DatabaseLib.CDivisTodo>(divis.pi4OId).pi4Status == 6; }, 60, "the gate record was not sent");
+            Assert.Contains("<Divis>workers</Divis>", Received("SendDivisXMLMTC"));
+        }
+
+        [Fact]
+        public void E_TheNetworkWorkerShowsTheServerOnlineAndTheLogsAreUploaded()
         {
             Assert.Contains("Network: Online", m_app.WaitFor("Network: Online", 30));
             var logs = Directory.GetFiles(Path.Combine(m_app.Server.Data, "received", "logs")).Select(File.ReadAllText).ToList();

@@ -162,7 +162,7 @@ namespace DalsaTor
 
         public static void UpdateButton(string sBarcode)
         {
-            UpdateGUI(new CBarcode() { psBarcode = sBarcode, pbFound = true, ptScanTime = DateTime.Now });
+            UpdateGUI(new CBarcode() { psBarcode = sBarcode, pbFound = true, ptScanTime = DateTime.Now, psStatusCode = cmbPackageStatus.pSelectedValue });
         }
 
         public static string GetRes(string res)

@@ -150,7 +150,7 @@ namespace DalsaTor
                 actions.Add(30, "Hinzufügen des Transportauftrags");
 
                 // The upload runs on its own thread so the UI thread can draw the progress box.
-                // Calls from here into the UI go through StandardAlertBox.
+                // Calls from here into the UI go through RunOnUiThread.
                 StandartProgressBox(actions, (new System.Threading.Thread(() =>
                 {
 

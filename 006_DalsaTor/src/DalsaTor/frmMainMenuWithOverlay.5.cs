@@ -245,6 +245,15 @@ namespace DalsaTor
             if (!isLaunched)
             {
                 isLaunched = true;
+                // The CipherLab scanner that CallCipherLabScanner opened is closed like the others.
+                if (Application.peManufacturer == Application.EManufacturer.CipherLab && clBar != null)
+                {
+                    clBar.FormClosed += (sender, e) =>
+                    {
+                        isLaunched = false;
+                    };
+                    clBar.Close(true);
+                }
                 if (pref != null)
                 {
                     if (pref.peBarcodeEngine == CConfigPreference.EBarcodeEngine.ZXing)

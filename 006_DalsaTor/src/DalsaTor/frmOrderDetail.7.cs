@@ -39,6 +39,15 @@ namespace DalsaTor
             if (isLaunched == false)
             {
                 isLaunched = true;
+                // The CipherLab scanner that OnBarcodeScanClicked opened is closed like the others.
+                if (Application.peManufacturer == Application.EManufacturer.CipherLab && clBar != null)
+                {
+                    clBar.FormClosed += (sender, e) =>
+                    {
+                        isLaunched = false;
+                    };
+                    clBar.Close(true);
+                }
                 // On an Xcover3 the scanner form is held in barFocus, on other devices in bar.
                 // Only the one matching the device is closed.
                 if (CAppInfo.IsXcover3() == true)

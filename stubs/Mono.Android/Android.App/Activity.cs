@@ -104,6 +104,7 @@ namespace Android.App
                 if (m_state == State.Paused) { OnStop(); m_state = State.Stopped; }
                 OnDestroy();
                 m_state = State.Destroyed;
+                Dialog.RemoveWindowsOf(this);
             });
         }
 

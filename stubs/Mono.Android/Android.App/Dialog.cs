@@ -49,6 +49,12 @@ namespace Android.App
             lock (s_showing) s_showing.Remove(this);
         }
 
+        /// <summary>An activity is destroyed: its windows, the dialogs shown over it, go with it (Android logs them as leaked).</summary>
+        internal static void RemoveWindowsOf(Context activity)
+        {
+            lock (s_showing) s_showing.RemoveAll(d => d.Context == activity);
+        }
+
         /// <summary>The back key on a dialog: closes it when it is cancelable.</summary>
         public virtual void OnBackPressed() { if (Cancelable) Dismiss(); }
     }

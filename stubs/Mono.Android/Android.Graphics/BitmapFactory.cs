@@ -43,7 +43,7 @@ namespace Android.Graphics
         public static Bitmap DecodeFile(string pathName, Options opts)
         {
             if (!File.Exists(pathName)) return null;
-            using (var s = File.OpenRead(pathName)) return DecodeStream(s, null, opts);
+            using (var s = new FileStream(pathName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) return DecodeStream(s, null, opts);
         }
 
         public static Bitmap DecodeResource(Resources res, int id, Options opts)

@@ -1,5 +1,5 @@
 // Stand-in for the Android platform (Mono.Android): java.io.FileOutputStream, a file written from
-// its start.
+// its start; as on the phone, each write reaches the file at once and readers are not locked out.
 using System.IO;
 
 namespace Java.IO
@@ -11,7 +11,7 @@ namespace Java.IO
 
         static Stream Open(string name)
         {
-            try { return new FileStream(name, FileMode.Create, FileAccess.Write); }
+            try { return new FileStream(name, FileMode.Create, FileAccess.Write, FileShare.ReadWrite, 1); }
             catch (System.IO.IOException e) { throw new FileNotFoundException(name + ": " + e.Message); }
             catch (System.UnauthorizedAccessException e) { throw new FileNotFoundException(name + ": " + e.Message); }
         }
