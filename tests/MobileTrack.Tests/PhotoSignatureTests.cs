@@ -41,7 +41,10 @@ namespace MobileTrack.Tests
             {
                 Tour().Save(file);
                 m_app.Do("push tag=1 body=Neue_Auftraege");
-                m_app.Do("wait 3000");
+                // Imported once the phone has acknowledged the tour's last shipment to the back-end.
+                string acked = Path.Combine(m_app.Server.Data, "acked-orders.tsv");
+                for (var end = DateTime.UtcNow.AddSeconds(60); DateTime.UtcNow < end && !(File.Exists(acked) && File.ReadAllText(acked).Contains("10133"));)
+                    m_app.Do("wait 500");
             }
         }
 
