@@ -8,7 +8,8 @@
 #   --seed FILE         the server's seed, copied into its data folder at its first start
 #                       (default stubs/MTCServer/seed.xml; or MT_SEED=FILE)
 #   --server-data DIR   the server's data folder (default /tmp/mobiletrack/server; or MT_SERVER_DATA)
-#   --phone-data DIR    the phone's data folder (default /tmp/mobiletrack/phone; or MT_PHONE_DATA)
+#   --phone-data DIR    the phone's data folder (default /data/data/com.fennenix.MobileTrack/files,
+#                       the path the app's backups read; or MT_PHONE_DATA)
 # The phone's settings come from the environment: ANDROID_ID, ANDROID_MANUFACTURER, ANDROID_MODEL,
 # ANDROID_NETWORK (wifi/none), ANDROID_LOG=1 (the Android log on stderr). MT_BUILD=NAME uses the
 # build under /tmp/mtbuild/NAME. The server's output goes to SERVER-DATA.log.
@@ -17,7 +18,7 @@ cd "$(dirname "$0")"
 ROOT=$PWD
 SEED=${MT_SEED:-$ROOT/stubs/MTCServer/seed.xml}
 SERVER_DATA=${MT_SERVER_DATA:-/tmp/mobiletrack/server}
-PHONE_DATA=${MT_PHONE_DATA:-/tmp/mobiletrack/phone}
+PHONE_DATA=${MT_PHONE_DATA:-/data/data/com.fennenix.MobileTrack/files}
 CLEAN=
 while [ $# -gt 0 ]; do
   case "$1" in
@@ -25,7 +26,7 @@ while [ $# -gt 0 ]; do
     --seed) SEED=$2; shift ;;
     --server-data) SERVER_DATA=$2; shift ;;
     --phone-data) PHONE_DATA=$2; shift ;;
-    *) sed -n '2,14p' "$0" | sed 's/^# \{0,1\}//' >&2; exit 2 ;;
+    *) sed -n '2,15p' "$0" | sed 's/^# \{0,1\}//' >&2; exit 2 ;;
   esac
   shift
 done
