@@ -53,6 +53,19 @@ namespace MobileTrack.Tests
             return Printed = m_phone.Act(action);
         }
 
+        /// <summary>Logs driver 4711 in while the phone is still on the splash or log-in screen, up to the main menu.</summary>
+        public void LogInIfNeeded()
+        {
+            if (Screen.Contains("frmSplashScreen"))
+                WaitFor("== AndroidGUI.ActivityLogin");
+            if (Screen.Contains("[DalsaTor.frmLoginScreen]"))
+            {
+                Do("type txtDriverId 4711");
+                Do("tap btnLogin");
+                WaitFor("[DalsaTor.frmMainMenuWithOverlay]", 90);
+            }
+        }
+
         /// <summary>Lets the phone run until what it prints holds text (at most the given time); gives all it printed meanwhile.</summary>
         public string WaitFor(string text, int seconds = 30)
         {

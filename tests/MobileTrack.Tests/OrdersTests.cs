@@ -21,14 +21,7 @@ namespace MobileTrack.Tests
         public OrdersTests(AppHarness app)
         {
             m_app = app;
-            if (m_app.Screen.Contains("frmSplashScreen"))
-                m_app.WaitFor("== AndroidGUI.ActivityLogin");
-            if (m_app.Screen.Contains("[DalsaTor.frmLoginScreen]"))
-            {
-                m_app.Do("type txtDriverId 4711");
-                m_app.Do("tap btnLogin");
-                m_app.WaitFor(Menu, 90);
-            }
+            m_app.LogInIfNeeded();
             Assert.Contains(Menu, m_app.Screen);
         }
 

@@ -20,14 +20,7 @@ namespace MobileTrack.Tests
         public WorkersTests(AppHarness app)
         {
             m_app = app;
-            if (m_app.Screen.Contains("frmSplashScreen"))
-                m_app.WaitFor("== AndroidGUI.ActivityLogin");
-            if (m_app.Screen.Contains("[DalsaTor.frmLoginScreen]"))
-            {
-                m_app.Do("type txtDriverId 4711");
-                m_app.Do("tap btnLogin");
-                m_app.WaitFor("[DalsaTor.frmMainMenuWithOverlay]", 90);
-            }
+            m_app.LogInIfNeeded();
         }
 
         /// <summary>The phone's database (CSQL's "txii" in the phone's data folder).</summary>
