@@ -1,6 +1,6 @@
 #!/bin/bash
 # Starts MOBILE TRACK as on a phone: builds if needed, starts the back-end stand-in (stubs/MTCServer)
-# on 127.0.0.1:80, runs the app through the launcher (stubs/AndroidHost), which reads the user's
+# on port 80, runs the app through the launcher (stubs/AndroidHost), which reads the user's
 # actions from standard input and prints the screen after each, and stops the server at the end.
 #
 # usage: ./start.sh [--clean] [--seed FILE] [--server-data DIR] [--phone-data DIR] < actions
@@ -46,6 +46,8 @@ fi
 if ! grep -q "apps.tracking.example" /etc/hosts; then
   echo "127.0.0.1 apps.tracking.example" >> /etc/hosts || { echo "start.sh: add '127.0.0.1 apps.tracking.example' to /etc/hosts" >&2; exit 1; }
 fi
+# So does the update's fixed address (Application.StartUpdate): an address of this machine, on lo.
+ip -o addr show to 203.0.113.36 | grep -q . || ip addr add 203.0.113.36/32 dev lo || { echo "start.sh: run 'ip addr add 203.0.113.36/32 dev lo' as root" >&2; exit 1; }
 
 if [ -n "$CLEAN" ]; then rm -rf "$PHONE_DATA" "$SERVER_DATA"; fi
 mkdir -p "$SERVER_DATA" "$PHONE_DATA"

@@ -48,8 +48,17 @@ namespace AndroidGUI
 			Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(this.Resources.Configuration);
 			configuration.Locale = new Java.Util.Locale(DalsaTor.Application.pAppLanguage);
 			this.Resources.UpdateConfiguration(configuration, this.Resources.DisplayMetrics);
-			//Sets the .axml that contains the definition of the GUI
-			SetContentView (Resource.Layout.frmUserPreferences);
+			//Shows the user preferences (Resources/xml/preferences.xml), kept in the app's default preferences that PIDevice.GetPreference reads
+			FragmentManager.BeginTransaction().Replace(Android.Resource.Id.Content, new UserPreferencesFragment()).Commit();
+		}
+
+		public class UserPreferencesFragment : Android.Preferences.PreferenceFragment
+		{
+			public override void OnCreate (Bundle bundle)
+			{
+				base.OnCreate(bundle);
+				AddPreferencesFromResource(Resource.Xml.preferences);
+			}
 		}
 	}
 

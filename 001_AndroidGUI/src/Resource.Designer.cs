@@ -2601,6 +2601,19 @@ namespace AndroidGUI {
 			private Style() {
 			}
 		}
+		
+		public partial class Xml {
+			
+			// aapt resource value: 0x7f0a0000
+			public static int preferences = 2131361792;
+			
+			static Xml() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Xml() {
+			}
+		}
 	}
 }
 #pragma warning restore 1591

@@ -30,17 +30,22 @@ namespace GUILayer
 			Special = 11,
 
 			// The other spellings the callers use, each the same value as the button or buttons
-			// it names.
+			// it names, except where told.
 			OK = Ok, ok = Ok, eOK = Ok, kOK = Ok, ebOk = Ok, eabOK = Ok, PIAlert_Ok = Ok, PIAlertBoxButtonOK = Ok, OKButton = Ok, DAB_OK = Ok, Delete = Ok,
 			YES = Yes, yes = Yes, eYes = Yes, kYes = Yes, PIAlert_Yes = Yes, DAB_YES = Yes, Right = Yes,
 			PIAlert_No = No,
 			eCancel = Cancel, PIAlert_Cancel = Cancel,
 			ACCEPT = Accept,
 			YesNo = Yes | No, YESNO = YesNo, yesNo = YesNo, kYesNo = YesNo, eYesNo = YesNo, YES_NO = YesNo, DAB_YES_NO = YesNo, NoYes = YesNo,
-			OKCancel = Ok | Cancel, OkCancel = OKCancel, eabOKCancel = OKCancel, PIAlertBoxButtonOKCancel = OKCancel, OKActionCancel = OKCancel, CancelOK = OKCancel,
+			OKCancel = Ok | Cancel, OkCancel = OKCancel, PIAlertBoxButtonOKCancel = OKCancel, OKActionCancel = OKCancel, CancelOK = OKCancel,
+			// Its callers close the box when the pressed button is eabOKCancel: it is the box's one OK button.
+			eabOKCancel = Ok,
+			// Yes|No|Cancel also holds Decline and ResSentOrder, and Yes|Cancel and Accept|Cancel are
+			// the values of Decline and OrderCancel, so these two carry 16 as well: Show adds just
+			// the buttons these three name (NamedButtons).
 			YesNoCancel = Yes | No | Cancel,
-			YesCancel = Yes | Cancel, eYesCancel = YesCancel,
-			ACCEPT_CANCEL = Accept | Cancel
+			YesCancel = 16 | Yes | Cancel, eYesCancel = YesCancel,
+			ACCEPT_CANCEL = 16 | Accept | Cancel
 		}
 
 		public enum EDialogIcons
@@ -64,6 +69,21 @@ namespace GUILayer
 		/// recent dialog.
 		/// </summary>
 		private static CustomAlertDialog alertDialog;
+
+		/// <summary>
+		/// The buttons that YesNoCancel, YesCancel and ACCEPT_CANCEL name, in order; null for the
+		/// other values, whose flags give their buttons.
+		/// </summary>
+		private static EAlertBoxButtons[] NamedButtons(EAlertBoxButtons eButtons)
+		{
+			switch (eButtons)
+			{
+				case EAlertBoxButtons.YesNoCancel: return new[] { EAlertBoxButtons.Yes, EAlertBoxButtons.No, EAlertBoxButtons.Cancel };
+				case EAlertBoxButtons.YesCancel: return new[] { EAlertBoxButtons.Yes, EAlertBoxButtons.Cancel };
+				case EAlertBoxButtons.ACCEPT_CANCEL: return new[] { EAlertBoxButtons.Accept, EAlertBoxButtons.Cancel };
+				default: return null;
+			}
+		}
 
 		/// <summary>
 		/// Button types without a branch below, such as OrderCancel, get a button with no
@@ -221,7 +241,10 @@ namespace GUILayer
 				layoutView.FindViewById<TextView> (PIResources.GetIdResource("txtTitle")).Text = sTitle.ToUpperInvariant();
 				layoutView.FindViewById<TextView> (PIResources.GetIdResource("txtText")).Text = sText.ToUpperInvariant();
 
-				if (eButtons.HasFlag (EAlertBoxButtons.Special)) {
+				if (NamedButtons (eButtons) != null) {
+					foreach (var btnType in NamedButtons (eButtons))
+						AddButton (btnLayoutView, ButtonPressed, btnType);
+				} else if (eButtons.HasFlag (EAlertBoxButtons.Special)) {
 					AddButton (btnLayoutView, ButtonPressed, EAlertBoxButtons.Accept);
 					AddButton (btnLayoutView, ButtonPressed, EAlertBoxButtons.Decline);
 					AddButton (btnLayoutView, ButtonPressed, EAlertBoxButtons.Cancel);

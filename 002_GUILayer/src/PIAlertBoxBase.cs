@@ -36,7 +36,7 @@ namespace GUILayer
 			Special = 11,
 
 			// The other spellings the callers use, each the same value as the button or buttons
-			// it names.
+			// it names, except where told.
 			OK = Ok, kOK = Ok, BTN_OK = Ok,
 			YES = Yes, BTN_YES = Yes,
 			NO = No,
@@ -44,9 +44,12 @@ namespace GUILayer
 			ACCEPT = Accept,
 			YesNo = Yes | No, YES_NO = YesNo,
 			OKCancel = Ok | Cancel, OkCancel = OKCancel, OK_Cancel = OKCancel, kOKCancel = OKCancel, BTN_OK_CANCEL = OKCancel, OkAbort = OKCancel,
+			// Yes|No|Cancel also holds Decline and ResSentOrder, and Yes|Cancel and Accept|Cancel are
+			// the values of Decline and OrderCancel, so these two carry 16 as well: Show adds just
+			// the buttons these three name (NamedButtons).
 			YesNoCancel = Yes | No | Cancel,
-			BTN_YES_CANCEL = Yes | Cancel,
-			ACCEPT_CANCEL = Accept | Cancel
+			BTN_YES_CANCEL = 16 | Yes | Cancel,
+			ACCEPT_CANCEL = 16 | Accept | Cancel
 		}
 
 		public enum EDialogIcons
@@ -93,6 +96,21 @@ namespace GUILayer
 			if (alertDialog != null)
 			{
 				alertDialog.Dismiss ();
+			}
+		}
+
+		/// <summary>
+		/// The buttons that YesNoCancel, BTN_YES_CANCEL and ACCEPT_CANCEL name, in order; null for
+		/// the other values, whose flags give their buttons.
+		/// </summary>
+		protected static EAlertBoxButtons[] NamedButtons(EAlertBoxButtons eButtons)
+		{
+			switch (eButtons)
+			{
+				case EAlertBoxButtons.YesNoCancel: return new[] { EAlertBoxButtons.Yes, EAlertBoxButtons.No, EAlertBoxButtons.Cancel };
+				case EAlertBoxButtons.BTN_YES_CANCEL: return new[] { EAlertBoxButtons.Yes, EAlertBoxButtons.Cancel };
+				case EAlertBoxButtons.ACCEPT_CANCEL: return new[] { EAlertBoxButtons.Accept, EAlertBoxButtons.Cancel };
+				default: return null;
 			}
 		}
 

@@ -294,8 +294,13 @@ namespace GUILayer
 
             int index = 0;
 
+            if (NamedButtons(eButtons) != null)
+            {
+                foreach (var btnType in NamedButtons(eButtons))
+                    AddButton(buttonLayout, ButtonPressed, btnType, index++, getTextInput);
+            }
             // Special overrides all other flags: Accept, Decline and Cancel in that order.
-            if (eButtons.HasFlag(EAlertBoxButtons.Special))
+            else if (eButtons.HasFlag(EAlertBoxButtons.Special))
             {
                 AddButton(buttonLayout, ButtonPressed,
                                    EAlertBoxButtons.Accept, index, getTextInput);

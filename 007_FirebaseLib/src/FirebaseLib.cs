@@ -227,6 +227,10 @@ namespace FirebaseLib
         case EPushMessageType.Update:
 		  ELFirebase.GetUpdateAction();
           break;
+
+        case EPushMessageType.MasterData:
+		  ELFirebase.GetMasterDataAction();
+          break;
 		
         case EPushMessageType.DatabaseBackup:
 		  ELFirebase.GetDatabaseUpdateAction(body);
@@ -261,7 +265,7 @@ namespace FirebaseLib
     }
 	  
       // Routed types also fall through to here, because only DeviceStateInfo sets done; unknown
-      // types, Unregister and MasterData just show the body.
+      // types and Unregister just show the body.
       if (done == false)
       {
         var uri = RingtoneManager.GetDefaultUri(RingtoneType.Notification);

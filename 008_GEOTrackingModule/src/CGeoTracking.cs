@@ -173,8 +173,8 @@ namespace GEOTrackingModule
                         pLastGPSTodo = dbGPSTodo;
                     }
                     // 2. Add New coordinate
-                    else if ((!pLastGPSTodo.pdLatitude.Equals(loc.psLatitude)) &&
-                             (!pLastGPSTodo.pdLongitude.Equals(loc.psLongitude))
+                    else if ((!pLastGPSTodo.pdLatitude.Equals(loc.psLatitude) ||
+                             !pLastGPSTodo.pdLongitude.Equals(loc.psLongitude))
                              && (!pLastGPSTodo.dtCreationDate.Equals(dtNow)))
                     {
                         CGPSToDo dbGPSTodo = new CGPSToDo();

@@ -272,6 +272,27 @@ namespace AndroidHost
                 case "wait":
                     Wait(int.Parse(arg));
                     break;
+                case "waitfor":
+                    // waitfor TEXT [SECONDS]: until the screen as printed holds TEXT (at most 120 s, or SECONDS).
+                    var words = line.Substring(7).Trim().Split(' ');
+                    int seconds;
+                    if (words.Length < 2 || !int.TryParse(words[words.Length - 1], out seconds)) seconds = 120;
+                    else words = words.Take(words.Length - 1).ToArray();
+                    string awaited = string.Join(" ", words);
+                    var until = DateTime.UtcNow.AddSeconds(seconds);
+                    while (!ScreenText().Contains(awaited))
+                    {
+                        if (DateTime.UtcNow > until) throw new UserError(awaited + " did not show in " + seconds + " s");
+                        Wait(250);
+                    }
+                    break;
+                case "notification":
+                    // A tap on the notification #N in the status bar: its content intent is sent.
+                    Notification shown;
+                    lock (NotificationManager.Shown) NotificationManager.Active.TryGetValue(int.Parse(arg), out shown);
+                    if (shown == null || shown.ContentIntent == null) throw new UserError("no notification #" + arg + " that opens something");
+                    shown.ContentIntent.Send();
+                    break;
                 case "screen":
                     break;
                 default:
@@ -379,37 +400,45 @@ namespace AndroidHost
 
         static void PrintScreen()
         {
+            Console.Write(ScreenText());
+            foreach (var record in DeviceFeeds.TakeRecords())
+                Console.WriteLine(record.Key + ": " + record.Value);
+        }
+
+        /// <summary>The screen as printed: the top activity's visible views, another app open, the dialogs.</summary>
+        static string ScreenText()
+        {
+            var o = new StringWriter();
             var top = Activity.Top;
             if (top == null)
-                Console.WriteLine("== (no activity)");
+                o.WriteLine("== (no activity)");
             else
             {
                 var linked = top.GetType().GetCustomAttributesData().FirstOrDefault(a => a.AttributeType.Name == "LinkedPIForm");
                 var form = linked == null ? null : linked.NamedArguments.Where(n => n.MemberName == "PIForm").Select(n => n.TypedValue.Value).FirstOrDefault();
-                Console.WriteLine("== " + top.GetType().FullName + (form != null ? " [" + form + "]" : ""));
+                o.WriteLine("== " + top.GetType().FullName + (form != null ? " [" + form + "]" : ""));
                 for (int i = 0; i < top.ContentFrame.ChildCount; i++)
-                    PrintViews(top.ContentFrame.GetChildAt(i), 1);
+                    PrintViews(top.ContentFrame.GetChildAt(i), 1, o);
             }
             if (Activity.ExternalIntent != null)
             {
                 var intent = Activity.ExternalIntent;
-                Console.WriteLine("== other app open: " + (intent.Component != null ? intent.Component.ToString() : intent.Action) + (intent.Data != null ? " " + intent.Data : "") + " (scan/photo answer it, back closes it)");
+                o.WriteLine("== other app open: " + (intent.Component != null ? intent.Component.ToString() : intent.Action) + (intent.Data != null ? " " + intent.Data : "") + " (scan/photo answer it, back closes it)");
             }
             foreach (var dialog in Dialog.Showing)
             {
                 var alert = dialog as AlertDialog;
                 var progress = dialog as ProgressDialog;
-                Console.WriteLine("-- dialog" + (dialog.Title != null ? " \"" + dialog.Title + "\"" : "")
+                o.WriteLine("-- dialog" + (dialog.Title != null ? " \"" + dialog.Title + "\"" : "")
                     + (alert != null && alert.Message != null ? ": " + alert.Message : "")
                     + (progress != null ? " [progress " + progress.Progress + "/" + progress.Max + "]" : ""));
-                PrintViews(dialog.Window.DecorView, 1);
+                PrintViews(dialog.Window.DecorView, 1, o);
             }
-            foreach (var record in DeviceFeeds.TakeRecords())
-                Console.WriteLine(record.Key + ": " + record.Value);
+            return o.ToString();
         }
 
         /// <summary>Prints the visible views; layouts without an id of the app only indent nothing and pass on their children.</summary>
-        static void PrintViews(View view, int depth)
+        static void PrintViews(View view, int depth, TextWriter o)
         {
             if (view.Visibility != ViewStates.Visible) return;
             var group = view as ViewGroup;
@@ -433,11 +462,11 @@ namespace AndroidHost
                 var adapter = view as AdapterView;
                 if (adapter != null) line.Append(" items ").Append(adapter.Count).Append(adapter.SelectedItemPosition >= 0 ? " selected " + adapter.SelectedItemPosition : "");
                 if (!view.Enabled) line.Append(" disabled");
-                Console.WriteLine(line);
+                o.WriteLine(line);
                 depth++;
             }
             for (int i = 0; group != null && i < group.ChildCount; i++)
-                PrintViews(group.GetChildAt(i), depth);
+                PrintViews(group.GetChildAt(i), depth, o);
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the Honeywell AIDC barcode SDK (Com.Honeywell.Aidc): the manager comes back through
-// its callback, a claimed reader hands each code that the device reads (the launcher's `scan`,
-// through BarcodeReader.Deliver) to its listeners.
+// its callback, the reader that claimed the scanner last hands each code that the device reads (the
+// launcher's `scan`, through BarcodeReader.Deliver) to its listeners.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -84,19 +84,18 @@ namespace Com.Honeywell.Aidc
         public void Release() { lock (s_claimed) s_claimed.Remove(this); }
         public void Close() { Release(); }
 
-        /// <summary>The device read a code: every claimed reader tells its listeners. Returns whether one took it.</summary>
+        /// <summary>The device read a code: the reader that claimed the one scanner last tells its listeners. Returns whether one took it.</summary>
         public static bool Deliver(string code)
         {
-            List<BarcodeReader> readers;
-            lock (s_claimed) readers = new List<BarcodeReader>(s_claimed);
-            foreach (var reader in readers)
-            {
-                List<IBarcodeListener> listeners;
-                lock (reader.m_listeners) listeners = new List<IBarcodeListener>(reader.m_listeners);
-                foreach (var listener in listeners)
-                    listener.OnBarcodeEvent(new BarcodeReadEvent(code));
-            }
-            return readers.Count > 0;
+            BarcodeReader reader;
+            lock (s_claimed) reader = s_claimed.Count > 0 ? s_claimed[s_claimed.Count - 1] : null;
+            if (reader == null)
+                return false;
+            List<IBarcodeListener> listeners;
+            lock (reader.m_listeners) listeners = new List<IBarcodeListener>(reader.m_listeners);
+            foreach (var listener in listeners)
+                listener.OnBarcodeEvent(new BarcodeReadEvent(code));
+            return true;
         }
     }
 }

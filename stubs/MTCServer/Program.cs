@@ -6,9 +6,10 @@
 //                                                header or the first element of the Body
 //   GET  /ELWCFService/Map?imei=..&to=..         the map page whose URL GetHEREMapRequestUrl gives
 //   GET  /ELWCFService/files/NAME                a file from DATA/files (e.g. the APK of an AppVersion)
+//   GET  /WebApplication2/MobileTrack.zip        DATA/files/MobileTrack.zip (the update Application.StartUpdate fetches)
 //   GET  /ELWCFService/admin/message?driver=RELNO&text=..[&sender=..]   queue a message for a driver
 // Usage: mono MTCServer.exe [PREFIX] [--prefix P | --port N] [--data DIR] [--seed FILE] [--alias HOST,..]
-// (environment MTC_PREFIX, MTC_DATA, MTC_SEED; defaults http://127.0.0.1:80/ and ./mtcdata).
+// (environment MTC_PREFIX, MTC_DATA, MTC_SEED; defaults http://*:80/, all local addresses, and ./mtcdata).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -64,7 +65,7 @@ namespace MTCServer
                         break;
                 }
             }
-            prefix = string.IsNullOrEmpty(prefix) ? "http://127.0.0.1:80/" : (prefix.EndsWith("/") ? prefix : prefix + "/");
+            prefix = string.IsNullOrEmpty(prefix) ? "http://*:80/" : (prefix.EndsWith("/") ? prefix : prefix + "/");
             data = string.IsNullOrEmpty(data) ? "mtcdata" : data;
             // Without --seed: the data folder's copy of the last seed, else the example beside the exe.
             if (string.IsNullOrEmpty(seed) && !File.Exists(Path.Combine(data, "seed.xml")))
@@ -135,9 +136,10 @@ namespace MTCServer
                         html = operations.MapPage(req.QueryString["imei"], req.QueryString["to"]);
                     Send(res, 200, "text/html; charset=utf-8", html);
                 }
-                else if (path.StartsWith("/ELWCFService/files/", StringComparison.OrdinalIgnoreCase))
+                else if (path.StartsWith("/ELWCFService/files/", StringComparison.OrdinalIgnoreCase) || path.Equals("/WebApplication2/MobileTrack.zip", StringComparison.OrdinalIgnoreCase))
                 {
-                    string file = store.FilePath(Uri.UnescapeDataString(path.Substring("/ELWCFService/files/".Length)));
+                    string file = store.FilePath(Uri.UnescapeDataString(path.Substring(path.LastIndexOf('/') + 1)));
+                    Console.WriteLine("{0} GET {1} -> {2}", Stamp(), req.Url, file == null ? "404" : "files/" + Path.GetFileName(file));
                     if (file == null)
                         Send(res, 404, "text/plain", "no such file\n");
                     else

@@ -75,6 +75,16 @@ namespace MobileTrack.Tests
             return all;
         }
 
+        /// <summary>Lets the phone run until it has imported a shipment (the orders of the log-in, or of a push):
+        /// then the back-end's acked-orders.tsv holds the phone's acknowledgement of it.</summary>
+        public void WaitForImport(string shipmentOId, int seconds = 120)
+        {
+            string acked = Path.Combine(Server.Data, "acked-orders.tsv");
+            for (var end = DateTime.UtcNow.AddSeconds(seconds); !(File.Exists(acked) && File.ReadAllText(acked).Contains("\t" + shipmentOId + "\t")); Do("wait 500"))
+                if (DateTime.UtcNow > end)
+                    throw new TimeoutException("the phone did not acknowledge shipment " + shipmentOId + " in " + seconds + " s");
+        }
+
         /// <summary>The last screen printed: from its "== Activity" line on.</summary>
         public string Screen
         {

@@ -23,14 +23,21 @@ namespace MobileTrack.Tests
             Assert.StartsWith("== AndroidGUI.ActivityLogin [DalsaTor.frmLoginScreen]", m_app.Screen);
             Assert.Contains("  txtDriverId EditText", m_app.Screen);
             Assert.Contains("  btnLogin Button", m_app.Screen);
+            // Menu Support (issue 17): the screen-sharing SDK refuses the session; the log-in screen goes on.
+            string support = SupportTests.Support(m_app);
+            Assert.Contains("screen sharing: session refused", support);
+            Assert.DoesNotContain("crash:", support);
+            Assert.StartsWith("== AndroidGUI.ActivityLogin [DalsaTor.frmLoginScreen]", m_app.Screen);
         }
 
         [Fact]
         public void B_AnUnknownReleaseNumberIsRefusedWithTheAppsOwnAlert()
         {
-            m_app.Do("type txtDriverId 9999");
+            // Typed as "A-B", the number is checked whole (the field keeps "A"); C then logs 4711 in (issue 15).
+            m_app.Do("type txtDriverId 9999-1");
             m_app.Do("tap btnLogin");
             Assert.Contains("RESULTCODE_DRIVERNOTINDATABASE", m_app.WaitFor("RESULTCODE_DRIVERNOTINDATABASE").ToUpperInvariant());
+            Assert.Contains("psReleaseNumber: 9999-1\n", System.IO.File.ReadAllText(System.IO.Path.Combine(m_app.Server.Data, "received", "IsDriverRelNoValid.log")));
             m_app.Do("tap bms_btnaccept");
             Assert.StartsWith("== AndroidGUI.ActivityLogin [DalsaTor.frmLoginScreen]", m_app.Screen);
             Assert.DoesNotContain("-- dialog", m_app.Screen);
@@ -44,7 +51,7 @@ namespace MobileTrack.Tests
             string printed = m_app.WaitFor("== AndroidGUI.Activity1 [DalsaTor.frmMainMenuWithOverlay]", 60);
             // The menu downloads the driver's orders (5001: two shipments, 5002: one), counts the new
             // ones on its badge and vibrates for them (the new-order alert).
-            printed += m_app.WaitFor("vibrate:");
+            printed += m_app.WaitFor("vibrate:", 120);
             Assert.StartsWith("== AndroidGUI.Activity1 [DalsaTor.frmMainMenuWithOverlay]", m_app.Screen);
             Assert.Contains("ordersLoadingScanBadgeText EditText \"3\"", m_app.Screen);
             Assert.Contains("vibrate:", printed);

@@ -166,6 +166,34 @@ namespace MobileTrack.Tests
         }
 
         [Fact]
+        public void CombinedButtonSpellingsShowTheButtonsTheyNameAndAPressReportsWhatTheCallersCompare()
+        {
+            var form = Phone.Start();
+            AlertBoxEventArgs got = null;
+            form.StandardAlertBox("Title", "Text", PIAlertBox.EAlertBoxButtons.YesNoCancel, PIAlertBox.EDialogIcons.Question, a => got = a);
+            var buttons = Phone.Views(Phone.TopDialog.Window.DecorView).OfType<ImageButton>().ToList();
+            Assert.Equal(3, buttons.Count);
+            buttons[1].PerformClick();
+            Assert.Equal(PIAlertBox.EAlertBoxButtons.No, got.peButton);
+            PIAlertBox.Close();
+
+            form.StandardAlertBox("Title", "Text", PIAlertBox.EAlertBoxButtons.ACCEPT_CANCEL, PIAlertBox.EDialogIcons.Question, a => got = a);
+            buttons = Phone.Views(Phone.TopDialog.Window.DecorView).OfType<ImageButton>().ToList();
+            Assert.Equal(2, buttons.Count);
+            buttons[0].PerformClick();
+            Assert.Equal(PIAlertBox.EAlertBoxButtons.ACCEPT, got.peButton);
+            PIAlertBox.Close();
+
+            AlertBoxBaseEventArgs gotText = null;
+            form.AlertBoxWithTextInput("Title", "Text", PIAlertBoxBase.EAlertBoxButtons.ACCEPT_CANCEL, PIAlertBoxBase.EDialogIcons.Question, a => gotText = a);
+            buttons = Phone.Views(Phone.TopDialog.Window.DecorView).OfType<ImageButton>().ToList();
+            Assert.Equal(2, buttons.Count);
+            buttons[1].PerformClick();
+            Assert.Equal(PIAlertBoxBase.EAlertBoxButtons.CANCEL, gotText.peButton);
+            PIAlertBoxWithTextInput.m_cInstance.Close();
+        }
+
+        [Fact]
         public void TextInputBoxEnablesItsButtonOnlyWithTextAndHandsTheTextToItsAction()
         {
             AlertBoxBaseEventArgs got = null;

@@ -132,10 +132,15 @@ namespace MobileTrack.Tests
             tracker.Once();
             Fix("48.2", "11.6");
             tracker.Once();
+            // A move along one axis is a new position too (issue 15).
+            Fix("48.2", "11.7");
+            tracker.Once();
+            Fix("48.3", "11.7");
+            tracker.Once();
 
             var rows = CGPSToDo.GetActiveGPSToDos();
-            Assert.Equal(new[] { 48.1, 48.2 }, rows.Select(r => r.pdLatitude).ToArray());
-            Assert.Equal(new[] { 11.5, 11.6 }, rows.Select(r => r.pdLongitude).ToArray());
+            Assert.Equal(new[] { 48.1, 48.2, 48.2, 48.3 }, rows.Select(r => r.pdLatitude).ToArray());
+            Assert.Equal(new[] { 11.5, 11.6, 11.7, 11.7 }, rows.Select(r => r.pdLongitude).ToArray());
             Assert.All(rows, r => Assert.Equal((int)CGeoTracking.eGeoType.GPS, r.pi4type));
             Assert.All(rows, r => Assert.Equal((int)CGeoTracking.EGeoTrackingType.Driver, r.pi4GeoType));
         }

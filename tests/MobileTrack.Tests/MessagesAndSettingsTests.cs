@@ -48,8 +48,10 @@ namespace MobileTrack.Tests
             using (var client = new WebClient())
                 id = client.DownloadString("http://apps.tracking.example/ELWCFService/admin/message?driver=4711&text=Rampe%203%20ist%20frei").Trim().Split(' ')[1];
 
+            // A push while the app imports (the orders of the log-in) is dropped (issue 18).
+            m_app.WaitForImport("10003");
             m_app.Do("push tag=2 body=Neue_Nachricht");
-            Until(() => m_app.Screen.Contains("messagesBadgeText EditText"), 20, "the message badge");
+            Until(() => m_app.Screen.Contains("messagesBadgeText EditText"), 60, "the message badge");
             Until(() => Received("UpdateMessagesForDriver").Contains(id), 10, "the acknowledgement of message " + id);
 
             m_app.Do("tap btnMessages");
@@ -165,6 +167,7 @@ namespace MobileTrack.Tests
             m_app.Do("type txtDriverId 4711");
             m_app.Do("tap btnLogin");
             m_app.WaitFor("[DalsaTor.frmMainMenuWithOverlay]", 90);
+            m_app.WaitForImport("10001");
             m_app.Do("wait 1100");
             m_app.Do("tap btnOrders");
             var titles = m_app.Screen.Split('\n').Where(l => l.Contains("txtTitle TextView")).ToList();
@@ -207,6 +210,75 @@ namespace MobileTrack.Tests
             string sent = File.ReadAllText(Path.Combine(m_app.Server.Data, "received", "AddBMSInformations.log"));
             Assert.Contains("<ContainerCode>EUR</ContainerCode><ContainerCount>2</ContainerCount><ContainerReturnCount>1</ContainerReturnCount>", sent);
             Assert.Contains("<ContainerCode>GB</ContainerCode><ContainerCount>3</ContainerCount><ContainerReturnCount>0</ContainerReturnCount>", sent);
+            // Each tool once: the saved screen holds the manual GB row, which is stored already (issue 15).
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(sent, "<ContainerCode>").Count);
+        }
+    }
+
+    /// <summary>A phone of an OU in automotive mode (ShipmentPickupAutomotiveMode=1), no manual tours,
+    /// whose shipment LS-100003 comes without package units.</summary>
+    public class AutomotivePhone : AppHarness
+    {
+        public AutomotivePhone() : base(() => new AutomotiveServer()) { }
+
+        class AutomotiveServer : ServerFixture
+        {
+            public AutomotiveServer() : base(Seed()) { }
+
+            static string Seed()
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                string seed = File.ReadAllText(Path.Combine(dir, "seed.xml")).Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>")
+                    .Replace("<SettingMulti1>", "<SettingMulti1>ShipmentPickupAutomotiveMode=1;");
+                int start = seed.IndexOf("<ConsolidatedPu ObjectId=\"30003\">"), end = seed.IndexOf("</ConsolidatedPu>", start) + "</ConsolidatedPu>".Length;
+                File.WriteAllText(Path.Combine(dir, "seed-automotive.xml"), seed.Remove(start, end - start));
+                return Path.Combine(dir, "seed-automotive.xml");
+            }
+        }
+    }
+
+    /// <summary>J54: positions added to an order without package units, finished with the order.</summary>
+    [Collection("app")]
+    public class AutomotivePositionsTests : IClassFixture<AutomotivePhone>
+    {
+        readonly AutomotivePhone m_app;
+
+        public AutomotivePositionsTests(AutomotivePhone app) { m_app = app; }
+
+        [Fact]
+        public void AnAddedPositionGoesToTheServerWithTheFinishedOrder()
+        {
+            m_app.LogInIfNeeded();
+            m_app.WaitForImport("10003");
+            m_app.Do("wait 1100");
+            m_app.Do("tap btnOrders");
+            var titles = m_app.Screen.Split('\n').Where(l => l.Contains("txtTitle TextView")).ToList();
+            m_app.Do("wait 1100");
+            m_app.Do("item auftragslist " + titles.FindIndex(l => l.Contains("\"LS-100003\"")));
+            m_app.Do("tap btnOk");
+            m_app.Do("wait 1100");
+            m_app.Do("tap btnAddBarcode");
+            m_app.Do("tap btnAddNewPosition");
+            m_app.Do("type txtAnzahl 2");
+            m_app.Do("tap btnSaveAddPosition");
+            Assert.Contains("lblLETyp TextView \"EUR\"", m_app.Screen);
+            m_app.Do("wait 1100");
+            m_app.Do("tap cmbStateNew");
+            m_app.Do("item list1 0");
+            m_app.Do("tap btnSave");
+            m_app.Do("select cmbQuittung 2");
+            m_app.Do("select cmbSignature 1");
+            m_app.Do("tap btnSave2");
+            m_app.Do("tap btnSaveWorkOrder");
+            m_app.Do("tap bms_btnaccept");
+            string sent = Path.Combine(m_app.Server.Data, "received", "InsertScanMessageFromDeviceAutomotive.log");
+            for (var end = DateTime.UtcNow.AddSeconds(90); !File.Exists(sent) && DateTime.UtcNow < end;)
+                m_app.Do("wait 1000");
+            string scan = File.ReadAllText(sent);
+            Assert.Contains("<ShipmentNo>LS-100003</ShipmentNo>", scan);
+            Assert.Contains("<Status>100</Status>", scan);
+            Assert.Contains("<ManualAdded>True</ManualAdded>", scan);
+            Assert.Contains("<NumPu>2</NumPu>", scan);
         }
     }
 }

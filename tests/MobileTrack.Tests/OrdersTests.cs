@@ -23,6 +23,8 @@ namespace MobileTrack.Tests
             m_app = app;
             m_app.LogInIfNeeded();
             Assert.Contains(Menu, m_app.Screen);
+            // The menu shows before the orders of the log-in are imported.
+            m_app.WaitForImport("10003");
         }
 
         string Received(string file)
@@ -113,7 +115,7 @@ namespace MobileTrack.Tests
             Assert.Contains("ORDER_WAITTIMEENDMSG", TapOrder("LS-100003"));
             m_app.Do("tap bms_btnaccept");
             Assert.Contains(Detail, m_app.Screen);
-            Until(() => Received("received/InsertStatusFromDevice.log").Contains("psStatusCode: 1060"), 45, "status 1060 (wait time end) at the server");
+            Until(() => Received("statuses.tsv").Contains("4711\t10003\t1060"), 45, "status 1060 (wait time end) of 10003 at the server");
             Assert.Contains("<MsgText>Wartezeit Ende</MsgText><Shipment><OIdSender>20003</OIdSender>", Received("received/InsertStatusFromDevice.log"));
             BackToMenu();
         }

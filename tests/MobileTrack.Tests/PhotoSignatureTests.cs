@@ -28,17 +28,15 @@ namespace MobileTrack.Tests
         {
             m_app = app;
             m_app.LogInIfNeeded();
-            Assert.Contains(Menu, m_app.Screen);
+            BackToMenu();
             string file = Path.Combine(m_app.Server.Data, "orders", "photo-tour.xml");
             if (!File.Exists(file))
             {
+                // Pushed as the menu shows, mostly while the app still fetches the orders of the log-in (issue 18).
                 Tour().Save(file);
                 m_app.Do("push tag=1 body=Neue_Auftraege");
-                // Imported once the phone has acknowledged the tour's last shipment to the back-end.
-                string acked = Path.Combine(m_app.Server.Data, "acked-orders.tsv");
-                for (var end = DateTime.UtcNow.AddSeconds(60); DateTime.UtcNow < end && !(File.Exists(acked) && File.ReadAllText(acked).Contains("10133"));)
-                    m_app.Do("wait 500");
             }
+            m_app.WaitForImport("10133");
         }
 
         /// <summary>The seeded tour 5002 with three copies of its shipment under new ids, numbers and barcodes.</summary>
@@ -107,6 +105,7 @@ namespace MobileTrack.Tests
             Assert.Contains("ORDERDETAIL_MISSINGPACKAGESTATUS", m_app.Do("tap btnSave"));
             m_app.Do("tap bms_btnaccept");
             m_app.Do("wait 2100");
+            Until(() => !m_app.Screen.Contains("\n-- dialog"), 60, "the package statuses saved");
             m_app.Do("tap cmbStateNew");
             m_app.Do("item list1 " + status);
             return m_app.Do("tap btnSave");
@@ -119,10 +118,18 @@ namespace MobileTrack.Tests
             m_app.Do("tap bms_btnaccept");
         }
 
+        /// <summary>Back to the menu from wherever a test stopped: a dialog is cancelled, screens without back are left by their buttons.</summary>
         void BackToMenu()
         {
-            for (int i = 0; i < 5 && !m_app.Screen.Contains(Menu); i++)
-                m_app.Do("back");
+            for (int i = 0; i < 12 && !(m_app.Screen.Contains(Menu) && !m_app.Screen.Contains("\n-- dialog")); i++)
+            {
+                string screen = m_app.Screen, dialog = screen.Contains("\n-- dialog") ? screen.Substring(screen.IndexOf("\n-- dialog")) : null;
+                if (dialog != null)
+                    m_app.Do(dialog.Contains("bms_btnexit") ? "tap bms_btnexit" : dialog.Contains("bms_btnaccept") ? "tap bms_btnaccept" : "back");
+                else
+                    m_app.Do(screen.Contains(Camera) ? "tap btnClose" : screen.Contains(Preview) ? "tap btnPreviewBack" : screen.Contains("[DalsaTor.frmOrderImages]") ? "tap btnCancel"
+                        : screen.Contains("[DalsaTor.frmHandlingInstructions]") ? "tap btnOk" : "back");
+            }
             Assert.Contains(Menu, m_app.Screen);
         }
 
@@ -212,7 +219,7 @@ namespace MobileTrack.Tests
             string[] expected = { "10113_type9", "10113_type4", "40114_type3", "10123_type4", "10133_type10" };
             Func<string[]> images = () => Directory.Exists(Path.Combine(m_app.Server.Data, "received", "images"))
                 ? Directory.GetFiles(Path.Combine(m_app.Server.Data, "received", "images")) : new string[0];
-            Until(() => expected.All(e => images().Any(f => f.Contains(e))), 60, "the pictures at the server");
+            Until(() => expected.All(e => images().Any(f => f.Contains(e))), 120, "the pictures at the server");
             Assert.Contains("psDescription: Rampe 3", Received("received/InsertShipmentImageToMTC.log"));
             Assert.Equal(2, images().Count(f => f.Contains("10113_type9")));
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using SQLite;
 using Xunit;
 
 namespace MobileTrack.Tests
@@ -8,33 +9,41 @@ namespace MobileTrack.Tests
     /// The back-end with the example seed set for the scan jobs: no manual tours, so the main menu's
     /// scanner opens at once (with manual tours it waits for a loading scan), and the header's scan
     /// button shown; with velrorex the OU is of the VELROREX customer, whose scanner is the
-    /// delivery-note scan.
+    /// delivery-note scan; with mellera the customer setting MelleraSpecialView gives the short scan result.
     /// </summary>
     public class ScanServer : ServerFixture
     {
-        public ScanServer(bool velrorex) : base(Seed(velrorex)) { }
+        public ScanServer(bool velrorex, bool mellera = false) : base(Seed(velrorex, mellera)) { }
 
-        static string Seed(bool velrorex)
+        static string Seed(bool velrorex, bool mellera)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             string seed = File.ReadAllText(Path.Combine(dir, "seed.xml")).Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>")
                 .Replace("<UseScanner>0</UseScanner>", "<UseScanner>1</UseScanner>");
             if (velrorex)
                 seed = seed.Replace("<SettingMulti1>", "<SettingMulti1>CustomerSetting=VELROREX;");
-            string file = Path.Combine(dir, velrorex ? "seed-velrorex.xml" : "seed-scan.xml");
+            if (mellera)
+                seed = seed.Replace("<SettingMulti1>", "<SettingMulti1>MelleraSpecialView=1;");
+            string file = Path.Combine(dir, velrorex ? "seed-velrorex.xml" : mellera ? "seed-mellera.xml" : "seed-scan.xml");
             File.WriteAllText(file, seed);
             return file;
         }
     }
 
-    /// <summary>A CipherLab phone (the make is read when the app starts) against ScanServer.</summary>
-    public class CipherLabPhone : AppHarness
+    /// <summary>A phone of a make (read when the app starts) against ScanServer.</summary>
+    public class MakerPhone : AppHarness
     {
-        public CipherLabPhone() : base(() => { Environment.SetEnvironmentVariable("ANDROID_MANUFACTURER", "CipherLab"); return new ScanServer(false); })
+        protected MakerPhone(string manufacturer, bool mellera = false)
+            : base(() => { Environment.SetEnvironmentVariable("ANDROID_MANUFACTURER", manufacturer); return new ScanServer(false, mellera); })
         {
             Environment.SetEnvironmentVariable("ANDROID_MANUFACTURER", null);
         }
     }
+
+    public class CipherLabPhone : MakerPhone { public CipherLabPhone() : base("CipherLab") { } }
+    public class HoneywellPhone : MakerPhone { public HoneywellPhone() : base("Honeywell") { } }
+    public class PanasonicPhone : MakerPhone { public PanasonicPhone() : base("PANASONIC") { } }
+    public class MelleraPhone : MakerPhone { public MelleraPhone() : base("CipherLab", true) { } }
 
     /// <summary>A phone without a hardware scanner against ScanServer of the VELROREX customer.</summary>
     public class VelrorexPhone : AppHarness
@@ -78,6 +87,7 @@ namespace MobileTrack.Tests
         [Fact]
         public void C_TheUnloadingScanAtAGateGoesToTheServerAsGateRecords()
         {
+            m_app.WaitForImport("10003");
             m_app.Do("tap btnUnloadingScan");
             m_app.Do("scan TOR1");
             m_app.Do("tap buttonStop");
@@ -118,6 +128,7 @@ namespace MobileTrack.Tests
             m_app.Do("scan 340000000000000055");
             m_app.Do("tap buttonStop");
             m_app.Do("tap btnAccept");
+            m_app.WaitFor("[DalsaTor.frmHandlingInstructions]");
             m_app.Do("tap btnOk");
             Assert.StartsWith("== AndroidGUI.Activity3 [DalsaTor.frmOrderDetail]", m_app.Screen);
             Assert.Contains("lblBarcode TextView \"340000000000000055\"\n    lblStatus TextView \"OK\"", m_app.Screen);
@@ -129,6 +140,116 @@ namespace MobileTrack.Tests
             m_app.Do("tap btnCancel");
             m_app.Do("tap bms_btnaccept");
             Assert.StartsWith("== AndroidGUI.Activity3 [DalsaTor.frmOrderDetail]", m_app.Screen);
+        }
+    }
+
+    /// <summary>J4, J29 and J32 on a Honeywell phone: its reader (the Dolphin scanner form) hands each code to the scan forms.</summary>
+    [Collection("app")]
+    [TestCaseOrderer("MobileTrack.Tests.ByNameOrderer", "MobileTrack.Tests")]
+    public class HoneywellScanTests : IClassFixture<HoneywellPhone>
+    {
+        readonly HoneywellPhone m_app;
+
+        public HoneywellScanTests(HoneywellPhone app) { m_app = app; }
+
+        [Fact]
+        public void A_TheDriverIdScannedAtLoginFillsTheFieldAndTheLoginGoesOn()
+        {
+            m_app.WaitFor("== AndroidGUI.ActivityLogin");
+            m_app.Do("tap btnScanDriverId");
+            Assert.StartsWith("== AndroidGUI.ActivityfrmDolphinBarcode", m_app.Screen);
+            // The reader claims the scanner once the SDK's manager has come back.
+            for (int i = 0; i < 20 && m_app.Do("scan *4711*").Contains("(nothing on the phone takes scan now)"); i++)
+                m_app.Do("wait 250");
+            Assert.Contains("txtDriverId EditText \"4711\"", m_app.Screen);
+            m_app.Do("tap btnLogin");
+            Assert.Contains("[DalsaTor.frmMainMenuWithOverlay]", m_app.WaitFor("[DalsaTor.frmMainMenuWithOverlay]", 90));
+        }
+
+        [Fact]
+        public void B_CodesScannedFromTheMenuShowInTheScanResultAndTheScanInsideTheOrderMarksTheUnit()
+        {
+            m_app.LogInIfNeeded();
+            m_app.WaitFor("ordersBadgeText EditText \"3\"", 60); // the orders come in after the menu shows
+            m_app.Do("tap btnScanner");
+            Assert.StartsWith("== AndroidGUI.ActivityfrmDolphinBarcode", m_app.Screen);
+            m_app.Do("scan 340000000000000048");
+            m_app.Do("scan 340000000000000055");
+            m_app.Do("tap buttonStop");
+            Assert.StartsWith("== AndroidGUI.ActivityEgalWas [DalsaTor.frmScanResult]", m_app.Screen);
+            Assert.Contains("lblBarcode TextView \"340000000000000055\"\n      lblStatus TextView \"OrderScanDetail_Status OK\"", m_app.Screen);
+            m_app.Do("wait 1100"); // the accept ignores a press within a second of the scan's end
+            m_app.Do("tap btnAccept");
+            m_app.WaitFor("[DalsaTor.frmHandlingInstructions]");
+            m_app.Do("tap btnOk");
+            Assert.Contains("lblBarcode TextView \"340000000000000062\"\n    lblStatus TextView \"Nicht gescannt\"", m_app.Screen);
+            m_app.Do("tap btnScan");
+            m_app.Do("scan 340000000000000062");
+            m_app.Do("tap buttonStop");
+            m_app.Do("wait 1100");
+            m_app.Do("tap btnAccept");
+            const string marked = "lblBarcode TextView \"340000000000000062\"\n    lblStatus TextView \"OK\"";
+            Assert.Contains(marked, m_app.WaitFor(marked));
+        }
+    }
+
+    /// <summary>J29 and J32 on a Panasonic phone.</summary>
+    [Collection("app")]
+    public class PanasonicScanTests : IClassFixture<PanasonicPhone>
+    {
+        readonly PanasonicPhone m_app;
+
+        public PanasonicScanTests(PanasonicPhone app) { m_app = app; }
+
+        [Fact]
+        public void CodesAddedToTheScanResultAreStoredOnceEachAndTheScanInsideAnOrderTakesMoreThanOneCode()
+        {
+            m_app.LogInIfNeeded();
+            m_app.WaitFor("ordersBadgeText EditText \"3\"", 60); // the orders come in after the menu shows
+            m_app.Do("tap btnScanner");
+            m_app.Do("scan 340000000000000048");
+            m_app.Do("scan 340000000000000055");
+            m_app.Do("tap buttonStop");
+            m_app.Do("tap btnSaveScan");
+            m_app.Do("scan 340000000000000062");
+            m_app.Do("tap buttonStop");
+            m_app.Do("wait 1100"); // the accept ignores a press within a second of the scan's end
+            m_app.Do("tap btnAccept");
+            m_app.WaitFor("[DalsaTor.frmHandlingInstructions]");
+            m_app.Do("tap btnOk");
+            string db = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "txii");
+            using (var phone = new SQLiteConnection(db) { BusyTimeout = TimeSpan.FromSeconds(5) })
+                Assert.Equal(3, phone.ExecuteScalar<int>("SELECT COUNT(*) FROM CStatus WHERE pi4PUOId <> 0"));
+            m_app.Do("tap btnScan");
+            m_app.Do("scan 340000000000000017");
+            m_app.Do("scan 340000000000000024");
+            m_app.Do("tap buttonStop");
+            Assert.StartsWith("== AndroidGUI.ActivityEgalWas [DalsaTor.frmScanResult]", m_app.Screen);
+            Assert.Contains("lblBarcode TextView \"340000000000000024\"\n      lblStatus TextView \"OrderScanDetail_Status OK\"", m_app.Screen);
+        }
+    }
+
+    /// <summary>J31: the short scan result of the customer setting MelleraSpecialView, on a CipherLab phone.</summary>
+    [Collection("app")]
+    public class MelleraScanTests : IClassFixture<MelleraPhone>
+    {
+        readonly MelleraPhone m_app;
+
+        public MelleraScanTests(MelleraPhone app) { m_app = app; }
+
+        [Fact]
+        public void ScanMoreOpensTheScannerWithTheCodesScannedSoFar()
+        {
+            m_app.LogInIfNeeded();
+            m_app.WaitFor("ordersBadgeText EditText \"3\"", 60); // the orders come in after the menu shows
+            m_app.Do("tap btnScanner");
+            m_app.Do("scan 340000000000000048");
+            m_app.Do("scan 340000000000000055");
+            m_app.Do("tap buttonStop");
+            Assert.StartsWith("== AndroidGUI.ActivityfrmScanResultShort", m_app.Screen);
+            m_app.Do("tap btnSaveScan");
+            Assert.StartsWith("== AndroidGUI.ActivityfrmBarcode", m_app.Screen);
+            Assert.Contains("ordersScanText TextView \"2 ScanPackageText1", m_app.Screen);
         }
     }
 

@@ -110,6 +110,7 @@ namespace MobileTrack.Tests
         public void D_AQueuedGateRecordIsSentByTheDivisWorker()
         {
             DatabaseLib.CDivisTodo divis;
+            m_app.WaitForImport("10003");
             using (var db = PhoneDb())
             {
                 divis = new DatabaseLib.CDivisTodo { pi4TransportOrderId = db.Table<DatabaseLib.CTransportOrder>().First().pi4OId, pi4Type = 791, pi4Status = 1, psAdditionalInfo = "<Divis>workers</Divis>" };

@@ -973,6 +973,7 @@ namespace DalsaTor
                 }
             }
             ELFirebase.GetOrderAction = NonGUI.CAppDB.FillOrdersFromService;
+            ELFirebase.GetUpdateOrderAction = NonGUI.CAppDB.FillOrdersFromService;
             ELFirebase.GetMessageAction = NonGUI.CAppDB.FillMessagesFromService;
             ELFirebase.GetMasterDataAction = NonGUI.CAppDB.FillMasterDataFromService;
             ELFirebase.GetUpdateAction = NonGUI.CAppDB.FillUpdateAction;
@@ -1219,6 +1220,10 @@ namespace DalsaTor
                     m_GeoTrackingToDoWorkerThread.StartThread();
                     Logging.AddMessage(new LogMessage(LogLevel.Debug, "GeoTracking Todo worker thread start"));
                 }
+            }
+            if (m_MasterDataUpdateWorkerThread != null && !m_MasterDataUpdateWorkerThread.pbRunning)
+            {
+                m_MasterDataUpdateWorkerThread.StartThread();
             }
             if (m_NetworkStatusWorkerThread != null && !m_NetworkStatusWorkerThread.pbRunning)
             {

@@ -56,8 +56,9 @@ namespace DalsaTor
             {
                 if (SingleWorkLoop())
                 {
-                    EndThread();
-                    m_ThreadEnded.Set();
+                    // One pass: the thread ends itself (EndThread from here would wait for itself).
+                    m_bThreadRunning = false;
+                    return;
                 }
             }
         }

@@ -21,6 +21,7 @@ namespace DalsaTor
         public string psManuellSearch { get; set; }
         public Action<bool> InfoUpdateAction { get; set; }
         public List<String> importResult { get; set; }
+        public bool pbFetchAgain { get; set; }
 
         public int pi4SleepByActivity { get; set; }
 
@@ -65,6 +66,13 @@ namespace DalsaTor
         {
             bool result = false;
             result = SingleWorkLoop();
+            // A push that came during the pass asks for one more pass, of the driver's orders.
+            while (pbFetchAgain)
+            {
+                pbFetchAgain = false;
+                psManuellSearch = null;
+                result = SingleWorkLoop();
+            }
             
             if (result == false)
             {

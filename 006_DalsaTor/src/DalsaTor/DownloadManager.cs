@@ -68,7 +68,6 @@ namespace DalsaTor
 					 System.Net.WebClient oWebClient = new System.Net.WebClient();
 
 					string strFileName = @params[0]; 
-					 oWebClient.DownloadFileAsync(oUri, System.IO.Path.Combine(Android.OS.Environment.ExternalStorageDirectory.Path, "appupdate.apk"));
 					 oWebClient.DownloadProgressChanged += (object sender, System.Net.DownloadProgressChangedEventArgs e) => 
 					 {
 						 PublishProgress(e.ProgressPercentage);
@@ -82,6 +81,7 @@ namespace DalsaTor
 							 install();
 						 }
 					 };
+					 oWebClient.DownloadFileAsync(oUri, System.IO.Path.Combine(Android.OS.Environment.ExternalStorageDirectory.Path, "appupdate.apk"));
 				}
             }
             catch (System.IO.IOException e)

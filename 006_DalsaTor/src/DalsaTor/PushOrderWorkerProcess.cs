@@ -799,10 +799,7 @@ namespace DalsaTor
 					// the normal import.
 					if (orderNode.Attributes["IsAlriRa"] != null && orderNode.Attributes["IsAlriRa"].InnerText == "true")
 					{
-						// The result list is replaced, not extended, so entries from earlier
-						// transport orders in the same document are lost when a flagged order
-						// follows.
-						listReturn = CreateAlriraTransportOrder(orderNode);
+						listReturn.AddRange(CreateAlriraTransportOrder(orderNode));
 					}
 					else
 					{

@@ -68,9 +68,9 @@ namespace DalsaTor
 
 		public static List<IBarcodeScanListener>							m_barcodeReadListenerList;
 		
-		public static List<string>											m_lAlreadyScanned;
+		public static List<string>											m_lAlreadyScanned	= new List<string>();
 		public static BarcodeReader											barcodeReader	= null;
-		public static List<CBarcode>										m_pxlBarcodes;
+		public static List<CBarcode>										m_pxlBarcodes	= new List<CBarcode>();
 
 		public static PIFrameLayout												frameLayout;
 

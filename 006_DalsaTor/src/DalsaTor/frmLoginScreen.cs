@@ -430,7 +430,7 @@ namespace DalsaTor
         }
 
         /// <summary>
-        /// The scanner form depends on the device: CipherLab, Panasonic, Xcover3, or the default
+        /// The scanner form depends on the device: CipherLab, Panasonic, Honeywell, Xcover3, or the default
         /// camera form. The completion callbacks are static members on the form types, so the last
         /// login scan sets them for every instance.
         /// </summary>
@@ -475,6 +475,15 @@ namespace DalsaTor
 
                         dolphinBarcode.Close(true);
                     };
+                    dolphinBarcode.Show();
+                }
+                else if (Application.peManufacturer == Application.EManufacturer.Dolphin)
+                {
+                    frmDolphinBarcode dolphinBarcode = (frmDolphinBarcode)CreateForm(typeof(frmDolphinBarcode));
+                    frmDolphinBarcode.pbLoginScan = true;
+                    dolphinBarcode.FormShownForProgress += frmBar_FormShownForProgress;
+                    dolphinBarcode.psTitleText = "Login-Scannung";
+                    dolphinBarcode.BarcodeReadingFinish = barcodes => { FinishBarcodeRead(barcodes); dolphinBarcode.Close(true); };
                     dolphinBarcode.Show();
                 }
                 else
@@ -554,7 +563,8 @@ namespace DalsaTor
             // A value with a dash, such as "4711-9", has two parts. The field keeps only the first
             // part ("4711"), and the full value stays in psRelNoHidden. The register step later
             // prefers psRelNoHidden for validation. With more or fewer than two non-empty parts,
-            // the field text is left unchanged.
+            // the field text is left unchanged. A value without a dash clears psRelNoHidden.
+            Application.psRelNoHidden = null;
             if (txtDriverId.pText.Contains("-"))
             {
                 Application.psRelNoHidden = txtDriverId.pText;

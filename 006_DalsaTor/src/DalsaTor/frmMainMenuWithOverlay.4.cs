@@ -260,6 +260,10 @@ namespace DalsaTor
             {
                 CallPanasonicScanner();
             }
+            else if (Application.peManufacturer == Application.EManufacturer.Dolphin)
+            {
+                CallDolphinScanner();
+            }
             else
             {
                 CallScanner();

@@ -354,6 +354,7 @@ namespace DalsaTor
                 // Automotive mode needs the key to be present and its value to be exactly "1".
                 if (this.generalSetting.pdxlMultiSetting.ContainsKey("ShipmentPickupAutomotiveMode") && this.generalSetting.pdxlMultiSetting.TryGetValue("ShipmentPickupAutomotiveMode") == "1")
                 {
+                    lstPackageItems = new List<PackageItemValues>();
                     // The automotive position list is built only when the order has no package
                     // units. When it has package units, the list stays empty here.
                     if (this.pAllPackageUnits == null || this.pAllPackageUnits.Count() == 0)

@@ -323,8 +323,7 @@ namespace DalsaTor
                 else if (Application.peManufacturer == Application.EManufacturer.PANASONIC)
                 {
                     frmPanasonicBarcode barDolph = (frmPanasonicBarcode)CreateForm(typeof(frmPanasonicBarcode));
-                    // pbLoginScan is static here as well and is set to true on this path.
-                    frmPanasonicBarcode.pbLoginScan = true;
+                    frmPanasonicBarcode.pbLoginScan = false;
                     using (CSQL.LockDb())
                     {
                         this.pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => (int)o.peRecordState != 3).ToList();
@@ -372,6 +371,11 @@ namespace DalsaTor
                     };
                     barDolph.Show(false);
                 }            
+                else if (Application.peManufacturer == Application.EManufacturer.Dolphin)
+                {
+                    frmDolphinBarcode.pbLoginScan = false;
+                    CallDolphinScanner();
+                }
                 else
                 {
                     CDriver driver = CDriver.GetCurrentDriver();

@@ -124,9 +124,9 @@ namespace DalsaTor
 						if (!order.pbReadOnly)
 						{
 							// Existing rows are deleted unless their psRegType is "man", so
-							// manually registered lines survive and the edited list is then
-							// inserted as new rows; saving twice therefore replaces the non-manual
-							// rows again rather than duplicating them.
+							// manually registered lines survive and the edited list, less its
+							// manual rows, is then inserted as new rows; saving twice therefore
+							// replaces the non-manual rows again rather than duplicating them.
 							using (CSQL.LockDb())
 							{
 								// This assumes pxlPackageItems is not null for every writable
@@ -148,7 +148,7 @@ namespace DalsaTor
 					var order2 = pxlOrder.FirstOrDefault();
 					if (order2 != null)
 					{
-						foreach (var package in lstPackageItems)
+						foreach (var package in lstPackageItems.Where(p => p.psRegType != "man"))
 						{
 							CPackageItem newPackage = new CPackageItem();
 							newPackage.psRegType = package.psRegType;
@@ -185,7 +185,7 @@ namespace DalsaTor
 						}
 					}
 
-					foreach (var package in lstPackageItems)
+					foreach (var package in lstPackageItems.Where(p => p.psRegType != "man"))
 					{
 						CPackageItem newPackage = new CPackageItem();
 						newPackage.psRegType = package.psRegType;

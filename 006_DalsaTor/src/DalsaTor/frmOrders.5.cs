@@ -99,6 +99,7 @@ namespace DalsaTor
                                         st.pi4OIdTranspoDispoServer = clickedOrder.pi4OIdTranspoDispoServer;
                                         st.pi4AddressOId = clickedOrder.GetVisitedAddress().pi4OId;
                                         st.pi4OrderOId = clickedOrder.pi4OId;
+                                        st.pi4OIdMTC = clickedOrder.pi4OIdServer;
                                         st.ps4StatusCode = CConfig.pCurrent.psWaitTimeStatusCodeEnd;
                                         st.psComment = "";
                                         st.pxtCreatedOn = DateTime.Now;

@@ -645,6 +645,7 @@ namespace DalsaTor
                     psBarcodeList = barcodesList;
                 }
 
+                barcodeViews.Clear();
                 lstOrders.Clear();
                 fillOrderList();
 

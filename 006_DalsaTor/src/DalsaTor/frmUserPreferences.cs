@@ -11,6 +11,17 @@ namespace DalsaTor
 
         public override int FormTag { get { return 113; } }
 
+        public frmUserPreferences()
+        {
+            // None of the callers sets a back action: back closes the settings.
+            BackAction = SaveAndBack;
+        }
+
+        public void SaveAndBack()
+        {
+            this.Close(true);
+        }
+
         public override void InitForm()
         {
             pInstance = this;

@@ -153,6 +153,13 @@ namespace Android.App
         internal static void Launch(Context from, Intent intent, int requestCode)
         {
             Type type = intent.ComponentType ?? FindByAction(intent.Action);
+            if (type == null && intent.Action == "android.speech.tts.engine.CHECK_TTS_DATA")
+            {
+                // The phone's speech engine has its voice data: its check answers Ok at once.
+                var caller = from as Activity;
+                MainThread.Post(() => caller.OnActivityResult(requestCode, Result.Ok, new Intent()));
+                return;
+            }
             if (type == null)
             {
                 // Another app: the phone has one for a named component (the barcode scanner), the camera,

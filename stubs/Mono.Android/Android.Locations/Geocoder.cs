@@ -1,5 +1,5 @@
 // Stand-in for the Android platform (Mono.Android): android.location.Geocoder. The phone has no
-// geocoding service, so a look-up fails as it does on such a phone.
+// geocoding data, so a look-up finds no match (an empty list).
 using System.Collections.Generic;
 using Android.Content;
 
@@ -11,7 +11,7 @@ namespace Android.Locations
 
         public IList<Address> GetFromLocationName(string locationName, int maxResults)
         {
-            throw new Java.IO.IOException("Service not Available");
+            return new List<Address>();
         }
     }
 }

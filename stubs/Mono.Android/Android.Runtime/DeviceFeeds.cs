@@ -34,7 +34,7 @@ namespace Android.Runtime
             return false;
         }
 
-        /// <summary>Records something the phone showed, said or played ("toast", "notification", "speech", "sound", "vibrate").</summary>
+        /// <summary>Records something the phone showed, said or played ("toast", "notification", "speech", "sound", "vibrate", "screen sharing").</summary>
         public static void Record(string kind, string text)
         {
             lock (s_records) s_records.Add(new KeyValuePair<string, string>(kind, text));

@@ -2,7 +2,8 @@
 // binding libraries. There is no Java VM here: a handle is a number this table gives out for a
 // class, a method or field id, a string, an array, a list or a new instance. Strings, arrays,
 // lists and field values read back what was put in; calls into Java do nothing and return the
-// default value (zero, false, a null handle).
+// default value (zero, false, a null handle), unless a stand-in gives the Java code of the method's
+// class (JNIEnv.JavaCode.cs).
 using System;
 using System.Collections.Generic;
 
@@ -123,8 +124,8 @@ namespace Android.Runtime
             return javaClass != null && ClassNameOf(jobject) == javaClass.Name;
         }
 
-        public static IntPtr GetMethodID(IntPtr kls, string name, string signature) { return GetId("method:" + kls + "." + name + signature, null); }
-        public static IntPtr GetStaticMethodID(IntPtr kls, string name, string signature) { return GetId("static:" + kls + "." + name + signature, null); }
+        public static IntPtr GetMethodID(IntPtr kls, string name, string signature) { return GetId("method:" + kls + "." + name + signature, new JavaMethod(kls, name, signature)); }
+        public static IntPtr GetStaticMethodID(IntPtr kls, string name, string signature) { return GetId("static:" + kls + "." + name + signature, new JavaMethod(kls, name, signature)); }
         public static IntPtr GetFieldID(IntPtr kls, string name, string signature) { return GetId("field:" + kls + "." + name, null); }
         public static IntPtr GetStaticFieldID(IntPtr kls, string name, string signature) { return GetId("field:" + kls + "." + name, null); }
 
@@ -223,12 +224,12 @@ namespace Android.Runtime
         public static int GetStaticIntField(IntPtr jclass, IntPtr jfieldID) { return GetFieldValue<int>(jclass, jfieldID); }
         public static IntPtr GetStaticObjectField(IntPtr jclass, IntPtr jfieldID) { return ToHandle(GetFieldValue<object>(jclass, jfieldID)); }
 
-        // Calls into Java: no Java code runs, so each returns the default value
+        // Calls into Java: the code a stand-in gives for the class runs, else each returns the default value
 
-        public static void CallVoidMethod(IntPtr jobject, IntPtr jmethod) { }
-        public static void CallVoidMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) { }
-        public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod) { return IntPtr.Zero; }
-        public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) { return IntPtr.Zero; }
+        public static void CallVoidMethod(IntPtr jobject, IntPtr jmethod) { Call(jobject, false, jmethod, null); }
+        public static void CallVoidMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) { Call(jobject, false, jmethod, parms); }
+        public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod) { return CallObjectMethod(jobject, jmethod, null); }
+        public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) { var value = Call(jobject, false, jmethod, parms); return value is IntPtr ? (IntPtr)value : ToHandle(value); }
         public static bool CallBooleanMethod(IntPtr jobject, IntPtr jmethod) { return false; }
         public static bool CallBooleanMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) { return false; }
         public static int CallIntMethod(IntPtr jobject, IntPtr jmethod) { return 0; }
@@ -251,8 +252,8 @@ namespace Android.Runtime
         public static float CallNonvirtualFloatMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod) { return 0; }
         public static float CallNonvirtualFloatMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { return 0; }
 
-        public static void CallStaticVoidMethod(IntPtr jclass, IntPtr jmethod) { }
-        public static void CallStaticVoidMethod(IntPtr jclass, IntPtr jmethod, JValue* parms) { }
+        public static void CallStaticVoidMethod(IntPtr jclass, IntPtr jmethod) { Call(jclass, true, jmethod, null); }
+        public static void CallStaticVoidMethod(IntPtr jclass, IntPtr jmethod, JValue* parms) { Call(jclass, true, jmethod, parms); }
         public static IntPtr CallStaticObjectMethod(IntPtr jclass, IntPtr jmethod) { return IntPtr.Zero; }
         public static IntPtr CallStaticObjectMethod(IntPtr jclass, IntPtr jmethod, JValue* parms) { return IntPtr.Zero; }
         public static bool CallStaticBooleanMethod(IntPtr jclass, IntPtr jmethod) { return false; }

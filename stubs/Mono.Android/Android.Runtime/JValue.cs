@@ -27,6 +27,6 @@ namespace Android.Runtime
         public JValue(float value) : this() { f = value; }
         public JValue(double value) : this() { d = value; }
         public JValue(IntPtr value) : this() { l = value; }
-        public JValue(IJavaObject value) : this() { l = value == null ? IntPtr.Zero : value.Handle; }
+        public JValue(IJavaObject value) : this() { l = value == null ? IntPtr.Zero : JNIEnv.HandleOf(value); }
     }
 }

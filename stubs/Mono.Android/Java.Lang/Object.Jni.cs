@@ -13,11 +13,11 @@ namespace Java.Lang
         /// <summary>The managed type bound to ThresholdClass.</summary>
         protected virtual Type ThresholdType { get { return typeof(Object); } }
 
-        /// <summary>The managed peer kept under the handle, if it is a T; else null. A handle
-        /// transferred to this call is released, unless it is the peer's own.</summary>
+        /// <summary>The managed peer kept under the handle (made for a Java object that has none), if it
+        /// is a T; else null. A handle transferred to this call is released, unless it is the peer's own.</summary>
         public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
         {
-            var value = JNIEnv.GetValue(handle) as T;
+            var value = JNIEnv.Peer(handle, typeof(T)) as T;
             if (transfer != JniHandleOwnership.DoNotTransfer && (value == null || value.Handle != handle))
                 JNIEnv.DeleteLocalRef(handle);
             return value;

@@ -1224,8 +1224,14 @@ namespace DalsaTor.NonGUI
                 }
                 if (TableExists && Application.pbIsConfigInitialized && !Application.pbIsDatabaseActualInserting)
                 {
+                    Application.pPushOrderWorkerThread.psManuellSearch = null;
                     Application.pPushOrderWorkerThread.StartThread();
                     XLog.DebugLog(XLog.EDebugLogLevel.Warning, "PushOrder worker thread start");
+                }
+                else if (Application.pPushOrderWorkerThread.pbRunning)
+                {
+                    // The running fetch may have asked the back-end before these orders were there.
+                    Application.pPushOrderWorkerThread.pbFetchAgain = true;
                 }
             }
 
