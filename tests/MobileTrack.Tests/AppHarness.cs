@@ -85,6 +85,21 @@ namespace MobileTrack.Tests
                     throw new TimeoutException("the phone did not acknowledge shipment " + shipmentOId + " in " + seconds + " s");
         }
 
+        /// <summary>What the back-end stand-in keeps in the file of its data folder ("" before it exists).</summary>
+        public string Received(string file)
+        {
+            string path = Path.Combine(Server.Data, file);
+            return File.Exists(path) ? File.ReadAllText(path) : "";
+        }
+
+        /// <summary>Lets the phone run until done holds; throws with what after the given time.</summary>
+        public void Until(Func<bool> done, int seconds, string what)
+        {
+            for (var end = DateTime.UtcNow.AddSeconds(seconds); !done(); Do("wait 1000"))
+                if (DateTime.UtcNow > end)
+                    throw new TimeoutException(what);
+        }
+
         /// <summary>The last screen printed: from its "== Activity" line on.</summary>
         public string Screen
         {

@@ -82,19 +82,6 @@ namespace MobileTrack.Tests
             m_app.LogInIfNeeded();
         }
 
-        string Received(string file)
-        {
-            string path = Path.Combine(m_app.Server.Data, file);
-            return File.Exists(path) ? File.ReadAllText(path) : "";
-        }
-
-        void Until(Func<bool> done, int seconds, string what)
-        {
-            for (var end = DateTime.UtcNow.AddSeconds(seconds); !done(); m_app.Do("wait 1000"))
-                if (DateTime.UtcNow > end)
-                    throw new TimeoutException(what);
-        }
-
         /// <summary>Gives the driver a new tour, a copy of the seeded tour 5003 (LS-900001, Kanzlei Brandt)
         /// with its ids moved by n (tour 5003+n, shipment 10004+n), and pushes the given tag.</summary>
         void PushNewTour(int n, string tag)
@@ -114,7 +101,7 @@ namespace MobileTrack.Tests
         /// <summary>Waits until the phone has acknowledged the shipment of the tour PushNewTour(n) gave.</summary>
         void UntilDownloaded(int n)
         {
-            Until(() => Received("acked-orders.tsv").Contains("\t" + (10004 + n) + "\t"), 60, "tour " + (5003 + n) + " was not downloaded");
+            m_app.Until(() => m_app.Received("acked-orders.tsv").Contains("\t" + (10004 + n) + "\t"), 60, "tour " + (5003 + n) + " was not downloaded");
         }
 
         [Fact]
@@ -133,8 +120,8 @@ namespace MobileTrack.Tests
             m_app.Do("tap bms_btnaccept");
             Assert.DoesNotContain("-- dialog", m_app.Screen);
             // Accepted: a message of kind 1, declined: of kind 2, each naming its shipment.
-            Until(() => Received("received/SetMessageToMTC.log").Contains("<OIdSender>20012"), 60, "the decline was not sent");
-            var messages = Received("received/SetMessageToMTC.log").Split(new[] { "</Message>" }, StringSplitOptions.None);
+            m_app.Until(() => m_app.Received("received/SetMessageToMTC.log").Contains("<OIdSender>20012"), 60, "the decline was not sent");
+            var messages = m_app.Received("received/SetMessageToMTC.log").Split(new[] { "</Message>" }, StringSplitOptions.None);
             Assert.Contains(messages, m => m.Contains("<MsgType>1</MsgType>") && m.Contains("<OIdSender>20002</OIdSender>"));
             Assert.Contains(messages, m => m.Contains("<MsgType>2</MsgType>") && m.Contains("<OIdSender>20012</OIdSender>"));
         }
@@ -171,7 +158,7 @@ namespace MobileTrack.Tests
         {
             m_app.Do("push tag=6 body=Stammdaten");
             string log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "sdcard", "MTLog");
-            Until(() => Directory.GetFiles(log).Any(f => File.ReadAllText(f).Contains("Update master data")), 60, "the master data push did not reload the master data");
+            m_app.Until(() => Directory.GetFiles(log).Any(f => File.ReadAllText(f).Contains("Update master data")), 60, "the master data push did not reload the master data");
             PushNewTour(300, "14");
             UntilDownloaded(300);
         }

@@ -34,13 +34,6 @@ namespace MobileTrack.Tests
             return File.Exists(file) ? File.ReadAllText(file) : "";
         }
 
-        void Until(Func<bool> done, int seconds, string what)
-        {
-            for (var end = DateTime.UtcNow.AddSeconds(seconds); !done(); m_app.Do("wait 1000"))
-                if (DateTime.UtcNow > end)
-                    throw new TimeoutException(what);
-        }
-
         [Fact]
         public void A_AMessageFromDispatchArrivesOnAPushIsAcknowledgedAndShowsInTheInbox()
         {
@@ -51,8 +44,8 @@ namespace MobileTrack.Tests
             // A push while the app imports (the orders of the log-in) is dropped (issue 18).
             m_app.WaitForImport("10003");
             m_app.Do("push tag=2 body=Neue_Nachricht");
-            Until(() => m_app.Screen.Contains("messagesBadgeText EditText"), 60, "the message badge");
-            Until(() => Received("UpdateMessagesForDriver").Contains(id), 10, "the acknowledgement of message " + id);
+            m_app.Until(() => m_app.Screen.Contains("messagesBadgeText EditText"), 60, "the message badge");
+            m_app.Until(() => Received("UpdateMessagesForDriver").Contains(id), 10, "the acknowledgement of message " + id);
 
             m_app.Do("tap btnMessages");
             m_app.Do("tap TabButton_MsgIncoming");
@@ -72,9 +65,9 @@ namespace MobileTrack.Tests
             m_app.Do("tap btnSave");
             Assert.Contains("lblMessage TextView \"Komme 10 Minuten spaeter\"", m_app.Screen);
 
-            Until(() => Received("SetMessageToMTC").Contains("Komme 10 Minuten spaeter"), 40, "SetMessageToMTC");
+            m_app.Until(() => Received("SetMessageToMTC").Contains("Komme 10 Minuten spaeter"), 40, "SetMessageToMTC");
             // Sent: the worker marks the message done (shown when the list is read again).
-            Until(() => m_app.Do("tap TabButton_MsgOutgoing").Contains("btnRecStatus ImageView image btnorderclosed"), 10, "the message marked done");
+            m_app.Until(() => m_app.Do("tap TabButton_MsgOutgoing").Contains("btnRecStatus ImageView image btnorderclosed"), 10, "the message marked done");
             m_app.Do("back");
         }
 
@@ -89,7 +82,7 @@ namespace MobileTrack.Tests
             m_app.Do("tap Message_SendAgain");
             Assert.Contains("MESSAGE_RESENTMESSAGE", m_app.Screen);
             m_app.Do("tap bms_btnaccept");
-            Until(() => Received("SetMessageToMTC").Split(new[] { "Komme 10 Minuten spaeter" }, StringSplitOptions.None).Length > before, 40, "the message sent again");
+            m_app.Until(() => Received("SetMessageToMTC").Split(new[] { "Komme 10 Minuten spaeter" }, StringSplitOptions.None).Length > before, 40, "the message sent again");
             m_app.Do("back");
         }
 

@@ -27,19 +27,6 @@ namespace MobileTrack.Tests
             m_app.WaitForImport("10003");
         }
 
-        string Received(string file)
-        {
-            string path = Path.Combine(m_app.Server.Data, file);
-            return File.Exists(path) ? File.ReadAllText(path) : "";
-        }
-
-        void Until(Func<bool> done, int seconds, string what)
-        {
-            for (var end = DateTime.UtcNow.AddSeconds(seconds); !done(); m_app.Do("wait 1000"))
-                if (DateTime.UtcNow > end)
-                    throw new TimeoutException(what);
-        }
-
         /// <summary>The order list from the menu; while the tours are new the app asks to open them read-only: yes.</summary>
         void OpenOrders()
         {
@@ -103,8 +90,8 @@ namespace MobileTrack.Tests
             m_app.Do("tap bms_btnaccept");
             m_app.Do("type txtMessageTime 15");
             m_app.Do("tap btnSavePage2");
-            Until(() => Received("statuses.tsv").Contains("4711\t10003\t1050"), 45, "status 1050 of 10003 at the server");
-            Assert.Contains("psStatusCode: 1050\npi4extraValue: 15", Received("received/InsertStatusFromDevice.log").Replace("\r", ""));
+            m_app.Until(() => m_app.Received("statuses.tsv").Contains("4711\t10003\t1050"), 45, "status 1050 of 10003 at the server");
+            Assert.Contains("psStatusCode: 1050\npi4extraValue: 15", m_app.Received("received/InsertStatusFromDevice.log").Replace("\r", ""));
             BackToMenu();
         }
 
@@ -115,8 +102,8 @@ namespace MobileTrack.Tests
             Assert.Contains("ORDER_WAITTIMEENDMSG", TapOrder("LS-100003"));
             m_app.Do("tap bms_btnaccept");
             Assert.Contains(Detail, m_app.Screen);
-            Until(() => Received("statuses.tsv").Contains("4711\t10003\t1060"), 45, "status 1060 (wait time end) of 10003 at the server");
-            Assert.Contains("<MsgText>Wartezeit Ende</MsgText><Shipment><OIdSender>20003</OIdSender>", Received("received/InsertStatusFromDevice.log"));
+            m_app.Until(() => m_app.Received("statuses.tsv").Contains("4711\t10003\t1060"), 45, "status 1060 (wait time end) of 10003 at the server");
+            Assert.Contains("<MsgText>Wartezeit Ende</MsgText><Shipment><OIdSender>20003</OIdSender>", m_app.Received("received/InsertStatusFromDevice.log"));
             BackToMenu();
         }
 
@@ -160,9 +147,9 @@ namespace MobileTrack.Tests
 
             m_app.Do("tap btnSaveWorkOrder");
             m_app.Do("tap bms_btnaccept");
-            Assert.Contains("OId=\"10003\"", Received("received/AddBMSInformations.log"));
-            Until(() => Received("statuses.tsv").Contains("4711\t10003\t100\n"), 45, "status 100 of 10003 at the server");
-            Assert.Contains("<SignatureName>Klaus Weber</SignatureName>", Received("received/InsertStatusFromDevice.log"));
+            Assert.Contains("OId=\"10003\"", m_app.Received("received/AddBMSInformations.log"));
+            m_app.Until(() => m_app.Received("statuses.tsv").Contains("4711\t10003\t100\n"), 45, "status 100 of 10003 at the server");
+            Assert.Contains("<SignatureName>Klaus Weber</SignatureName>", m_app.Received("received/InsertStatusFromDevice.log"));
             BackToMenu();
         }
 
@@ -170,7 +157,7 @@ namespace MobileTrack.Tests
         public void G_AFinishedOrderIsListedAsDoneOnceSentAndDeleteAllFinishedRemovesIt()
         {
             OpenOrders();
-            Until(() => m_app.Do("tap tabButtonAll").Contains("txtTitle TextView \"LS-100003\""), 45, "LS-100003 done");
+            m_app.Until(() => m_app.Do("tap tabButtonAll").Contains("txtTitle TextView \"LS-100003\""), 45, "LS-100003 done");
             Assert.Contains("ORDER_DELETEALL", m_app.Do("tap btnDeleteDoneOrders"));
             m_app.Do("tap bms_btnaccept");
             Assert.Contains("auftragslist ListView items 0", m_app.Screen);

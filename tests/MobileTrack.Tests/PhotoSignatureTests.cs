@@ -62,19 +62,6 @@ namespace MobileTrack.Tests
             return new XElement("TransportOrders-XML", tour);
         }
 
-        string Received(string file)
-        {
-            string path = Path.Combine(m_app.Server.Data, file);
-            return File.Exists(path) ? File.ReadAllText(path) : "";
-        }
-
-        void Until(Func<bool> done, int seconds, string what)
-        {
-            for (var end = DateTime.UtcNow.AddSeconds(seconds); !done(); m_app.Do("wait 1000"))
-                if (DateTime.UtcNow > end)
-                    throw new TimeoutException(what);
-        }
-
         /// <summary>The detail of one of the tour's shipments, past its handling instructions.</summary>
         void OpenShipment(string shipmentNo)
         {
@@ -105,7 +92,7 @@ namespace MobileTrack.Tests
             Assert.Contains("ORDERDETAIL_MISSINGPACKAGESTATUS", m_app.Do("tap btnSave"));
             m_app.Do("tap bms_btnaccept");
             m_app.Do("wait 2100");
-            Until(() => !m_app.Screen.Contains("\n-- dialog"), 60, "the package statuses saved");
+            m_app.Until(() => !m_app.Screen.Contains("\n-- dialog"), 60, "the package statuses saved");
             m_app.Do("tap cmbStateNew");
             m_app.Do("item list1 " + status);
             return m_app.Do("tap btnSave");
@@ -219,8 +206,8 @@ namespace MobileTrack.Tests
             string[] expected = { "10113_type9", "10113_type4", "40114_type3", "10123_type4", "10133_type10" };
             Func<string[]> images = () => Directory.Exists(Path.Combine(m_app.Server.Data, "received", "images"))
                 ? Directory.GetFiles(Path.Combine(m_app.Server.Data, "received", "images")) : new string[0];
-            Until(() => expected.All(e => images().Any(f => f.Contains(e))), 120, "the pictures at the server");
-            Assert.Contains("psDescription: Rampe 3", Received("received/InsertShipmentImageToMTC.log"));
+            m_app.Until(() => expected.All(e => images().Any(f => f.Contains(e))), 120, "the pictures at the server");
+            Assert.Contains("psDescription: Rampe 3", m_app.Received("received/InsertShipmentImageToMTC.log"));
             Assert.Equal(2, images().Count(f => f.Contains("10113_type9")));
         }
     }

@@ -49,13 +49,6 @@ namespace MobileTrack.Tests
         }
 
         /// <summary>Lets the phone run until the condition holds (at most the given time).</summary>
-        void Until(Func<bool> done, int seconds, string what)
-        {
-            for (var end = DateTime.UtcNow.AddSeconds(seconds); !done(); m_app.Do("wait 1000"))
-                if (DateTime.UtcNow > end)
-                    throw new TimeoutException(what);
-        }
-
         string Received(string op)
         {
             string file = Path.Combine(m_app.Server.Data, "received", op + ".log");
@@ -66,7 +59,7 @@ namespace MobileTrack.Tests
         public void A_AQueuedStatusIsSentByTheMessageWorkerAndMarkedDone()
         {
             var todo = QueueStatus("5001", DateTime.Now);
-            Until(() => Row(todo).pi4Status == 6, 60, "the status was not sent");
+            m_app.Until(() => Row(todo).pi4Status == 6, 60, "the status was not sent");
             Assert.Contains("\t4711\t5001\t100", File.ReadAllText(Path.Combine(m_app.Server.Data, "statuses.tsv")));
         }
 
@@ -82,7 +75,7 @@ namespace MobileTrack.Tests
                 fresh = QueueStatus("5002", DateTime.Now);
                 old = QueueStatus("5003", DateTime.Now.AddHours(-25));
                 // One pass sends both (the fresh one first): the fresh one is queued again, the old one becomes ErrorXML.
-                Until(() => Row(old).eMessageType == CToDo.EMessageType.ErrorXML, 60, "no failed send");
+                m_app.Until(() => Row(old).eMessageType == CToDo.EMessageType.ErrorXML, 60, "no failed send");
                 Assert.Contains("5002", Received("InsertStatusFromDevice"));
                 Assert.Equal(1, Row(fresh).pi4Status);
                 Assert.Equal(CToDo.EMessageType.Status, Row(fresh).eMessageType);
@@ -92,7 +85,7 @@ namespace MobileTrack.Tests
             {
                 Environment.SetEnvironmentVariable("ANDROID_ID", id);
             }
-            Until(() => Row(fresh).pi4Status == 6 && Row(old).pi4Status == 6, 60, "the queued rows were not sent later");
+            m_app.Until(() => Row(fresh).pi4Status == 6 && Row(old).pi4Status == 6, 60, "the queued rows were not sent later");
             Assert.Contains("workers 5003", Received("SendFailedToDoData"));
         }
 
@@ -102,7 +95,7 @@ namespace MobileTrack.Tests
             var point = new CGPSToDo { pdLatitude = 48.137, pdLongitude = 11.575, pi4GeoAccuracy = 5, pi4GeoType = 0, pi4type = 1, pi4Status = 1, dtCreationDate = DateTime.Now };
             using (var db = PhoneDb())
                 db.Insert(point);
-            Until(() => { using (var db = PhoneDb()) return db.Get<CGPSToDo>(point.pi4OId).pi4Status == 6; }, 60, "the position was not sent");
+            m_app.Until(() => { using (var db = PhoneDb()) return db.Get<CGPSToDo>(point.pi4OId).pi4Status == 6; }, 60, "the position was not sent");
             Assert.Contains("48.137", File.ReadAllText(Path.Combine(m_app.Server.Data, "gps.tsv")));
         }
 
@@ -116,7 +109,7 @@ namespace MobileTrack.Tests
                 divis = new DatabaseLib.CDivisTodo { pi4TransportOrderId = db.Table<DatabaseLib.CTransportOrder>().First().pi4OId, pi4Type = 791, pi4Status = 1, psAdditionalInfo = "<Divis>workers</Divis>" };
                 db.Insert(divis);
             }
-            Until(() => { using (var db = PhoneDb()) return db.Get<DatabaseLib.CDivisTodo>(divis.pi4OId).pi4Status == 6; }, 60, "the gate record was not sent");
+            m_app.Until(() => { using (var db = PhoneDb()) return db.Get<DatabaseLib.CDivisTodo>(divis.pi4OId).pi4Status == 6; }, 60, "the gate record was not sent");
             Assert.Contains("<Divis>workers</Divis>", Received("SendDivisXMLMTC"));
         }
 
