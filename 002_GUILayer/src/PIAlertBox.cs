@@ -241,8 +241,9 @@ namespace GUILayer
 				layoutView.FindViewById<TextView> (PIResources.GetIdResource("txtTitle")).Text = sTitle.ToUpperInvariant();
 				layoutView.FindViewById<TextView> (PIResources.GetIdResource("txtText")).Text = sText.ToUpperInvariant();
 
-				if (NamedButtons (eButtons) != null) {
-					foreach (var btnType in NamedButtons (eButtons))
+				var namedButtons = NamedButtons (eButtons);
+				if (namedButtons != null) {
+					foreach (var btnType in namedButtons)
 						AddButton (btnLayoutView, ButtonPressed, btnType);
 				} else if (eButtons.HasFlag (EAlertBoxButtons.Special)) {
 					AddButton (btnLayoutView, ButtonPressed, EAlertBoxButtons.Accept);

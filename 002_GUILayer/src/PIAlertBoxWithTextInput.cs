@@ -294,9 +294,10 @@ namespace GUILayer
 
             int index = 0;
 
-            if (NamedButtons(eButtons) != null)
+            var namedButtons = NamedButtons(eButtons);
+            if (namedButtons != null)
             {
-                foreach (var btnType in NamedButtons(eButtons))
+                foreach (var btnType in namedButtons)
                     AddButton(buttonLayout, ButtonPressed, btnType, index++, getTextInput);
             }
             // Special overrides all other flags: Accept, Decline and Cancel in that order.
