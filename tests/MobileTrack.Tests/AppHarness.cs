@@ -100,6 +100,14 @@ namespace MobileTrack.Tests
                     throw new TimeoutException(what);
         }
 
+        /// <summary>Goes back, at most four times, until the main menu shows; fails if it does not.</summary>
+        public void BackToMenu()
+        {
+            for (int i = 0; i < 4 && !Screen.Contains("[DalsaTor.frmMainMenuWithOverlay]"); i++)
+                Do("back");
+            Assert.Contains("[DalsaTor.frmMainMenuWithOverlay]", Screen);
+        }
+
         /// <summary>The last screen printed: from its "== Activity" line on.</summary>
         public string Screen
         {

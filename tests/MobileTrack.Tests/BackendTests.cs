@@ -26,6 +26,15 @@ namespace MobileTrack.Tests
 
         public ServerFixture() : this(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml")) { }
 
+        /// <summary>A copy of the example seed as change makes it, written beside the tests as name; gives its path.</summary>
+        protected static string SeedCopy(string name, Func<string, string> change)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            string file = Path.Combine(dir, name);
+            File.WriteAllText(file, change(File.ReadAllText(Path.Combine(dir, "seed.xml"))));
+            return file;
+        }
+
         /// <summary>The server with a seed file of its own.</summary>
         protected ServerFixture(string seed)
         {

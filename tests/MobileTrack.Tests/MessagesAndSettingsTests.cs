@@ -220,12 +220,13 @@ namespace MobileTrack.Tests
 
             static string Seed()
             {
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
-                string seed = File.ReadAllText(Path.Combine(dir, "seed.xml")).Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>")
-                    .Replace("<SettingMulti1>", "<SettingMulti1>ShipmentPickupAutomotiveMode=1;");
-                int start = seed.IndexOf("<ConsolidatedPu ObjectId=\"30003\">"), end = seed.IndexOf("</ConsolidatedPu>", start) + "</ConsolidatedPu>".Length;
-                File.WriteAllText(Path.Combine(dir, "seed-automotive.xml"), seed.Remove(start, end - start));
-                return Path.Combine(dir, "seed-automotive.xml");
+                return SeedCopy("seed-automotive.xml", seed =>
+                {
+                    seed = seed.Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>")
+                        .Replace("<SettingMulti1>", "<SettingMulti1>ShipmentPickupAutomotiveMode=1;");
+                    int start = seed.IndexOf("<ConsolidatedPu ObjectId=\"30003\">"), end = seed.IndexOf("</ConsolidatedPu>", start) + "</ConsolidatedPu>".Length;
+                    return seed.Remove(start, end - start);
+                });
             }
         }
     }

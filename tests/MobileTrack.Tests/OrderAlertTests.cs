@@ -21,9 +21,7 @@ namespace MobileTrack.Tests
         {
             m_app = app;
             m_app.LogInIfNeeded();
-            for (int i = 0; i < 4 && !m_app.Screen.Contains(Menu); i++)
-                m_app.Do("back");
-            Assert.Contains(Menu, m_app.Screen);
+            m_app.BackToMenu();
         }
 
         /// <summary>Checks the order list's first row and taps "Navigation" in its options box (a row of the box's list); gives what it printed.</summary>
@@ -70,14 +68,10 @@ namespace MobileTrack.Tests
 
         static string Seed()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            string seed = File.ReadAllText(Path.Combine(dir, "seed.xml")).Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>")
+            return SeedCopy("seed-obvovio.xml", seed => seed.Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>")
                 .Replace("SpecialWorkflow=0", "CustomerSetting=OBVOVIO;SpecialWorkflow=1")
                 .Replace("<ShowOrderDetails>1</ShowOrderDetails>", "<ShowOrderDetails>4</ShowOrderDetails>")
-                .Replace("<TransportOrder ObjectId=\"5002\" Driver=\"4711\">", "<TransportOrder ObjectId=\"5002\" Driver=\"4712\">");
-            string file = Path.Combine(dir, "seed-obvovio.xml");
-            File.WriteAllText(file, seed);
-            return file;
+                .Replace("<TransportOrder ObjectId=\"5002\" Driver=\"4711\">", "<TransportOrder ObjectId=\"5002\" Driver=\"4712\">"));
         }
     }
 
@@ -98,8 +92,7 @@ namespace MobileTrack.Tests
         {
             m_app = app;
             m_app.LogInIfNeeded();
-            for (int i = 0; i < 4 && !m_app.Screen.Contains(Menu); i++)
-                m_app.Do("back");
+            m_app.BackToMenu();
             m_app.Do("wait 1100");
             m_app.Do("tap btnOrders");
             Assert.Contains("[DalsaTor.frmOrders]", m_app.Screen);

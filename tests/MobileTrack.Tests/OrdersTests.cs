@@ -46,13 +46,6 @@ namespace MobileTrack.Tests
             return m_app.Do("item auftragslist " + row);
         }
 
-        void BackToMenu()
-        {
-            for (int i = 0; i < 4 && !m_app.Screen.Contains(Menu); i++)
-                m_app.Do("back");
-            Assert.Contains(Menu, m_app.Screen);
-        }
-
         [Fact]
         public void A_TheOrderListShowsTheOpenShipmentsOfTheDriversTours()
         {
@@ -61,7 +54,7 @@ namespace MobileTrack.Tests
             Assert.Contains("txtTitle TextView \"LS-100003\"", m_app.Screen);
             // The pickup AB-100002 is not on the shipment tab.
             Assert.DoesNotContain("AB-100002", m_app.Screen);
-            BackToMenu();
+            m_app.BackToMenu();
         }
 
         [Fact]
@@ -75,7 +68,7 @@ namespace MobileTrack.Tests
             m_app.Do("tap btnOk");
             Assert.Contains(Detail, m_app.Screen);
             Assert.Contains("OrderDetail_ShipmentNr LS-100003", m_app.Screen);
-            BackToMenu();
+            m_app.BackToMenu();
         }
 
         [Fact]
@@ -92,7 +85,7 @@ namespace MobileTrack.Tests
             m_app.Do("tap btnSavePage2");
             m_app.Until(() => m_app.Received("statuses.tsv").Contains("4711\t10003\t1050"), 45, "status 1050 of 10003 at the server");
             Assert.Contains("psStatusCode: 1050\npi4extraValue: 15", m_app.Received("received/InsertStatusFromDevice.log").Replace("\r", ""));
-            BackToMenu();
+            m_app.BackToMenu();
         }
 
         [Fact]
@@ -104,7 +97,7 @@ namespace MobileTrack.Tests
             Assert.Contains(Detail, m_app.Screen);
             m_app.Until(() => m_app.Received("statuses.tsv").Contains("4711\t10003\t1060"), 45, "status 1060 (wait time end) of 10003 at the server");
             Assert.Contains("<MsgText>Wartezeit Ende</MsgText><Shipment><OIdSender>20003</OIdSender>", m_app.Received("received/InsertStatusFromDevice.log"));
-            BackToMenu();
+            m_app.BackToMenu();
         }
 
         [Fact]
@@ -120,7 +113,7 @@ namespace MobileTrack.Tests
             m_app.Do("tap btnSave");
             Assert.Contains(Detail, m_app.Screen);
             Assert.Contains("lblBarcode TextView \"340000000000000048\"\n    lblStatus TextView \"OK\"", m_app.Screen.Replace("\r", ""));
-            BackToMenu();
+            m_app.BackToMenu();
         }
 
         [Fact]
@@ -150,7 +143,7 @@ namespace MobileTrack.Tests
             Assert.Contains("OId=\"10003\"", m_app.Received("received/AddBMSInformations.log"));
             m_app.Until(() => m_app.Received("statuses.tsv").Contains("4711\t10003\t100\n"), 45, "status 100 of 10003 at the server");
             Assert.Contains("<SignatureName>Klaus Weber</SignatureName>", m_app.Received("received/InsertStatusFromDevice.log"));
-            BackToMenu();
+            m_app.BackToMenu();
         }
 
         [Fact]
@@ -163,7 +156,7 @@ namespace MobileTrack.Tests
             Assert.Contains("auftragslist ListView items 0", m_app.Screen);
             m_app.Do("tap tabButtonShipment");
             Assert.DoesNotContain("LS-100003", m_app.Screen);
-            BackToMenu();
+            m_app.BackToMenu();
         }
 
         [Fact]
@@ -179,7 +172,7 @@ namespace MobileTrack.Tests
             m_app.Do("tap bms_btnaccept");
             Assert.Contains("symbol ImageView image deliveryicon_yellow\n    txtTitle TextView \"LS-100001\"", m_app.Screen.Replace("\r", ""));
             Assert.DoesNotContain("btnSaveCurrentOrder", m_app.Screen);
-            BackToMenu();
+            m_app.BackToMenu();
         }
     }
 }

@@ -17,16 +17,16 @@ namespace MobileTrack.Tests
 
         static string Seed(bool velrorex, bool mellera)
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            string seed = File.ReadAllText(Path.Combine(dir, "seed.xml")).Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>")
-                .Replace("<UseScanner>0</UseScanner>", "<UseScanner>1</UseScanner>");
-            if (velrorex)
-                seed = seed.Replace("<SettingMulti1>", "<SettingMulti1>CustomerSetting=VELROREX;");
-            if (mellera)
-                seed = seed.Replace("<SettingMulti1>", "<SettingMulti1>MelleraSpecialView=1;");
-            string file = Path.Combine(dir, velrorex ? "seed-velrorex.xml" : mellera ? "seed-mellera.xml" : "seed-scan.xml");
-            File.WriteAllText(file, seed);
-            return file;
+            return SeedCopy(velrorex ? "seed-velrorex.xml" : mellera ? "seed-mellera.xml" : "seed-scan.xml", seed =>
+            {
+                seed = seed.Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>")
+                    .Replace("<UseScanner>0</UseScanner>", "<UseScanner>1</UseScanner>");
+                if (velrorex)
+                    seed = seed.Replace("<SettingMulti1>", "<SettingMulti1>CustomerSetting=VELROREX;");
+                if (mellera)
+                    seed = seed.Replace("<SettingMulti1>", "<SettingMulti1>MelleraSpecialView=1;");
+                return seed;
+            });
         }
     }
 
@@ -37,6 +37,19 @@ namespace MobileTrack.Tests
             : base(() => { Environment.SetEnvironmentVariable("ANDROID_MANUFACTURER", manufacturer); return new ScanServer(false, mellera); })
         {
             Environment.SetEnvironmentVariable("ANDROID_MANUFACTURER", null);
+        }
+
+        /// <summary>From the main menu, once the log-in's orders are in: the scanner tile, whose form
+        /// (scanner, the make's) reads two codes of LS-100003 until its end is tapped.</summary>
+        public void ScanTwoCodesFromTheMenu(string scanner)
+        {
+            LogInIfNeeded();
+            WaitFor("ordersBadgeText EditText \"3\"", 60); // the orders come in after the menu shows
+            Do("tap btnScanner");
+            Assert.StartsWith("== AndroidGUI.Activity" + scanner, Screen);
+            Do("scan 340000000000000048");
+            Do("scan 340000000000000055");
+            Do("tap buttonStop");
         }
     }
 
@@ -169,13 +182,7 @@ namespace MobileTrack.Tests
         [Fact]
         public void B_CodesScannedFromTheMenuShowInTheScanResultAndTheScanInsideTheOrderMarksTheUnit()
         {
-            m_app.LogInIfNeeded();
-            m_app.WaitFor("ordersBadgeText EditText \"3\"", 60); // the orders come in after the menu shows
-            m_app.Do("tap btnScanner");
-            Assert.StartsWith("== AndroidGUI.ActivityfrmDolphinBarcode", m_app.Screen);
-            m_app.Do("scan 340000000000000048");
-            m_app.Do("scan 340000000000000055");
-            m_app.Do("tap buttonStop");
+            m_app.ScanTwoCodesFromTheMenu("frmDolphinBarcode");
             Assert.StartsWith("== AndroidGUI.ActivityEgalWas [DalsaTor.frmScanResult]", m_app.Screen);
             Assert.Contains("lblBarcode TextView \"340000000000000055\"\n      lblStatus TextView \"OrderScanDetail_Status OK\"", m_app.Screen);
             m_app.Do("wait 1100"); // the accept ignores a press within a second of the scan's end
@@ -204,12 +211,7 @@ namespace MobileTrack.Tests
         [Fact]
         public void CodesAddedToTheScanResultAreStoredOnceEachAndTheScanInsideAnOrderTakesMoreThanOneCode()
         {
-            m_app.LogInIfNeeded();
-            m_app.WaitFor("ordersBadgeText EditText \"3\"", 60); // the orders come in after the menu shows
-            m_app.Do("tap btnScanner");
-            m_app.Do("scan 340000000000000048");
-            m_app.Do("scan 340000000000000055");
-            m_app.Do("tap buttonStop");
+            m_app.ScanTwoCodesFromTheMenu("frmPanasonicBarcode");
             m_app.Do("tap btnSaveScan");
             m_app.Do("scan 340000000000000062");
             m_app.Do("tap buttonStop");
@@ -240,12 +242,7 @@ namespace MobileTrack.Tests
         [Fact]
         public void ScanMoreOpensTheScannerWithTheCodesScannedSoFar()
         {
-            m_app.LogInIfNeeded();
-            m_app.WaitFor("ordersBadgeText EditText \"3\"", 60); // the orders come in after the menu shows
-            m_app.Do("tap btnScanner");
-            m_app.Do("scan 340000000000000048");
-            m_app.Do("scan 340000000000000055");
-            m_app.Do("tap buttonStop");
+            m_app.ScanTwoCodesFromTheMenu("frmCipherLabBarcode");
             Assert.StartsWith("== AndroidGUI.ActivityfrmScanResultShort", m_app.Screen);
             m_app.Do("tap btnSaveScan");
             Assert.StartsWith("== AndroidGUI.ActivityfrmBarcode", m_app.Screen);

@@ -13,11 +13,7 @@ namespace MobileTrack.Tests
 
         static string Seed()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            string file = Path.Combine(dir, "seed-settings.xml");
-            File.WriteAllText(file, File.ReadAllText(Path.Combine(dir, "seed.xml"))
-                .Replace("<SettingMulti1>", "<SettingMulti1>CustomerSetting=OBVOVIO;SettingPassword=" + SettingPassword + ";"));
-            return file;
+            return SeedCopy("seed-settings.xml", seed => seed.Replace("<SettingMulti1>", "<SettingMulti1>CustomerSetting=OBVOVIO;SettingPassword=" + SettingPassword + ";"));
         }
     }
 

@@ -31,10 +31,7 @@ namespace MobileTrack.Tests
 
             static string Seed()
             {
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
-                string file = Path.Combine(dir, "seed-update.xml");
-                File.WriteAllText(file, File.ReadAllText(Path.Combine(dir, "seed.xml")).Replace("ToBeInstalled=\"false\" DBVersion=\"29\" AppVersion=\"V1.0.0\"", "ToBeInstalled=\"true\" DBVersion=\"29\" AppVersion=\"V9.9.9\""));
-                return file;
+                return SeedCopy("seed-update.xml", seed => seed.Replace("ToBeInstalled=\"false\" DBVersion=\"29\" AppVersion=\"V1.0.0\"", "ToBeInstalled=\"true\" DBVersion=\"29\" AppVersion=\"V9.9.9\""));
             }
         }
     }
