@@ -1222,16 +1222,16 @@ namespace DalsaTor.NonGUI
                 {
                     TableExists = (CSQL.pDBLocked.GetTableInfo("COrder").Count > 0);
                 }
-                if (TableExists && Application.pbIsConfigInitialized && !Application.pbIsDatabaseActualInserting)
+                if (Application.pPushOrderWorkerThread.pbRunning)
+                {
+                    // The running fetch may have asked the back-end before these orders were there.
+                    Application.pPushOrderWorkerThread.pbFetchAgain = true;
+                }
+                else if (TableExists && Application.pbIsConfigInitialized && !Application.pbIsDatabaseActualInserting)
                 {
                     Application.pPushOrderWorkerThread.psManuellSearch = null;
                     Application.pPushOrderWorkerThread.StartThread();
                     XLog.DebugLog(XLog.EDebugLogLevel.Warning, "PushOrder worker thread start");
-                }
-                else if (Application.pPushOrderWorkerThread.pbRunning)
-                {
-                    // The running fetch may have asked the back-end before these orders were there.
-                    Application.pPushOrderWorkerThread.pbFetchAgain = true;
                 }
             }
 
