@@ -58,6 +58,8 @@ namespace MobileTrack.Tests
             Assert.Contains("== other app open: android.intent.action.VIEW file://", m_app.WaitFor("== other app open", 60));
             string apk = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "sdcard", "appupdate.apk");
             Assert.Equal("the update", File.ReadAllText(apk));
+            // The app's database is backed up beside the update before it is fetched.
+            Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(apk), "txii_backup")));
         }
     }
 }

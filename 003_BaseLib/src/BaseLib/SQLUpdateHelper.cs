@@ -50,12 +50,12 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// Copies the database of the package to "txii_backup" on the external storage before an
-        /// update is installed.
+        /// Copies the app's database (where CSQL opens it, the app's own data folder) to
+        /// "txii_backup" on the external storage before an update is installed.
         /// </summary>
         public static void BackupDatabase(string sPackageName)
         {
-            string sDbPath = "//data//data//" + sPackageName + "//files//txii";
+            string sDbPath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "txii");
             string sBackupPath = Path.Combine(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, "txii_backup");
             File.Copy(sDbPath, sBackupPath, true);
         }
