@@ -229,7 +229,7 @@ namespace AndroidHost
             switch (verb)
             {
                 case "tap":
-                    Find(line.Substring(4).Trim()).PerformClick();
+                    Touch(Find(line.Substring(4).Trim()));
                     break;
                 case "type":
                     var box = (TextView)Find(arg);
@@ -242,9 +242,10 @@ namespace AndroidHost
                 case "item":
                     var list = (AdapterView)Find(arg);
                     int position = int.Parse(rest);
-                    // A tap on a row: a row with a click listener of its own takes it, else the list does.
+                    // A tap on a row: the row is touched; a row with a click listener of its own takes the click, else the list does.
                     var row = list.GetChildAt(position);
-                    if (row == null || !row.PerformClick())
+                    if (row != null) Touch(row);
+                    if (row == null || !row.Clickable)
                         list.PerformItemClick(null, position, list.GetItemIdAtPosition(position));
                     break;
                 case "back":
@@ -301,6 +302,15 @@ namespace AndroidHost
                         throw new UserError("nothing on the phone takes " + verb + " now");
                     break;
             }
+        }
+
+        /// <summary>A finger on the view: a touch down and up go to its touch listener and Touch event
+        /// (PIControl.MouseDown/MouseUp), and the up is the click (View.OnTouchEvent), as on a phone.</summary>
+        static void Touch(View view)
+        {
+            long down = SystemClock.UptimeMillis();
+            view.DispatchTouchEvent(MotionEvent.Obtain(down, down, MotionEventActions.Down, 1, 1, 0));
+            view.DispatchTouchEvent(MotionEvent.Obtain(down, down + 100, MotionEventActions.Up, 1, 1, 0));
         }
 
         /// <summary>The user signs with a finger: a stroke of touches on the view ID, or on the first one whose id names a signature.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace MobileTrack.Tests
@@ -60,7 +61,8 @@ namespace MobileTrack.Tests
     /// <summary>
     /// The back-end with the example seed set for the OBVOVIO customer's special workflow (quick
     /// buttons on the order rows), no manual tours, all orders on one tab, and tour 5002 given to
-    /// driver 4712: 4711's list holds the delivery LS-100001, then the pickup AB-100002.
+    /// driver 4712: 4711's list holds the delivery LS-100001, then the pickup AB-100002. The status
+    /// list of btnSpecial4 holds the order statuses tagged Sp4: 120 (NA), then 130 (AV).
     /// </summary>
     public class ObvovioServer : ServerFixture
     {
@@ -71,6 +73,7 @@ namespace MobileTrack.Tests
             return SeedCopy("seed-obvovio.xml", seed => seed.Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>")
                 .Replace("SpecialWorkflow=0", "CustomerSetting=OBVOVIO;SpecialWorkflow=1")
                 .Replace("<ShowOrderDetails>1</ShowOrderDetails>", "<ShowOrderDetails>4</ShowOrderDetails>")
+                .Replace("special=\"Special3;ship\"", "special=\"Special3;ship;Sp4\"")
                 .Replace("<TransportOrder ObjectId=\"5002\" Driver=\"4711\">", "<TransportOrder ObjectId=\"5002\" Driver=\"4712\">"));
         }
     }
@@ -122,6 +125,81 @@ namespace MobileTrack.Tests
             m_app.Do("back");
             m_app.Do("tap chkSelected");
             m_app.Do("back");
+        }
+    }
+
+    /// <summary>The OBVOVIO status list (btnSpecial4 on LS-100001's row) on a phone of its own against ObvovioServer.</summary>
+    [Collection("app")]
+    public class ObvovioStatusListTests : IClassFixture<ObvovioPhone>
+    {
+        readonly ObvovioPhone m_app;
+
+        public ObvovioStatusListTests(ObvovioPhone app) { m_app = app; }
+
+        [Fact]
+        public void TheRowTouchedIsTheStatusThatNextStoresAndTheFinishSends()
+        {
+            m_app.LogInIfNeeded();
+            m_app.Do("wait 1100");
+            m_app.Do("tap btnOrders");
+            m_app.Do("tap btnSpecial4");
+            // Nothing chosen: Next keeps the list.
+            Assert.Contains("[DalsaTor.frmSpecialObvovio]", m_app.Do("tap btnNext"));
+            // The row is chosen on its touch down (StatusSp4Adapter's MouseDown); Next takes NA (120).
+            m_app.Do("item statusList 0");
+            m_app.Do("wait 1100");
+            Assert.Contains("[DalsaTor.frmFreightToolsSpecial]", m_app.Do("tap btnNext"));
+            m_app.Do("tap btnSavePackage");
+            m_app.Do("tap btnOk");
+            m_app.Do("select cmbQuittung 2");
+            m_app.Do("select cmbSignature 1");
+            m_app.Do("tap btnSave2");
+            m_app.Do("tap bms_btnaccept");
+            m_app.Until(() => m_app.Received("statuses.tsv").Contains("4711\t10001\t120"), 45, "status 120 of 10001 at the server");
+            Assert.DoesNotContain("\t10001\t130", m_app.Received("statuses.tsv"));
+        }
+    }
+
+    /// <summary>The back-end with the special order list (SpecialWorkflow=1, no customer setting), no
+    /// manual tours, all orders on one tab, and for 4711 only the pickup AB-100002, accepted at its import (AutoAccept).</summary>
+    public class SpecialListServer : ServerFixture
+    {
+        public SpecialListServer() : base(SeedCopy("seed-special.xml", seed => Regex.Replace(seed, "<Shipment ObjectId=\"10001\">.*?</Shipment>", "", RegexOptions.Singleline)
+            .Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>")
+            .Replace("SpecialWorkflow=0", "SpecialWorkflow=1")
+            .Replace("<ShowOrderDetails>1</ShowOrderDetails>", "<ShowOrderDetails>4</ShowOrderDetails>")
+            .Replace("<TransportOrder ObjectId=\"5002\" Driver=\"4711\">", "<TransportOrder ObjectId=\"5002\" Driver=\"4712\">"))) { }
+    }
+
+    public class SpecialListPhone : AppHarness
+    {
+        public SpecialListPhone() : base(() => new SpecialListServer()) { }
+    }
+
+    /// <summary>The special order list (OrderAdapterSpecial): a cancelled pickup's status button.</summary>
+    [Collection("app")]
+    public class SpecialListTests : IClassFixture<SpecialListPhone>
+    {
+        readonly SpecialListPhone m_app;
+
+        public SpecialListTests(SpecialListPhone app) { m_app = app; }
+
+        [Fact]
+        public void YesResetsACancelledPickupToAcceptedAndCancelLeavesItCancelled()
+        {
+            m_app.LogInIfNeeded();
+            m_app.Do("wait 1100");
+            m_app.Do("tap btnOrders");
+            // The accepted pickup is cancelled with a reason (the box's second button confirms it).
+            Assert.Contains("ORDERDETAIL_CANCELACCEPTEDORDER", m_app.Do("tap btnRecStatus"));
+            m_app.Do("type txtReason Leergut fehlt");
+            m_app.Do("tap bms_btnexit");
+            Assert.Contains("ORDERDETAIL_RESETCANCELORDER", m_app.Do("tap btnRecStatus"));
+            m_app.Do("tap bms_btnexit");
+            Assert.Contains("ORDERDETAIL_RESETCANCELORDER", m_app.Do("tap btnRecStatus"));
+            m_app.Do("tap bms_btnaccept");
+            // Accepted again: its button now offers to cancel an accepted order.
+            Assert.Contains("ORDERDETAIL_CANCELACCEPTEDORDER", m_app.Do("tap btnRecStatus"));
         }
     }
 }

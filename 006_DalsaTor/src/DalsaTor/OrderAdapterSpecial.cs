@@ -754,10 +754,7 @@ namespace DalsaTor
 									PIAlertBox.EDialogIcons.Question,
 									( args ) => {
 
-										// The dialog offers Yes and Cancel, but only No resets the
-										// order to Accept; as written, neither button of this
-										// dialog matches.
-										if ( args.peButton == PIAlertBox.EAlertBoxButtons.No )
+										if ( args.peButton == PIAlertBox.EAlertBoxButtons.Yes )
 										{
 											clickedOrder.peRecordState = COrder.ERecordState.Accept;
 											using ( CSQL.LockDb () )

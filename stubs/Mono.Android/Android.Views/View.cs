@@ -78,6 +78,10 @@ namespace Android.Views
         public void SetOnClickListener(IOnClickListener l) { m_clickListener = l; }
         public void SetOnTouchListener(IOnTouchListener l) { m_touchListener = l; }
 
+        bool? m_clickable;
+        /// <summary>Whether a touch that ends on the view is its click: as set, else whether a click listener or Click handler is there.</summary>
+        public virtual bool Clickable { get { return m_clickable ?? (m_clickListener != null || Click != null); } set { m_clickable = value; } }
+
         /// <summary>Fires the click listener and the Click event; true when either was there.</summary>
         public virtual bool PerformClick()
         {
