@@ -51,6 +51,32 @@ namespace MobileTrack.Tests
             Do("scan 340000000000000055");
             Do("tap buttonStop");
         }
+
+        /// <summary>From the main menu: the scanner reads 017 of LS-100001 until its end, then the
+        /// result's "scan more" opens the make's scanner form (scanner) again, which reads 024 until
+        /// its end; gives the screen then, which a cancel takes back to the menu.</summary>
+        public string ScanMore(string scanner)
+        {
+            BackToMenu();
+            Do("wait 1100"); // the menu's scanner button ignores a second press within a second
+            Do("tap btnScanner");
+            Do("scan 340000000000000017");
+            Do("tap buttonStop");
+            Do("wait 1100"); // so does "scan more" within a second of the scan's end
+            Do("tap btnSaveScan");
+            Assert.StartsWith("== AndroidGUI.Activity" + scanner, Screen);
+            Do("scan 340000000000000024");
+            Do("tap buttonStop");
+            string screen = Screen;
+            Do("tap btnCancel");
+            Do("tap bms_btnaccept");
+            Assert.StartsWith("== AndroidGUI.Activity1 [DalsaTor.frmMainMenuWithOverlay]", Screen);
+            return screen;
+        }
+
+        /// <summary>The rows of LS-100001's two units in the scan result, both scanned.</summary>
+        public const string BothUnitsScanned = "lblBarcode TextView \"340000000000000017\"\n      lblStatus TextView \"OrderScanDetail_Status OK\"\n      chkSelected CheckBox [x]\n"
+            + "      lblBarcode TextView \"340000000000000024\"\n      lblStatus TextView \"OrderScanDetail_Status OK\"";
     }
 
     public class CipherLabPhone : MakerPhone { public CipherLabPhone() : base("CipherLab") { } }
@@ -154,6 +180,15 @@ namespace MobileTrack.Tests
             m_app.Do("tap bms_btnaccept");
             Assert.StartsWith("== AndroidGUI.Activity3 [DalsaTor.frmOrderDetail]", m_app.Screen);
         }
+
+        [Fact]
+        public void F_ScanMoreClosesTheScannerAndTheResultHoldsTheCodesOfBothRounds()
+        {
+            m_app.Do("tap btnHome"); // from the order E ended on
+            string screen = m_app.ScanMore("frmCipherLabBarcode");
+            Assert.StartsWith("== AndroidGUI.ActivityEgalWas [DalsaTor.frmScanResult]", screen);
+            Assert.Contains(MakerPhone.BothUnitsScanned, screen.Replace("\r", ""));
+        }
     }
 
     /// <summary>J4, J29 and J32 on a Honeywell phone: its reader (the Dolphin scanner form) hands each code to the scan forms.</summary>
@@ -180,7 +215,16 @@ namespace MobileTrack.Tests
         }
 
         [Fact]
-        public void B_CodesScannedFromTheMenuShowInTheScanResultAndTheScanInsideTheOrderMarksTheUnit()
+        public void B_ScanMoreOpensTheHoneywellScannerAndTheResultHoldsTheCodesOfBothRounds()
+        {
+            m_app.WaitFor("ordersBadgeText EditText \"3\"", 60); // the orders come in after the menu shows
+            string screen = m_app.ScanMore("frmDolphinBarcode");
+            Assert.StartsWith("== AndroidGUI.ActivityEgalWas [DalsaTor.frmScanResult]", screen);
+            Assert.Contains(MakerPhone.BothUnitsScanned, screen.Replace("\r", ""));
+        }
+
+        [Fact]
+        public void C_CodesScannedFromTheMenuShowInTheScanResultAndTheScanInsideTheOrderMarksTheUnit()
         {
             m_app.ScanTwoCodesFromTheMenu("frmDolphinBarcode");
             Assert.StartsWith("== AndroidGUI.ActivityEgalWas [DalsaTor.frmScanResult]", m_app.Screen);

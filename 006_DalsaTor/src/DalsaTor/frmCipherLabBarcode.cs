@@ -84,8 +84,12 @@ namespace DalsaTor
             // UpdateButton.
             pInstance = this;
 
-            m_pxlBarcodes = new List<CBarcode>();
-            m_lAlreadyScanned = new List<string>();
+            // As on the other scanner forms, the lists that "scan more" (frmScanResult) fills are
+            // kept while the application-wide list has entries.
+            if (m_pxlBarcodes == null || Application.pNormalBarcodeScanned.Count == 0)
+                m_pxlBarcodes = new List<CBarcode>();
+            if (m_lAlreadyScanned == null || Application.pNormalBarcodeScanned.Count == 0)
+                m_lAlreadyScanned = new List<string>();
             btnLastBarcode = GetControl<PIButton>("btnLastBarcode");
             ordersScanText = GetControl<PILabel>("ordersScanText");
 

@@ -567,6 +567,23 @@ namespace DalsaTor
                 clPanasonicBar.Show(false);
                 return;
             }
+            else if (Application.peManufacturer == Application.EManufacturer.Dolphin)
+            {
+                createFrmDolphinBarcode();
+                frmDolphinBarcode.pbLoginScan = false;
+                dolphinBar.BarcodeReadingFinish = BarcodeReadingFinish;
+
+                //Auftragsliste aus der lokalen Datenbank holen
+                using (CSQL.LockDb())
+                    dolphinBar.pxlOrders = CSQL.pDBLocked.Table<COrder>().Where(o => o.peRecordState != COrder.ERecordState.Done).ToList();
+
+                frmDolphinBarcode.m_pxlBarcodes = new List<CBarcode>(Application.pNormalBarcodeScanned);
+                frmDolphinBarcode.m_lAlreadyScanned = Application.pNormalBarcodeScanned.Select(b => b.psBarcode).ToList();
+
+                dolphinBar.FormClosed += BarocdeForm_closed;
+                dolphinBar.Show(false);
+                return;
+            }
 
             bar = (frmBarcode)CreateForm(typeof(frmBarcode));
             // The generic scanner form is opened without starting a scan, because the orders are
@@ -606,7 +623,12 @@ namespace DalsaTor
 
             try
             {
-                if (bar != null)
+                // The scanner form of the phone's maker closes (CipherLab's and Honeywell's "scan more").
+                if (Application.peManufacturer == Application.EManufacturer.CipherLab)
+                    clBar.Close(true);
+                else if (Application.peManufacturer == Application.EManufacturer.Dolphin)
+                    dolphinBar.Close(true);
+                else if (bar != null)
                 {
                     bar.Close(true);
                 }
