@@ -70,11 +70,18 @@ namespace MobileTrack.Tests
 
         static string Seed()
         {
-            return SeedCopy("seed-obvovio.xml", seed => seed.Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>")
-                .Replace("SpecialWorkflow=0", "CustomerSetting=OBVOVIO;SpecialWorkflow=1")
+            return SeedCopy("seed-obvovio.xml", seed => SpecialList(seed, "CustomerSetting=OBVOVIO;SpecialWorkflow=1")
+                .Replace("special=\"Special3;ship\"", "special=\"Special3;ship;Sp4\""));
+        }
+
+        /// <summary>The seed with a special order list (workflow, the SpecialWorkflow=0 setting's
+        /// replacement), no manual tours, all orders on one tab, and tour 5002 given to driver 4712.</summary>
+        internal static string SpecialList(string seed, string workflow)
+        {
+            return seed.Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>")
+                .Replace("SpecialWorkflow=0", workflow)
                 .Replace("<ShowOrderDetails>1</ShowOrderDetails>", "<ShowOrderDetails>4</ShowOrderDetails>")
-                .Replace("special=\"Special3;ship\"", "special=\"Special3;ship;Sp4\"")
-                .Replace("<TransportOrder ObjectId=\"5002\" Driver=\"4711\">", "<TransportOrder ObjectId=\"5002\" Driver=\"4712\">"));
+                .Replace("<TransportOrder ObjectId=\"5002\" Driver=\"4711\">", "<TransportOrder ObjectId=\"5002\" Driver=\"4712\">");
         }
     }
 
@@ -164,11 +171,8 @@ namespace MobileTrack.Tests
     /// manual tours, all orders on one tab, and for 4711 only the pickup AB-100002, accepted at its import (AutoAccept).</summary>
     public class SpecialListServer : ServerFixture
     {
-        public SpecialListServer() : base(SeedCopy("seed-special.xml", seed => Regex.Replace(seed, "<Shipment ObjectId=\"10001\">.*?</Shipment>", "", RegexOptions.Singleline)
-            .Replace("<AllowManTourdata>1</AllowManTourdata>", "<AllowManTourdata>0</AllowManTourdata>")
-            .Replace("SpecialWorkflow=0", "SpecialWorkflow=1")
-            .Replace("<ShowOrderDetails>1</ShowOrderDetails>", "<ShowOrderDetails>4</ShowOrderDetails>")
-            .Replace("<TransportOrder ObjectId=\"5002\" Driver=\"4711\">", "<TransportOrder ObjectId=\"5002\" Driver=\"4712\">"))) { }
+        public SpecialListServer() : base(SeedCopy("seed-special.xml", seed => ObvovioServer.SpecialList(
+            Regex.Replace(seed, "<Shipment ObjectId=\"10001\">.*?</Shipment>", "", RegexOptions.Singleline), "SpecialWorkflow=1"))) { }
     }
 
     public class SpecialListPhone : AppHarness
