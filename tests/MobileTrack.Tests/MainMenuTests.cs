@@ -83,8 +83,8 @@ namespace MobileTrack.Tests
         }
 
         /// <summary>Gives the driver a new tour, a copy of the seeded tour 5003 (LS-900001, Kanzlei Brandt)
-        /// with its ids moved by n (tour 5003+n, shipment 10004+n), and pushes the given tag.</summary>
-        void PushNewTour(int n, string tag)
+        /// with its ids moved by n (tour 5003+n, shipment 10004+n), and pushes the given tag; gives what the push printed.</summary>
+        string PushNewTour(int n, string tag)
         {
             var seed = XElement.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml"));
             var tour = new XElement(seed.Descendants("TransportOrder").First(t => (string)t.Attribute("ObjectId") == "5003"));
@@ -95,7 +95,7 @@ namespace MobileTrack.Tests
             var shipment = tour.Element("Shipment");
             shipment.Element("ServerOId").Value = ((int)shipment.Element("ServerOId") + n).ToString();
             new XElement("TransportOrders-XML", tour).Save(Path.Combine(m_app.Server.Data, "orders", "tour-" + n + ".xml"));
-            m_app.Do("push tag=" + tag + " body=Auftraege");
+            return m_app.Do("push tag=" + tag + " body=Auftraege");
         }
 
         /// <summary>Waits until the phone has acknowledged the shipment of the tour PushNewTour(n) gave.</summary>
@@ -129,8 +129,10 @@ namespace MobileTrack.Tests
         [Fact]
         public void B_ANewOrderIsReadOutAndMarkedReadAndItsRecordingPlays()
         {
-            PushNewTour(100, "1");
-            string printed = m_app.WaitFor("mtc_tts_5103_de.wav", 60);
+            // The push can download, read out and play the tour before it returns.
+            string printed = PushNewTour(100, "1");
+            if (!printed.Contains("mtc_tts_5103_de.wav"))
+                printed += m_app.WaitFor("mtc_tts_5103_de.wav", 60);
             Assert.Matches(@"speech: .* Kanzlei Brandt, Am Wall 100, 28195 Bremen\.", printed);
             using (var db = new SQLiteConnection(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "txii")) { BusyTimeout = TimeSpan.FromSeconds(5) })
                 Assert.Equal(0, db.ExecuteScalar<int>("SELECT COUNT(*) FROM COrder WHERE peOrderBadgeState = ?", (int)DatabaseLib.COrder.EOrderBadgeState.New));

@@ -54,8 +54,11 @@ namespace MobileTrack.Tests
             m_app.WaitFor("[DalsaTor.frmMainMenuWithOverlay]", 90);
 
             // UpdateActivity prints its payload, then Application.StartUpdate downloads the update.
-            Assert.Contains("payload", m_app.Do("notification 3"));
-            Assert.Contains("== other app open: android.intent.action.VIEW file://", m_app.WaitFor("== other app open", 60));
+            string printed = m_app.Do("notification 3");
+            Assert.Contains("payload", printed);
+            if (!printed.Contains("== other app open"))
+                printed += m_app.WaitFor("== other app open", 60);
+            Assert.Contains("== other app open: android.intent.action.VIEW file://", printed);
             string apk = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "sdcard", "appupdate.apk");
             Assert.Equal("the update", File.ReadAllText(apk));
             // The app's database is backed up beside the update before it is fetched.
