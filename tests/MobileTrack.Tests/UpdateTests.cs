@@ -49,12 +49,14 @@ namespace MobileTrack.Tests
         {
             m_app.WaitFor("== AndroidGUI.ActivityLogin");
             m_app.Do("type txtDriverId 4711");
-            m_app.Do("tap btnLogin");
-            Assert.Contains("notification: #3 Mobile Track: Neues Update ist verfügbar", m_app.WaitFor("notification: #3", 120));
+            string printed = m_app.Do("tap btnLogin");
+            if (!printed.Contains("notification: #3"))
+                printed += m_app.WaitFor("notification: #3", 120);
+            Assert.Contains("notification: #3 Mobile Track: Neues Update ist verfügbar", printed);
             m_app.WaitFor("[DalsaTor.frmMainMenuWithOverlay]", 90);
 
             // UpdateActivity prints its payload, then Application.StartUpdate downloads the update.
-            string printed = m_app.Do("notification 3");
+            printed = m_app.Do("notification 3");
             Assert.Contains("payload", printed);
             if (!printed.Contains("== other app open"))
                 printed += m_app.WaitFor("== other app open", 60);
