@@ -66,10 +66,11 @@ namespace MobileTrack.Tests
             }
         }
 
-        /// <summary>Lets the phone run until what it prints holds text (at most the given time); gives all it printed meanwhile.</summary>
-        public string WaitFor(string text, int seconds = 30)
+        /// <summary>Lets the phone run until what it prints holds text (at most the given time); gives all it printed meanwhile.
+        /// What an action just printed (printed) counts: a record (toast, sound, notification, ...) is printed once.</summary>
+        public string WaitFor(string text, int seconds = 30, string printed = "")
         {
-            string all = "";
+            string all = printed;
             for (var end = DateTime.UtcNow.AddSeconds(seconds); !all.Contains(text) && DateTime.UtcNow < end;)
                 all += Do("wait 500");
             return all;

@@ -51,8 +51,7 @@ namespace MobileTrack.Tests
             string printed = m_app.WaitFor("== AndroidGUI.Activity1 [DalsaTor.frmMainMenuWithOverlay]", 60);
             // The menu downloads the driver's orders (5001: two shipments, 5002: one), counts the new
             // ones on its badge and vibrates for them (the new-order alert).
-            if (!printed.Contains("vibrate:"))
-                printed += m_app.WaitFor("vibrate:", 120);
+            printed = m_app.WaitFor("vibrate:", 120, printed);
             Assert.StartsWith("== AndroidGUI.Activity1 [DalsaTor.frmMainMenuWithOverlay]", m_app.Screen);
             Assert.Contains("ordersLoadingScanBadgeText EditText \"3\"", m_app.Screen);
             Assert.Contains("vibrate:", printed);

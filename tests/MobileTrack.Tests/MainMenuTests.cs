@@ -130,9 +130,7 @@ namespace MobileTrack.Tests
         public void B_ANewOrderIsReadOutAndMarkedReadAndItsRecordingPlays()
         {
             // The push can download, read out and play the tour before it returns.
-            string printed = PushNewTour(100, "1");
-            if (!printed.Contains("mtc_tts_5103_de.wav"))
-                printed += m_app.WaitFor("mtc_tts_5103_de.wav", 60);
+            string printed = m_app.WaitFor("mtc_tts_5103_de.wav", 60, PushNewTour(100, "1"));
             Assert.Matches(@"speech: .* Kanzlei Brandt, Am Wall 100, 28195 Bremen\.", printed);
             using (var db = new SQLiteConnection(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "txii")) { BusyTimeout = TimeSpan.FromSeconds(5) })
                 Assert.Equal(0, db.ExecuteScalar<int>("SELECT COUNT(*) FROM COrder WHERE peOrderBadgeState = ?", (int)DatabaseLib.COrder.EOrderBadgeState.New));

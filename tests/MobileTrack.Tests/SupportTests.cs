@@ -24,8 +24,7 @@ namespace MobileTrack.Tests
         /// <summary>Menu Support on the screen shown, until the SDK has refused the session; gives all printed.</summary>
         internal static string Support(AppHarness app)
         {
-            string printed = app.Do("menu Support");
-            return printed.Contains("screen sharing:") ? printed : printed + app.WaitFor("screen sharing:", 60);
+            return app.WaitFor("screen sharing:", 60, app.Do("menu Support"));
         }
 
         [Fact]

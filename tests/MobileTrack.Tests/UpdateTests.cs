@@ -49,18 +49,13 @@ namespace MobileTrack.Tests
         {
             m_app.WaitFor("== AndroidGUI.ActivityLogin");
             m_app.Do("type txtDriverId 4711");
-            string printed = m_app.Do("tap btnLogin");
-            if (!printed.Contains("notification: #3"))
-                printed += m_app.WaitFor("notification: #3", 120);
-            Assert.Contains("notification: #3 Mobile Track: Neues Update ist verfügbar", printed);
+            Assert.Contains("notification: #3 Mobile Track: Neues Update ist verfügbar", m_app.WaitFor("notification: #3", 120, m_app.Do("tap btnLogin")));
             m_app.WaitFor("[DalsaTor.frmMainMenuWithOverlay]", 90);
 
             // UpdateActivity prints its payload, then Application.StartUpdate downloads the update.
-            printed = m_app.Do("notification 3");
+            string printed = m_app.Do("notification 3");
             Assert.Contains("payload", printed);
-            if (!printed.Contains("== other app open"))
-                printed += m_app.WaitFor("== other app open", 60);
-            Assert.Contains("== other app open: android.intent.action.VIEW file://", printed);
+            Assert.Contains("== other app open: android.intent.action.VIEW file://", m_app.WaitFor("== other app open", 60, printed));
             string apk = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "sdcard", "appupdate.apk");
             Assert.Equal("the update", File.ReadAllText(apk));
             // The app's database is backed up beside the update before it is fetched.
