@@ -241,6 +241,7 @@ namespace MTCServer
         {
             res.StatusCode = status;
             res.ContentType = contentType;
+            res.KeepAlive = false; // the app never reuses a connection the listener closes after its idle time
             res.ContentLength64 = bytes.Length;
             res.OutputStream.Write(bytes, 0, bytes.Length);
             res.OutputStream.Close();
