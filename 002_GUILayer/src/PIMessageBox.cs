@@ -15,6 +15,8 @@ namespace GUILayer
     /// through AlertDialog. The buttons come from the Ok, Yes, No and Cancel flags of
     /// EMessageBoxButtons, in that order; a pressed button closes the box and calls the caller's
     /// action with that button, the text entered or option chosen, and the status picked.
+    /// A box is made and shown on the UI thread, as on a phone: a form's thread (such as one that
+    /// PIWaitingBox starts) gets its box after the boxes the UI thread has still to show.
     /// </summary>
     public class PIMessageBox
     {
@@ -63,23 +65,23 @@ namespace GUILayer
                 string sStatusCode = cmbStatus != null && cmbStatus.SelectedItemPosition >= 0 ? lStatus[cmbStatus.SelectedItemPosition] : "-1";
                 return new MessageEventArgs(eButton, txtInput != null ? txtInput.Text : null, sStatusCode);
             }, ButtonPressed);
-            box.m_dialog = builder.Create();
-            box.m_dialog.Show();
-
-            // With bCheckInput the button at position visibleButton is enabled only while text is
-            // entered.
-            if (txtInput != null && bCheckInput && visibleButton > -1)
+            box.Open(form, builder, dialog =>
             {
-                Button btnChecked = box.m_dialog.GetButton(GetButtonType(visibleButton));
-                btnChecked.Enabled = false;
-                txtInput.TextChanged += (sender, e) => btnChecked.Enabled = txtInput.Text != "";
-            }
+                // With bCheckInput the button at position visibleButton is enabled only while text
+                // is entered.
+                if (txtInput != null && bCheckInput && visibleButton > -1)
+                {
+                    Button btnChecked = dialog.GetButton(GetButtonType(visibleButton));
+                    btnChecked.Enabled = false;
+                    txtInput.TextChanged += (sender, e) => btnChecked.Enabled = txtInput.Text != "";
+                }
 
-            if (txtInput != null && bOpenKeyboard)
-            {
-                txtInput.RequestFocus();
-                box.m_dialog.Window.SetSoftInputMode(SoftInput.StateAlwaysVisible);
-            }
+                if (txtInput != null && bOpenKeyboard)
+                {
+                    txtInput.RequestFocus();
+                    dialog.Window.SetSoftInputMode(SoftInput.StateAlwaysVisible);
+                }
+            });
             return box;
         }
 
@@ -106,8 +108,7 @@ namespace GUILayer
                 RadioButton rbChecked = xlRadioButtons.FirstOrDefault(rb => rb.Checked);
                 return new MessageEventArgs(eButton, rbChecked != null ? rbChecked.Text : null);
             }, ButtonPressed);
-            box.m_dialog = builder.Create();
-            box.m_dialog.Show();
+            box.Open(form, builder);
             return box;
         }
 
@@ -119,11 +120,9 @@ namespace GUILayer
         {
             List<string> lKeys = dicItems.Keys.ToList();
             PIMessageBox box = new PIMessageBox();
-            box.m_dialog = NewBuilder(form.m_form, sTitle, null)
+            box.Open(form, NewBuilder(form.m_form, sTitle, null)
                 .SetItems(lKeys.Select(k => dicItems[k]).ToArray(), (object sender, DialogClickEventArgs e) => OptionSelected(lKeys[e.Which]))
-                .SetNegativeButton(PIExtraMessageBox.GetRes("Msg_Cancel"), (object sender, DialogClickEventArgs e) => OptionSelected("-1"))
-                .Create();
-            box.m_dialog.Show();
+                .SetNegativeButton(PIExtraMessageBox.GetRes("Msg_Cancel"), (object sender, DialogClickEventArgs e) => OptionSelected("-1")));
             return box;
         }
 
@@ -138,8 +137,7 @@ namespace GUILayer
             PIMessageBox box = new PIMessageBox();
             AlertDialog.Builder builder = NewBuilder(form.m_form, sTitle, sIconName).SetView(webView);
             AddButtons(builder, eButtons, eButton => new MessageEventArgs(eButton), ButtonPressed);
-            box.m_dialog = builder.Create();
-            box.m_dialog.Show();
+            box.Open(form, builder);
             return box;
         }
 
@@ -157,7 +155,7 @@ namespace GUILayer
             progress.Progress = 0;
             progress.SetCancelable(false);
             pProgress = progress;
-            progress.Show();
+            activity.RunOnUiThread(progress.Show);
 
             new Thread(() =>
             {
@@ -170,6 +168,17 @@ namespace GUILayer
                         finishAction();
                 });
             }).Start();
+        }
+
+        private void Open(PIForm form, AlertDialog.Builder builder, Action<AlertDialog> shown = null)
+        {
+            form.RunOnUiThread(() =>
+            {
+                m_dialog = builder.Create();
+                m_dialog.Show();
+                if (shown != null)
+                    shown(m_dialog);
+            });
         }
 
         public void Close()

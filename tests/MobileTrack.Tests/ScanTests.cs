@@ -189,6 +189,31 @@ namespace MobileTrack.Tests
             Assert.StartsWith("== AndroidGUI.ActivityEgalWas [DalsaTor.frmScanResult]", screen);
             Assert.Contains(MakerPhone.BothUnitsScanned, screen.Replace("\r", ""));
         }
+
+        [Fact]
+        public void G_WithCodesOfTwoShipmentsTheShipmentChosenOnTopOfTheWaitingBoxGetsOneStatusPerUnit()
+        {
+            m_app.Do("wait 1100"); // the menu's scanner button ignores a second press within a second
+            m_app.Do("tap btnScanner");
+            m_app.Do("scan 340000000000000048");
+            m_app.Do("scan 340000000000000017");
+            m_app.Do("scan 340000000000000024");
+            m_app.Do("tap buttonStop");
+            string db = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "txii");
+            Func<int> statuses = () =>
+            {
+                using (var phone = new SQLiteConnection(db) { BusyTimeout = TimeSpan.FromSeconds(5) })
+                    return phone.ExecuteScalar<int>("SELECT COUNT(*) FROM CStatus WHERE pi4PUOId IN (1, 2)"); // LS-100001's units
+            };
+            int before = statuses();
+            m_app.Do("wait 1100"); // so does the accept within a second of the scan's end
+            m_app.Do("tap btnAccept");
+            m_app.WaitFor("RadioButton \"LS-100003\"");
+            m_app.Do("tap LS-100001"); // the first listed; a box below the waiting box takes no tap
+            m_app.Do("tap Msg_Ok");
+            m_app.WaitFor("[DalsaTor.frmHandlingInstructions]");
+            Assert.Equal(before + 2, statuses());
+        }
     }
 
     /// <summary>J4, J29 and J32 on a Honeywell phone: its reader (the Dolphin scanner form) hands each code to the scan forms.</summary>

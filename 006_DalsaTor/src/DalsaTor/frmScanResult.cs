@@ -1408,8 +1408,9 @@ namespace DalsaTor
             }
 
             /// <summary>
-            /// Each order row registers its nested barcode list in the static barcodeViews.
-            /// SaveScanResults later reads the checked items from those lists.
+            /// Each order row registers its nested barcode list in the static barcodeViews, once:
+            /// a row filled again replaces the list at its position. SaveScanResults later reads
+            /// the checked items from those lists.
             /// </summary>
             public override void FillRow(int i4Position, PIListViewItem row)
             {
@@ -1419,7 +1420,10 @@ namespace DalsaTor
 
                 PIListView lstBarcodes = row.GetControl<PIListView>("lstBarcodes");
                 lstBarcodes.SetAdapterType(typeof(CBarcodeAdapter));
-                barcodeViews.Add(lstBarcodes);
+                if (i4Position < barcodeViews.Count)
+                    barcodeViews[i4Position] = lstBarcodes;
+                else
+                    barcodeViews.Add(lstBarcodes);
 
                 var lblInfo = row.GetControl<PIWebViewTextBox>("lblInfo");
                 PIButton imgScanIcon = row.GetControl<PIButton>("imgScanner");
