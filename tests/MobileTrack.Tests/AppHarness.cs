@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using SQLite;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
@@ -45,6 +46,12 @@ namespace MobileTrack.Tests
             m_domain = AppDomain.CreateDomain("phone", null, new AppDomainSetup { ApplicationBase = dir, ConfigurationFile = Path.Combine(dir, "AndroidHost.exe.config") });
             m_phone = (AndroidHost.InProcess)m_domain.CreateInstanceFromAndUnwrap(Path.Combine(dir, "AndroidHost.exe"), typeof(AndroidHost.InProcess).FullName);
             Printed = m_phone.Start(Path.Combine(dir, "AndroidGUI.dll"), data);
+        }
+
+        /// <summary>The phone's database (CSQL's "txii" in the phone's data folder).</summary>
+        public static SQLiteConnection PhoneDb()
+        {
+            return new SQLiteConnection(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "txii")) { BusyTimeout = TimeSpan.FromSeconds(5) };
         }
 
         /// <summary>One launcher action (tap ID, type ID TEXT, wait MS, ...); gives what it printed.</summary>

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using SQLite;
 using Xunit;
 
 namespace MobileTrack.Tests
@@ -132,7 +131,7 @@ namespace MobileTrack.Tests
             // The push can download, read out and play the tour before it returns.
             string printed = m_app.WaitFor("mtc_tts_5103_de.wav", 60, PushNewTour(100, "1"));
             Assert.Matches(@"speech: .* Kanzlei Brandt, Am Wall 100, 28195 Bremen\.", printed);
-            using (var db = new SQLiteConnection(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "txii")) { BusyTimeout = TimeSpan.FromSeconds(5) })
+            using (var db = AppHarness.PhoneDb())
                 Assert.Equal(0, db.ExecuteScalar<int>("SELECT COUNT(*) FROM COrder WHERE peOrderBadgeState = ?", (int)DatabaseLib.COrder.EOrderBadgeState.New));
             // The player: play the recording again, stop, close.
             printed = m_app.Do("tap btnPlayPause") + m_app.Do("tap btnStop") + m_app.Do("tap btnClose");

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using GUILayer;
-using SQLite;
 using Xunit;
 
 namespace MobileTrack.Tests
@@ -131,11 +130,10 @@ namespace MobileTrack.Tests
         [Fact]
         public void G_AnUpdatePushWithoutAnUpdateSwitchesAutoLoginOff()
         {
-            string db = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "txii");
-            using (var phone = new SQLiteConnection(db) { BusyTimeout = TimeSpan.FromSeconds(5) })
+            using (var phone = AppHarness.PhoneDb())
                 phone.Execute("UPDATE CDriver SET pbAutoLogin = 1");
             m_app.Do("push tag=5 body=Update");
-            using (var phone = new SQLiteConnection(db) { BusyTimeout = TimeSpan.FromSeconds(5) })
+            using (var phone = AppHarness.PhoneDb())
                 Assert.Equal(0, phone.ExecuteScalar<int>("SELECT COUNT(*) FROM CDriver WHERE pbAutoLogin = 1"));
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using SQLite;
 using Xunit;
 
 namespace MobileTrack.Tests
@@ -199,10 +198,9 @@ namespace MobileTrack.Tests
             m_app.Do("scan 340000000000000017");
             m_app.Do("scan 340000000000000024");
             m_app.Do("tap buttonStop");
-            string db = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "txii");
             Func<int> statuses = () =>
             {
-                using (var phone = new SQLiteConnection(db) { BusyTimeout = TimeSpan.FromSeconds(5) })
+                using (var phone = AppHarness.PhoneDb())
                     return phone.ExecuteScalar<int>("SELECT COUNT(*) FROM CStatus WHERE pi4PUOId IN (1, 2)"); // LS-100001's units
             };
             int before = statuses();
@@ -288,8 +286,7 @@ namespace MobileTrack.Tests
             m_app.Do("tap btnAccept");
             m_app.WaitFor("[DalsaTor.frmHandlingInstructions]");
             m_app.Do("tap btnOk");
-            string db = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "txii");
-            using (var phone = new SQLiteConnection(db) { BusyTimeout = TimeSpan.FromSeconds(5) })
+            using (var phone = AppHarness.PhoneDb())
                 Assert.Equal(3, phone.ExecuteScalar<int>("SELECT COUNT(*) FROM CStatus WHERE pi4PUOId <> 0"));
             m_app.Do("tap btnScan");
             m_app.Do("scan 340000000000000017");

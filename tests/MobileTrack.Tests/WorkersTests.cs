@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using ComLib.Db;
-using SQLite;
 using Xunit;
 
 namespace MobileTrack.Tests
@@ -23,12 +22,6 @@ namespace MobileTrack.Tests
             m_app.LogInIfNeeded();
         }
 
-        /// <summary>The phone's database (CSQL's "txii" in the phone's data folder).</summary>
-        static SQLiteConnection PhoneDb()
-        {
-            return new SQLiteConnection(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "txii")) { BusyTimeout = TimeSpan.FromSeconds(5) };
-        }
-
         /// <summary>A status message as CAppDB.CreateMessage queues it.</summary>
         static CToDo QueueStatus(string orderId, DateTime created)
         {
@@ -37,14 +30,14 @@ namespace MobileTrack.Tests
                 pi4Type = 791, ptCreationDate = created, psStatusCode = "100", psMTCIds = orderId, eMessageType = CToDo.EMessageType.Status, pi4Status = 1,
                 psAdditionalInfo = "<Messages><Message><FinishOrderDate>x</FinishOrderDate><MsgType>0</MsgType><MsgText>workers " + orderId + "</MsgText></Message></Messages>",
             };
-            using (var db = PhoneDb())
+            using (var db = AppHarness.PhoneDb())
                 db.Insert(todo);
             return todo;
         }
 
         static CToDo Row(CToDo todo)
         {
-            using (var db = PhoneDb())
+            using (var db = AppHarness.PhoneDb())
                 return db.Get<CToDo>(todo.pi4OId);
         }
 
@@ -93,9 +86,9 @@ namespace MobileTrack.Tests
         public void C_AStoredPositionIsUploadedByTheGeoTrackingWorker()
         {
             var point = new CGPSToDo { pdLatitude = 48.137, pdLongitude = 11.575, pi4GeoAccuracy = 5, pi4GeoType = 0, pi4type = 1, pi4Status = 1, dtCreationDate = DateTime.Now };
-            using (var db = PhoneDb())
+            using (var db = AppHarness.PhoneDb())
                 db.Insert(point);
-            m_app.Until(() => { using (var db = PhoneDb()) return db.Get<CGPSToDo>(point.pi4OId).pi4Status == 6; }, 60, "the position was not sent");
+            m_app.Until(() => { using (var db = AppHarness.PhoneDb()) return db.Get<CGPSToDo>(point.pi4OId).pi4Status == 6; }, 60, "the position was not sent");
             Assert.Contains("48.137", File.ReadAllText(Path.Combine(m_app.Server.Data, "gps.tsv")));
         }
 
@@ -104,12 +97,12 @@ namespace MobileTrack.Tests
         {
             DatabaseLib.CDivisTodo divis;
             m_app.WaitForImport("10003");
-            using (var db = PhoneDb())
+            using (var db = AppHarness.PhoneDb())
             {
                 divis = new DatabaseLib.CDivisTodo { pi4TransportOrderId = db.Table<DatabaseLib.CTransportOrder>().First().pi4OId, pi4Type = 791, pi4Status = 1, psAdditionalInfo = "<Divis>workers</Divis>" };
                 db.Insert(divis);
             }
-            m_app.Until(() => { using (var db = PhoneDb()) return db.Get<DatabaseLib.CDivisTodo>(divis.pi4OId).pi4Status == 6; }, 60, "the gate record was not sent");
+            m_app.Until(() => { using (var db = AppHarness.PhoneDb()) return db.Get<DatabaseLib.CDivisTodo>(divis.pi4OId).pi4Status == 6; }, 60, "the gate record was not sent");
             Assert.Contains("<Divis>workers</Divis>", Received("SendDivisXMLMTC"));
         }
 
