@@ -9,19 +9,18 @@ namespace GUILayer
 {
     /// <summary>
     /// Shows the btnNext arrow only for codes whose entry in statusCodesDict has sub-codes. The
-    /// arrow is set only when a new view is inflated, so a recycled view keeps the state of its
-    /// earlier item.
+    /// arrow is set every time a view is bound, whether newly inflated or recycled.
     /// </summary>
     public class DoubleArrayAdapter : ArrayAdapter<PISpinnerMultiItem<string>>
     {
         LayoutInflater inflater;
         List<PISpinnerMultiItem<string>> items;
         /// <summary>
-        /// The resource argument is ignored; textViewResourceId is what gets passed to the base
+        /// The resource and textViewResourceId arguments are both passed to the base
         /// class.
         /// </summary>
         public DoubleArrayAdapter(Context context, int resource, int textViewResourceId, List<PISpinnerMultiItem<string>> objects)
-          : base(context, textViewResourceId, objects)
+          : base(context, resource, textViewResourceId, objects)
         {
             items = objects;
             inflater = LayoutInflater.From(Context);
@@ -30,8 +29,8 @@ namespace GUILayer
         {
             View dropDownView = convertView;
             if (convertView == null)
-            {
                 dropDownView = inflater.Inflate(PIResources.GetLayoutResource("double_dropdownlist"), null);
+            {
                 ImageView imageView = dropDownView.FindViewById<ImageView>(PIResources.GetIdResource("btnNext"));
                 if (imageView != null && this.items != null && MultiSpinner.statusCodesDict != null)
                 {
@@ -43,8 +42,7 @@ namespace GUILayer
                     }
                     if (cPIStatusCode != null)
                     {
-                        if (cPIStatusCode.hasStatusCodes() == true)
-                            imageView.Visibility = ViewStates.Visible;
+                        imageView.Visibility = cPIStatusCode.hasStatusCodes() == true ? ViewStates.Visible : ViewStates.Gone;
 
                     }
                     else
