@@ -27,11 +27,11 @@ namespace GUILayer
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
             View view = convertView;
-            // The arrow is set only when a new row is inflated; a reused convertView keeps the
-            // state it had for an earlier position.
+            // The arrow is set for every position, whether the row is new or a reused convertView.
             if (convertView == null)
             {
                 view = inflater.Inflate(PIResources.GetLayoutResource("double_dropdownlist"), null);
+            }
                 ImageView imgNext = view.FindViewById<ImageView>(PIResources.GetIdResource("btnNext"));
 
                 if (imgNext != null && items != null && GUILayer.MultiSpinnerWithInput.statusCodesDict != null)
@@ -45,7 +45,7 @@ namespace GUILayer
                         MultiSpinnerWithInput.statusCodesDict.TryGetValue(selectedStatC, out lxlStatusCode);
                     }
 
-                    if (lxlStatusCode != null)
+                    if (lxlStatusCode != null && lxlStatusCode.hasStatusCodes())
                     {
                         if (lxlStatusCode.hasStatusCodes())
                         {
@@ -57,7 +57,6 @@ namespace GUILayer
                         imgNext.Visibility = ViewStates.Gone;
                     }
                 }
-            }
 
             return view;
         }
