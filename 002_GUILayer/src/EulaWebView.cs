@@ -36,7 +36,7 @@ namespace GUILayer
         /// </summary>
         protected override void OnScrollChanged(int left, int top, int oldLeft, int oldTop)
         {
-            if (ContentHeight - (top + Height) <= mMinDistance )
+            if ((int)(ContentHeight * Scale) - (top + Height) <= mMinDistance )
             {
                 pOnScrollReached(this, new NewDataEventArgs(EulaWebView.NewDataEventArgs.EDataType.Orders));
             }          

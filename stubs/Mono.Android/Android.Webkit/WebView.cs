@@ -20,6 +20,8 @@ namespace Android.Webkit
         public string Url { get; private set; }
         /// <summary>The height of the page in pixels; nothing is rendered, so 0.</summary>
         public int ContentHeight { get { return 0; } }
+        /// <summary>The page's scale from CSS pixels to screen pixels; the stand-in screen is not scaled.</summary>
+        public float Scale { get { return 1f; } }
 
         public void SetWebViewClient(WebViewClient client) { m_client = client; }
         public void LoadUrl(string url) { Url = url; }
