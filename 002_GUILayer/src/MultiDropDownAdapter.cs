@@ -96,6 +96,8 @@ namespace GUILayer
             {
                 CPIStatusCode cPIStatusCode = null;
                 var value = listDataMaster.ElementAt(position).poInternalValue;
+                holder.View.Visibility = ViewStates.Visible;
+                holder.EditView.Visibility = ViewStates.Gone;
                 if (!string.IsNullOrEmpty(value) && value != "-1")
                     MultiSpinner.statusCodesDict.TryGetValue(value, out cPIStatusCode);
                 if (cPIStatusCode != null)
@@ -125,8 +127,7 @@ namespace GUILayer
                 else
                 {
                     // An unknown code whose label is exactly "Text" becomes a free-text remark
-                    // row. The row is not reset afterwards, so a recycled view keeps the edit
-                    // field visible.
+                    // row. Visibility is reset above for every bound row.
                     if (listDataMaster.ElementAt(position).psVisibleValue == "Text")
                     {
                         holder.View.Visibility = ViewStates.Gone;
