@@ -105,7 +105,7 @@ namespace GUILayer
 
 
                 // lxlStatusCode is null here when the code is missing from statusCodesDict.
-                if (!string.IsNullOrEmpty(selectedStatC) && selectedStatC != "-1" && lxlStatusCode.isVisible==false)
+                if (!string.IsNullOrEmpty(selectedStatC) && selectedStatC != "-1" && lxlStatusCode != null && lxlStatusCode.isVisible==false)
                 {
                     // Shows the text of the first item with this code; an empty string if none
                     // matches.
