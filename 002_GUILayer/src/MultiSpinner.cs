@@ -210,7 +210,8 @@ namespace GUILayer
                         else
                             rootIndex = rootIndex + 1;
                     }
-                    SetSelection(rootIndex);
+                    if (rootIndex < Adapter.Count)
+                        SetSelection(rootIndex);
                 }
                 else
                 {
@@ -368,6 +369,7 @@ namespace GUILayer
                 else if (v is ImageButton && ((ImageButton)v).Id == PIResources.GetIdResource("btnAccept2"))
                 {
                     isGone = false;
+                    listmainview1.Visibility = ViewStates.Visible;
                     listmainview1.StartAnimation(fadeIn);
                 }
             }
