@@ -461,6 +461,7 @@ namespace GUILayer
                 {
                     // Cleared before the fade so OnAnimationEnd shows list1 again.
                     isGone = false;
+                    listmainview1.Visibility = ViewStates.Visible;
                     listmainview1.StartAnimation(fadeIn);
                 }
             }
