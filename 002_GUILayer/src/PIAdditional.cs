@@ -52,19 +52,20 @@ namespace GUILayer
             }
             else
             {
+                MediaPlayer mVideoPlayer = null;
                 try
                 {
                     // The flag is always 1, so only the branch that creates and starts a player
                     // runs.
                     int mediaPlayerFlag = 1;
-                    MediaPlayer mVideoPlayer = null;
                     if (mediaPlayerFlag != 0)
                     {
                         mVideoPlayer = new MediaPlayer();
                         mVideoPlayer.SetDataSource(RenleVik.pLastCreatedForm.ApplicationContext, file);
                         mVideoPlayer.Prepare();
-                        // The player is a local and is never released here; playback errors are
+                        // The player is released when playback completes; playback errors are
                         // only written to the console.
+                        mVideoPlayer.Completion += (sender, args) => ((MediaPlayer)sender).Release();
                         mVideoPlayer.Start();
                     }
                     else
@@ -75,6 +76,8 @@ namespace GUILayer
                 }
                 catch (Exception e)
                 {
+                    if (mVideoPlayer != null)
+                        mVideoPlayer.Release();
                     System.Console.WriteLine(e.Message);
                 }
             }
