@@ -188,8 +188,7 @@ namespace GUILayer
         }
 
         /// <summary>
-        /// The getter casts the item to PIAutoCompleteItem&lt;string&gt;, so for any other T it
-        /// returns null through the cast and then fails on the member access.
+        /// The getter casts the item to PIAutoCompleteItem&lt;T&gt; and returns its visible value.
         /// </summary>
         public string pSelectedValueText
         {
@@ -198,7 +197,7 @@ namespace GUILayer
                 if (pAutoCompleteText.SelectedItem == null)
                     return null;
 
-                return (pAutoCompleteText.SelectedItem as PIAutoCompleteItem<string>).psVisibleValue;
+                return (pAutoCompleteText.SelectedItem as PIAutoCompleteItem<T>).psVisibleValue;
             }
             set
             {
