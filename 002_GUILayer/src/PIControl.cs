@@ -281,8 +281,8 @@ namespace GUILayer {
             var typeToCreate = bPITypeIsGeneric ? m_dicCompatibleTypes[guiType].pDefaultPIType : typeof(PIType);
 
             // The cache is checked after validation, so a disallowed request throws even for a
-            // view already wrapped; a cached wrapper of another type comes back as null.
-            if (m_dicControls.ContainsKey(view)) {
+            // view already wrapped; a cached wrapper of another type is replaced by a new one.
+            if (m_dicControls.ContainsKey(view) && m_dicControls[view] is PIType) {
                 return m_dicControls[view] as PIType;
             }
 
@@ -312,7 +312,7 @@ namespace GUILayer {
             }
             // The static cache keeps every wrapped view and wrapper alive for the life of the
             // process.
-            m_dicControls.Add(view, piControl);
+            m_dicControls[view] = piControl;
             return piControl as PIType;
         }
 
