@@ -383,7 +383,7 @@ namespace GUILayer
         /// <returns>True => Datum zu alt</returns>
         public static Boolean DeleteDateReached(Int32 i4Hours, DateTime creationDate)
         {
-            if ((creationDate.AddHours(i4Hours)) < (creationDate))
+            if ((creationDate.AddHours(i4Hours)) < (System.DateTime.Now))
                 return true;
             else
                 return false;
@@ -424,6 +424,7 @@ namespace GUILayer
             var memoryStream = new MemoryStream();
             FileStream fileStream = new FileStream(imagePath, FileMode.Open);
             fileStream.CopyTo(memoryStream);
+            fileStream.Close();
 
             Java.IO.File storageDir = new Java.IO.File(Environment.ExternalStorageDirectory, "MobileTrackPics");
 
@@ -439,9 +440,12 @@ namespace GUILayer
             Java.IO.OutputStream outStream = new Java.IO.FileOutputStream(tempFile);
 
             outStream.Write(decryptedArray);
+            outStream.Flush();
+            outStream.Close();
 
 
             var bitmap = BitmapFactory.DecodeFile(tempFile.AbsolutePath);
+            tempFile.Delete();
 
             return encodeTobase64(bitmap);
 
@@ -473,7 +477,7 @@ namespace GUILayer
             RenleVik.pLastCreatedForm.BaseContext.StartService(intent);
             var pendingIntent = PendingIntent.GetBroadcast(RenleVik.pLastCreatedForm.BaseContext, 1234, intent, 0);
             var am = (AlarmManager)RenleVik.pLastCreatedForm.GetSystemService(Context.AlarmService);
-            am.SetRepeating(AlarmType.RtcWakeup, calendar.Get(CalendarField.Millisecond),
+            am.SetRepeating(AlarmType.RtcWakeup, calendar.TimeInMillis,
                 86400000, pendingIntent);
         }
 

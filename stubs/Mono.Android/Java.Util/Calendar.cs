@@ -28,6 +28,9 @@ namespace Java.Util
             }
         }
 
+        /// <summary>Milliseconds since 1970-01-01 UTC.</summary>
+        public long TimeInMillis { get { return new DateTimeOffset(m_time).ToUnixTimeMilliseconds(); } }
+
         public int Get(CalendarField field)
         {
             switch (field)
