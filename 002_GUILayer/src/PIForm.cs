@@ -299,10 +299,10 @@ namespace GUILayer
         {
             try{
                 var inputMethodManager = (InputMethodManager)m_form.GetSystemService(Context.InputMethodService);
-                // Toggles the keyboard, so it shows it when it is hidden; any failure is ignored.
-                inputMethodManager.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.None);
-            }catch(System.Exception){
-
+                // Hides the keyboard for this form's window; a failure is written to the console.
+                inputMethodManager.HideSoftInputFromWindow(m_form.Window.DecorView.WindowToken, HideSoftInputFlags.None);
+            }catch(System.Exception ex){
+                System.Console.WriteLine("HideKeyboard failed: " + ex.Message);
             }
         }
 

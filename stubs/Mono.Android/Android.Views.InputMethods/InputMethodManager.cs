@@ -11,5 +11,7 @@ namespace Android.Views.InputMethods
 
         public bool ShowSoftInput(View view, ShowFlags flags) { IsAcceptingText = true; return true; }
         public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags) { IsAcceptingText = !IsAcceptingText; }
+        /// <summary>Hides the keyboard; the stand-in has one window at a time, so any token is its window.</summary>
+        public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, HideSoftInputFlags flags) { bool shown = IsAcceptingText; IsAcceptingText = false; return shown; }
     }
 }

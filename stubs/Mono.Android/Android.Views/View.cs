@@ -30,6 +30,9 @@ namespace Android.Views
         public virtual bool FocusableInTouchMode { get; set; }
         public virtual float Alpha { get; set; } = 1f;
         public IViewParent Parent { get; internal set; }
+        static readonly Android.OS.IBinder s_windowToken = new Android.OS.Binder();
+        /// <summary>The token of the window the view is in; the stand-in shows one window at a time.</summary>
+        public Android.OS.IBinder WindowToken { get { return s_windowToken; } }
         public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
         public View RootView { get { View v = this; while (v.Parent is View) v = (View)v.Parent; return v; } }
 
