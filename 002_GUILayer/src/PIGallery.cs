@@ -91,9 +91,11 @@ namespace GUILayer
             Matrix matrix = new Matrix();
             matrix.PostRotate(90);
 
-            // DecodeFile returns null when the file is missing or unreadable, and the next line
-            // then throws.
+            // DecodeFile returns null when the file is missing or unreadable, and the preview
+            // then stays empty.
             preview_bitmap = BitmapFactory.DecodeFile(root + pxlImagesPaths[e.Position], opt);
+            if (preview_bitmap == null)
+                return;
             preview_bitmap = Bitmap.CreateBitmap(preview_bitmap, 0, 0, preview_bitmap.Width, preview_bitmap.Height, matrix, true);
             imageView.SetImageBitmap(preview_bitmap);
         }
@@ -184,7 +186,8 @@ namespace GUILayer
                 Matrix matrix = new Matrix();
                 matrix.PostRotate(90);
 
-                bmp = Bitmap.CreateBitmap(bmp, 0, 0, bmp.Width, bmp.Height, matrix, true);
+                if (bmp != null)
+                    bmp = Bitmap.CreateBitmap(bmp, 0, 0, bmp.Width, bmp.Height, matrix, true);
 
                 ImageView image = new ImageView(context);
 
