@@ -88,7 +88,7 @@ namespace GUILayer
             pImage.SetImageBitmap(imageBitmap);
             // The view's bitmap is disposed right after it is assigned, so the view must not rely
             // on this managed handle.
-            imageBitmap.Dispose();
+            imageBitmap?.Dispose();
             imageBitmap = null;
             GC.Collect();
         }
