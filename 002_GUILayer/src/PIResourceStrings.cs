@@ -32,15 +32,18 @@ namespace GUILayer
             var activeLanguage = cfg.Locale;
             cfg.Locale = new Java.Util.Locale(lang);
 
-            // A separate Resources object is used so the text is read in the requested language
-            // without updating the shared one.
-            var res = new Android.Content.Res.Resources(m_Resources.Assets, DisplayMetrics, cfg);
-            string t = res.GetText(GetResource(resource, "string"));
-
-            // Must run after GetText; a throw above, e.g. for a missing string, skips it and
-            // leaves the locale switched.
-            cfg.Locale = activeLanguage;
-            var a = new Android.Content.Res.Resources(m_Resources.Assets, DisplayMetrics, cfg);
+            string t;
+            try {
+                // A separate Resources object is used so the text is read in the requested language
+                // without updating the shared one.
+                var res = new Android.Content.Res.Resources(m_Resources.Assets, DisplayMetrics, cfg);
+                t = res.GetText(GetResource(resource, "string"));
+            } finally {
+                // Runs after GetText, also when it throws, e.g. for a missing string, so the
+                // locale is always restored.
+                cfg.Locale = activeLanguage;
+                var a = new Android.Content.Res.Resources(m_Resources.Assets, DisplayMetrics, cfg);
+            }
             return t;
         }
 
