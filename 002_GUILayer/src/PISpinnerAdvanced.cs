@@ -95,7 +95,13 @@ namespace GUILayer
                 {
                     return default(T);
                 }
-                return ((PISpinnerAdvancedItem<T>)pSpinner.SelectedItem).poInternalValue; }
+                PISpinnerAdvancedItem<T> oSelected = pSpinner.SelectedItem as PISpinnerAdvancedItem<T>;
+                if (oSelected != null)
+                {
+                    return oSelected.poInternalValue;
+                }
+                // The placeholder holds "-1" as a string; it is returned as -1 of type T.
+                return (T)Convert.ChangeType(((PISpinnerAdvancedItem<string>)pSpinner.SelectedItem).poInternalValue, typeof(T)); }
             set
             {
                 // Matching uses Equals; a value that is not found leaves the selection as it is.
