@@ -57,9 +57,8 @@ namespace GUILayer
         public void HideSpecialKeyboard(RenleVik activity)
         {            
             var imm = activity.GetSystemService(Android.Content.Context.InputMethodService) as Android.Views.InputMethods.InputMethodManager;
-            // ToggleSoftInput flips the current state, so this shows the keyboard if it was hidden
-            // rather than always hiding it.
-            imm.ToggleSoftInput(Android.Views.InputMethods.ShowFlags.Forced, Android.Views.InputMethods.HideSoftInputFlags.None);
+            // Hides the keyboard for the activity window; does nothing if it is already hidden.
+            imm.HideSoftInputFromWindow(activity.Window.DecorView.WindowToken, Android.Views.InputMethods.HideSoftInputFlags.None);
         }
 
         public void ShowSpecialKeyboard(RenleVik activity)
