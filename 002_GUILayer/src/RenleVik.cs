@@ -68,7 +68,9 @@ namespace GUILayer
             if (status == OperationResult.Success)
             {
                 LanguageAvailableResult available = m_TextToSpeech.IsLanguageAvailable(locale);
-                if (available == LanguageAvailableResult.Available)
+                if (available == LanguageAvailableResult.Available
+                    || available == LanguageAvailableResult.CountryAvailable
+                    || available == LanguageAvailableResult.CountryVarAvailable)
                 {
                     m_TextToSpeech.SetLanguage(locale);
                 }

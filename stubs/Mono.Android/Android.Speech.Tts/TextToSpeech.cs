@@ -7,7 +7,7 @@ namespace Android.Speech.Tts
 {
     public enum OperationResult { Success = 0, Error = -1 }
     public enum QueueMode { Flush = 0 }
-    public enum LanguageAvailableResult { Available = 0 }
+    public enum LanguageAvailableResult { Available = 0, CountryAvailable = 1, CountryVarAvailable = 2 }
 
     public partial class TextToSpeech : Java.Lang.Object
     {
