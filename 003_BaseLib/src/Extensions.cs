@@ -63,9 +63,9 @@ using System.Xml.Schema;
 
 		public static double ToUnixTimestamp (this DateTime dateTime)
 		{
-			// Subtracts the epoch converted to local time, so the result is shifted by the UTC
-			// offset that applied at the epoch, not by the one at the given date.
-			return ( dateTime - new DateTime(1970, 1, 1).ToLocalTime() ).TotalSeconds;
+			// Converts the date to UTC and measures from the Unix epoch; a date of unspecified
+			// kind is treated as local time.
+			return ( dateTime.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc) ).TotalSeconds;
 		}
 
 		public static string GetTextSafe(this XmlNode Node)
