@@ -70,12 +70,17 @@ namespace Fennenix.Mobil.BaseLib
 			// are only changed by the thread that holds the monitor.
 			Monitor.Enter (CSQL.m_oLock);
 
+			try {
 			if (CSQL.m_i4AccessCount == 0) {
 
                 string sPath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), CSQL.m_DBName);
                 CSQL.m_LockedConnection = new SQLiteConnection(sPath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create, true);
                 CSQL.m_LockedConnection.Trace = false;
                 CSQL.m_LockedConnection.BusyTimeout = TimeSpan.FromSeconds(0.200);
+			}
+			} catch {
+				Monitor.Exit (CSQL.m_oLock);
+				throw;
 			}
 
 			CSQL.m_i4AccessCount++;
