@@ -81,6 +81,7 @@ namespace DalsaTor
             else
             {
                 holder = view.Tag as BarcodeViewHolder;
+                view.FindViewById<LinearLayout>(PIResourceExternal.GetId("layDelete")).Visibility = ViewStates.Gone;
             }
 
             // Even rows get a light grey and odd rows white; both branches must set a colour
