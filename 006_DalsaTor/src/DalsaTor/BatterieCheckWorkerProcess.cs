@@ -70,6 +70,7 @@ namespace DalsaTor
             }
             catch (Exception ex)
             {
+                Application.pbBatterieCheckIsRunning = false;
                 Logging.AddMessage(new LogMessage(Logging.LogLevel.Error, "Exception:" + ex.StackTrace));
             }
             return false;
