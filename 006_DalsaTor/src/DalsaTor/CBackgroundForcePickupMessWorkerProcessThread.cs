@@ -83,6 +83,10 @@ namespace DalsaTor
                 // SingleWorkLoop and the wait after it finish.
                 m_ThreadEnded = new ManualResetEvent(false);
                 m_bThreadRunning = false;
+                if ((m_WorkerThread.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)) != 0)
+                {
+                    m_WorkerThread.Resume();
+                }
                 m_EndThreadEvent.Set();
                 m_ThreadEnded.WaitOne();
                 m_ThreadEnded = null;
