@@ -52,14 +52,17 @@ namespace DalsaTor
 
         protected void BackgroundWorker()
         {
-            while (true)
+            while (!m_EndThreadEvent.WaitOne(0, false))
             {
                 if (SingleWorkLoop())
                 {
-                    EndThread();
-                    m_ThreadEnded.Set();
+                    m_bThreadRunning = false;
+                    break;
                 }
             }
+            ManualResetEvent threadEnded = m_ThreadEnded;
+            if (threadEnded != null)
+                threadEnded.Set();
         }
         public bool pbRunning { get { return m_bThreadRunning; } }
     }
