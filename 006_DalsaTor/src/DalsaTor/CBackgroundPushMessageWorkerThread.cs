@@ -57,9 +57,8 @@ namespace DalsaTor
                 m_ThreadEnded = new ManualResetEvent(false);
                 m_bThreadRunning = false;
                 m_EndThreadEvent.Set();
-                // Blocks the caller until the worker finishes its current SingleWorkLoop and sees
-                // the end signal.
-                m_ThreadEnded.WaitOne();
+                // Blocks the caller until the worker thread has exited, whichever way it ends.
+                m_WorkerThread.Join();
                 m_ThreadEnded = null;
             }
 
