@@ -227,6 +227,7 @@ namespace DalsaTor
             // The volume is read from frmBarcode.m_iVolumeBeep, not from this form's field.
             MediaPlayer mp = MediaPlayer.Create(context, PIResourceRaw.GetIdForResource("beep7"));
             mp.SetVolume(frmBarcode.m_iVolumeBeep * 0.1f, frmBarcode.m_iVolumeBeep * 0.1f);
+            mp.Completion += (sender, e) => mp.Release();
             mp.Start();
         }
 
