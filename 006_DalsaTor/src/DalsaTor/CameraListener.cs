@@ -454,6 +454,7 @@ namespace DalsaTor
             // Volume is scaled in tenths, so a beep volume of 10 gives full volume 1.0 and 5 gives
             // 0.5.
             mp3.SetVolume(frmBarcode.m_iVolumeBeep * 0.1f, frmBarcode.m_iVolumeBeep * 0.1f);
+            mp3.Completion += (sender, e) => mp3.Release();
             mp3.Start();
         }
     }
