@@ -370,10 +370,10 @@ namespace DalsaTor
 							barcType.pbFound = true;
 							if (!frmBarcodeFocus.pbIsStartScan)
 							{
-								// Here the damage check runs before the status is assigned, so it
-								// sees the status the barcode held before this line.
-								CheckForDamageStatus(barcType, camera);
+								// Here the status is assigned before the damage check, so it
+								// sees the status selected in the spinner.
 								barcType.psStatusCode = frmBarcodeFocus.cmbPackageStatus.pSelectedValue;
+								CheckForDamageStatus(barcType, camera);
 								frmBarcodeFocus.cmbPackageStatus.pSelectedValue = CStatusCode.pi4PackageUnitStatusOk;
 							}
 
@@ -435,6 +435,7 @@ namespace DalsaTor
 			// Volume is a tenth of m_iVolumeBeep, so a setting of 10 gives full volume 1.0.
 			MediaPlayer mp = MediaPlayer.Create(context, PIResourceRaw.GetIdForResource("beep7"));
 			mp.SetVolume(frmBarcodeFocus.m_iVolumeBeep * 0.1f, frmBarcodeFocus.m_iVolumeBeep * 0.1f);
+			mp.Completion += (s, e) => mp.Release();
 			mp.Start();
 		}
 	}
