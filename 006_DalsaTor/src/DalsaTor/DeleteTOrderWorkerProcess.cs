@@ -84,6 +84,7 @@ namespace DalsaTor
             }
             catch (Exception ex)
             {
+                Application.pbDeleteTOrderIsRunning = false;
                 Logging.AddMessage(new LogMessage(Logging.LogLevel.Error, "Exception:" + ex.StackTrace));
             }
             return false;
