@@ -18,6 +18,7 @@ namespace DalsaTor
         // Declare Variables...
         private ProgressDialog progressDialog;
         private bool downloaded = false;
+        private bool downloadStarted = false;
         private Context mContext;
         public bool pbBackupDB  { get; set; }
 
@@ -75,6 +76,11 @@ namespace DalsaTor
 					 oWebClient.DownloadFileCompleted += (object sender, System.ComponentModel.AsyncCompletedEventArgs e) =>
 					 {
 						progressDialog.Dismiss();
+						 if (e.Error != null || e.Cancelled)
+						 {
+							 Log.Error(TAG, "The update file could not be downloaded");
+							 return;
+						 }
 						 downloaded = true;
 						 if (installAfterDownload)
 						 {
@@ -82,9 +88,15 @@ namespace DalsaTor
 						 }
 					 };
 					 oWebClient.DownloadFileAsync(oUri, System.IO.Path.Combine(Android.OS.Environment.ExternalStorageDirectory.Path, "appupdate.apk"));
+					 downloadStarted = true;
 				}
             }
             catch (System.IO.IOException e)
+            {
+                Logging.AddMessage(new LogMessage(Logging.LogLevel.eError, "Exception:" + e.StackTrace));
+                    Log.Error(TAG, "There was an IOException when downloading the update file");
+            }
+            catch (Java.IO.IOException e)
             {
                 Logging.AddMessage(new LogMessage(Logging.LogLevel.eError, "Exception:" + e.StackTrace));
                     Log.Error(TAG, "There was an IOException when downloading the update file");
@@ -129,6 +141,10 @@ namespace DalsaTor
 
 		protected override void OnPostExecute(string result)
 		{
+			if (!downloadStarted)
+			{
+				progressDialog.Dismiss();
+			}
 			base.OnPostExecute(result);
 		}
 
