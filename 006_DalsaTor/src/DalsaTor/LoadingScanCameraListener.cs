@@ -268,6 +268,7 @@ namespace DalsaTor
 			MediaPlayer player = MediaPlayer.Create(context, PIResourceRaw.GetIdForResource("beep7"));
 			// m_iVolumeBeep is scaled by 0.1, so 10 gives full volume 1.0 and 5 gives 0.5.
 			player.SetVolume(frmLoadingBarcode.m_iVolumeBeep * 0.1f, frmLoadingBarcode.m_iVolumeBeep * 0.1f);
+			player.Completion += (s, e) => player.Release();
 			player.Start();
 		}
 	}
