@@ -374,7 +374,7 @@ namespace DalsaTor
                     mtSetting.pbGPSTracking = node.GetTextSafe("GPSTracking") == "1"; ;
                     mtSetting.pbPVSignatory = node.GetTextSafe("PVSignatory") == "1";
                     mtSetting.pbPVSignature = node.GetTextSafe("PVSignature") == "1";
-                    mtSetting.pbShpReqManStatusMandatory = node.GetTextSafe("ShpReqManStatusMandatory") == "0";
+                    mtSetting.pbShpReqManStatusMandatory = node.GetTextSafe("ShpReqManStatusMandatory") == "1";
 
                     mtSetting.pbPickupPVSignatory = node.GetTextSafe("PickupPVSignatory") == "1";
                     mtSetting.pbPickupPVSignature = node.GetTextSafe("PickupPVSignature") == "1";
@@ -599,6 +599,7 @@ namespace DalsaTor
 
                 currentDriver = FillAuthTable(token, loginHashKey);
                 ps4ReleaseNumber = token;
+                if (currentDriver != null)
                 using (CSQL.LockDb())
                 {
                     currentDriver.pbIsRegister = true;
