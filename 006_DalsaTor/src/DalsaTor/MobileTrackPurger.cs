@@ -49,13 +49,14 @@ namespace DalsaTor
                 }
 
                 // The flag is also cleared when the purge was skipped. If Purge throws, the catch
-                // path does not reset it.
+                // path resets it.
                 Application.pbMobileTrackPurgerIsRunning = false;
                 return true;
             }
             catch (Exception ex)
             {
                 Logging.AddMessage(new LogMessage(Logging.LogLevel.Error, "Exception:" + ex.StackTrace));
+                Application.pbMobileTrackPurgerIsRunning = false;
             }
 
             return false;
