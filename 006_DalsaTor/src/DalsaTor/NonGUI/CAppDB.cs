@@ -1500,7 +1500,7 @@ namespace DalsaTor.NonGUI
                         // written.
                         using (CSQL.LockDb())
                         {
-                            CSQL.pDBLocked.Update(coOrder);
+                            CSQL.pDBLocked.Insert(coOrder);
                         }
 
                         foreach (XmlNode xPositionNode in node.SelectNodes("TransportOrderPositions/ConsolidatedPu"))
@@ -2811,7 +2811,7 @@ namespace DalsaTor.NonGUI
 
                         using (CSQL.LockDb())
                         {
-                            CSQL.pDBLocked.Update(coOrder);
+                            CSQL.pDBLocked.Insert(coOrder);
                         }
 
                         foreach (CInstruction ci in lstComInstructions)
@@ -3010,12 +3010,13 @@ namespace DalsaTor.NonGUI
                             }
                             if (TOLoaded.Count > 0)
                                 bAlreadyExists = true;
-                            // bAlreadyExists is never reset inside this loop. Once one shipment is
-                            // found in the database, every later shipment of the same transport
-                            // order is only added to the id list and is not imported.
+                            // bAlreadyExists is reset after each stored shipment, so every
+                            // shipment of the same transport order gets its own check; stored
+                            // ones are only added to the id list.
                             if (bAlreadyExists == true)
                             {
                                 oidlist.Add(pi4ObjectId.ToString());
+                                bAlreadyExists = false;
                             }
                             else
                             {
