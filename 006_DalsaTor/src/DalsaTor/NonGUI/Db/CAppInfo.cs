@@ -114,7 +114,11 @@ namespace DalsaTor.NonGUI.Db {
         /// </summary>
         public static bool CheckForDowngrade() {
             string cAppVersion = CAppInfo.GetCurrentVersion().Replace("V", "");
-            string cAktuelleVersion = CAppVersion.GetAppVersion().psAppVersion.Replace("V", "");
+            var oNewVersion = CAppVersion.GetAppVersion();
+            if (oNewVersion == null) {
+                return false;
+            }
+            string cAktuelleVersion = oNewVersion.psAppVersion.Replace("V", "");
 
             //Major.Minor.Build
 
