@@ -401,6 +401,7 @@ namespace DalsaTor
                     lblLoadDate.pHtmlText = "<b>Verladetermin: N/A";
                 }
 
+                lblDeviation.pbVisible = false;
                 foreach (CPosition pos in Order.pxlPositions)
                 {
                     if (pos.pbIsAdjustment)
