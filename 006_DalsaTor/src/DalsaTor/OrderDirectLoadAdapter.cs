@@ -307,11 +307,13 @@ namespace DalsaTor
                 }
                 else
                 {
-                    // The dictionary indexer throws KeyNotFoundException for an unknown code;
-                    // unlike the pickup branch there is no catch here.
-                    lastStatus = CStatusCode.pdicShipmentStatusCodes[lastStatusEntry.ps4StatusCode];
-                    btnDetailsDelivery.SetImageResource("accept_grau");
-                    btnDetailsDelivery.pbEnabled = false;
+                    // An unknown code leaves lastStatus null and the button enabled, as in the
+                    // pickup branch.
+                    if (CStatusCode.pdicShipmentStatusCodes.TryGetValue(lastStatusEntry.ps4StatusCode, out lastStatus))
+                    {
+                        btnDetailsDelivery.SetImageResource("accept_grau");
+                        btnDetailsDelivery.pbEnabled = false;
+                    }
                 }
                 lblDeliveryStatus.pText = lastStatus == null ? "Kein Status gesetzt" : lastStatus.psAbbreviation;
             }
