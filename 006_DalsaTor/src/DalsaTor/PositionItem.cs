@@ -87,10 +87,10 @@ namespace DalsaTor {
             };
 
             // These lines overwrite what FillFreightTools and the first lookup set: the combo box
-            // ends up disabled with "0" selected, and the count shows pkItem.pAnzahl rather than
-            // pPosition.pi4PosNo.
-            cmbFreightTools.pbEnabled = false;
-            cmbFreightTools.pSelectedValue = "0";
+            // ends up enabled with the row's saved type selected, and the count shows pkItem.pAnzahl
+            // rather than pPosition.pi4PosNo.
+            cmbFreightTools.pbEnabled = true;
+            cmbFreightTools.pSelectedValue = pkItem.pTyp;
             txtAnzahl.pText = pkItem.pAnzahl.ToString();
             
             // The row item is kept on the count box so handlers can find the row it belongs to.
