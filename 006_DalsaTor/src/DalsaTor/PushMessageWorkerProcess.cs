@@ -50,6 +50,8 @@ namespace DalsaTor
                 if (number_of_sql_tables > 0)
                 {
                     Application.pbIsDatabaseActualInserting = true;
+                    try
+                    {
 
                     string sMessages = "";
                     sMessages = GUILayer.PIDevice.GetMessagesFromService(true);
@@ -65,7 +67,11 @@ namespace DalsaTor
                         bImportedxml = true;
                     }
 
-                    Application.pbIsDatabaseActualInserting = false;
+                    }
+                    finally
+                    {
+                        Application.pbIsDatabaseActualInserting = false;
+                    }
                 }
 
                 if (bImportedxml)
