@@ -48,6 +48,7 @@ namespace DalsaTor
 			// clearing only resets colors.
 			_pListViewItems.Add(lvi);
 			lvi.GetControl<PILabel>("lblStatus").pText = (statusCode.psAbbreviation);
+			SetCheckColor(lvi);
 
 			// The handler is attached only to new rows; recycled rows keep theirs and read pData
 			// at click time.
