@@ -139,6 +139,9 @@ namespace DalsaTor
 						{
 							CSQL.pDBLocked.Update(((CTransportOrderListViewItem)lvi.pData).pTOrder);
 						}
+
+						SetCheckColor(lvi);
+						(lvi.pForm as frmTransportOrderLoadingScanSelect).SelectionChanged();
 					}
 				};
 
