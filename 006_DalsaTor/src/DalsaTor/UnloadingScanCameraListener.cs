@@ -219,12 +219,14 @@ namespace DalsaTor {
                   frmUnloadingBarcode.btnLastBarcode.SetBackgroundAlpha(190);
 
                   camera.StopPreview();
-                  // Only the Yes answer restarts the preview; with No it stays stopped.
+                  // Both answers restart the preview.
                   pForm.MessageBox("Barcode", "Barcode " + barcode + "\nwurde schon gescannt.", EMessageBoxButtons.kYesNo, "warning", eventArgs => {
                     if(eventArgs.peButton == EMessageBoxButtons.kYes) {
                       frmUnloadingBarcode.btnLastBarcode.pText = "";
                       frmUnloadingBarcode.btnLastBarcode.SetBackgroundColor(System.Drawing.Color.LightGray);
                       frmUnloadingBarcode.btnLastBarcode.SetBackgroundAlpha(120);
+                      StartCameraAgain(camera);
+                    } else {
                       StartCameraAgain(camera);
                     }
                   });
@@ -254,12 +256,13 @@ namespace DalsaTor {
     /// </summary>
     /// <param name="context">Activity of the scanner.</param>
     public void playSound(Android.Content.Context context) {
-      // A new player is created on each call and is not released here.
+      // A new player is created on each call and is released when playback completes.
       MediaPlayer player;
       player = MediaPlayer.Create(context,
         PIResourceRaw.GetIdForResource("beep7"));
       // The beep volume is kept as a percentage; 50 becomes 0.5 for both channels.
       player.SetVolume(frmBarcode.m_iVolumeBeep * 0.01f, frmBarcode.m_iVolumeBeep * 0.01f);
+      player.Completion += (sender, args) => player.Release();
       player.Start();
     }
   }
