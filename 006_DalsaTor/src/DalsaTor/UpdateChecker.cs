@@ -46,7 +46,7 @@ namespace DalsaTor
                 path.Mkdirs();
             }
             DateTime today = System.DateTime.Today;
-            String apkPath = "" + Android.OS.Environment.ExternalStorageDirectory + Java.IO.File.Separator + APP_UPDATE_PATH + Java.IO.File.Separator + "Update_" + today.ToShortDateString() + ".apk";
+            String apkPath = "" + Android.OS.Environment.ExternalStorageDirectory + Java.IO.File.Separator + APP_UPDATE_PATH + Java.IO.File.Separator + "Update_" + today.ToString("yyyy-MM-dd") + ".apk";
             Java.IO.FileOutputStream outputStream = new Java.IO.FileOutputStream(apkPath);
             outputStream.Write(byteArray);
             outputStream.Close();
