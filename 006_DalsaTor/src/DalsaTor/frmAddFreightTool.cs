@@ -130,9 +130,9 @@ namespace DalsaTor
         {
             bool error = false;
 
-            // Only blank and the literal "0" count as invalid; "00", negatives or non-digits pass
-            // this check and non-digits make int.Parse throw below.
-            if (string.IsNullOrEmpty(txtAnzahl.pText) || txtAnzahl.pText == "0")
+            // Blank, non-numeric, zero or negative counts are invalid.
+            int anzahl;
+            if (!int.TryParse(txtAnzahl.pText, out anzahl) || anzahl <= 0)
             {
                 error = true;
             }
