@@ -83,8 +83,9 @@ namespace DalsaTor
         {
             bool error = false;
 
-            // "0" and blank are rejected; other non-numeric text makes int.Parse throw.
-            if (string.IsNullOrEmpty(txtAnzahl.pText) || txtAnzahl.pText == "0")
+            // "0", blank and non-numeric text are rejected.
+            int count;
+            if (string.IsNullOrEmpty(txtAnzahl.pText) || txtAnzahl.pText == "0" || !int.TryParse(txtAnzahl.pText, out count))
             {
                 error = true;
             }
