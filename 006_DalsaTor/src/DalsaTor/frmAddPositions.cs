@@ -255,8 +255,8 @@ namespace DalsaTor
             // match it later.
             lsPositionItemValues.Add(new PositionItemValues("", 0,  Guid.NewGuid().ToString(), "-1"));
 
-            // The list is rebuilt editable even for a read-only order.
-            FillList(false);
+            // The list is rebuilt read-only for a read-only order.
+            FillList(pOrder != null && pOrder.pbReadOnly);
         }
 
         private void btnCancelAddPosition_Click(object sender, System.EventArgs e)
