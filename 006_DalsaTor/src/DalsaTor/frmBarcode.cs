@@ -405,9 +405,10 @@ namespace DalsaTor
 							//no
 							RunOnUiThread(delegate
 							{
-								// Answering no reopens the camera on the UI thread and enables the
-								// button again.
-								InitCamera();
+								// Answering no reopens the camera on the UI thread if it is not
+								// open, and enables the button again.
+								if (camera == null)
+									InitCamera();
 							});
 
 							PIAlertBox.Close();
@@ -456,15 +457,15 @@ namespace DalsaTor
 			}
 
 			int result;
-			// Nexus devices use the back-camera formula. Example: sensor 270, display 90 gives
+			// Nexus devices and the back camera use the back-camera formula. Example: sensor 270, display 90 gives
 			// (270 - 90 + 360) % 360 = 180. Adding 360 keeps the result from going negative.
-			if (Application.peManufacturer == Application.EManufacturer.Nexus)
+			if (Application.peManufacturer == Application.EManufacturer.Nexus || info.Facing == CameraFacing.Back)
 			{
 				result = (info.Orientation - degrees + 360) % 360;
 			}
 			else
 			{
-				// Other devices use the mirrored front-camera formula. Example: sensor 270,
+				// Other cameras use the mirrored front-camera formula. Example: sensor 270,
 				// display 90 gives (270 + 90) % 360 = 0, then (360 - 0) % 360 = 0.
 				result = (info.Orientation + degrees) % 360;
 				result = (360 - result) % 360;  // compensate the mirror
@@ -475,11 +476,24 @@ namespace DalsaTor
 		public void SurfaceChanged(ISurfaceHolder holder, Format format, int width, int height)
 		{
 			Camera.Parameters parameters = camera.GetParameters();
-			// Uses camera id 1 and overrides the fixed 90 degrees set in InitCamera.
-			setCameraDisplayOrientation(GetMForm(), 1, camera);
+			// Uses the id of the opened back camera and overrides the fixed 90 degrees set in InitCamera.
+			setCameraDisplayOrientation(GetMForm(), GetBackCameraId(), camera);
 			// The parameters are written back unchanged before the preview starts.
 			camera.SetParameters(parameters);
 			camera.StartPreview();
+		}
+
+		// ---------------------------------------------------------------------------------------
+		private static int GetBackCameraId()
+		{
+			Camera.CameraInfo info = new Camera.CameraInfo();
+			for (int i = 0; i < Camera.NumberOfCameras; i++)
+			{
+				Camera.GetCameraInfo(i, info);
+				if (info.Facing == CameraFacing.Back)
+					return i;
+			}
+			return 0;
 		}
 
 		// ---------------------------------------------------------------------------------------
