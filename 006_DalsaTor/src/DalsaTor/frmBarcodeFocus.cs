@@ -203,10 +203,10 @@ namespace DalsaTor {
                 if (pbCheckOrders && CDriver.GetCurrentDriver().pGeneralSettings.pbAllowManuallTour) {
                     if (m_pxlBarcodes != null) {
 
-                        // Units with any "missing" status, not only the latest one, are added to
-                        // the result as found with status "missing". This way the caller receives
-                        // them with the scanned barcodes.
-                        var puWithMissingScan = pxlPackageUnits.Where(p => p.pxlLoadingStatus != null).ToList().Where(p => p.pxlLoadingStatus.Any(s => s.ps4StatusCode == CStatusCode.pi4PackageUnitStatusMissing)).ToList();
+                        // Units with any "missing" status, not only the latest one, that were not
+                        // scanned in this session are added to the result as found with status
+                        // "missing". This way the caller receives them with the scanned barcodes.
+                        var puWithMissingScan = pxlPackageUnits.Where(p => p.pxlLoadingStatus != null).ToList().Where(p => p.pxlLoadingStatus.Any(s => s.ps4StatusCode == CStatusCode.pi4PackageUnitStatusMissing) && !m_pxlBarcodes.Any(b => b.psBarcode == p.psBarcode)).ToList();
 
                         foreach (CPackageUnit pu in puWithMissingScan) {
                             CBarcode tmpBC = new CBarcode();
