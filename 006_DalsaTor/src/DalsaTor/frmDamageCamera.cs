@@ -165,9 +165,9 @@ namespace DalsaTor
 
             var DisplayOrientation = 0;
 
-            // Nexus devices use the back-facing formula; others use the front-facing one with the
+            // Nexus devices and the back camera use the back-facing formula; others use the front-facing one with the
             // mirror flip.
-            if (Application.peManufacturer == Application.EManufacturer.Nexus)
+            if (Application.peManufacturer == Application.EManufacturer.Nexus || info.Facing == CameraFacing.Back)
             {
 
                 // Example: sensor 90, screen rotated 90 gives (90 - 90 + 360) % 360 = 0.
@@ -188,9 +188,21 @@ namespace DalsaTor
         {
             Android.Hardware.Camera.Parameters parameters = camera.GetParameters();
             camera.SetParameters(parameters);
-            // Camera id 1 is passed here, while Open() with no argument opens the default camera.
-            setCameraDisplayOrientation(GetMForm(), 1, camera);
+            // The id of the default camera is passed here, matching what Open() with no argument opens.
+            setCameraDisplayOrientation(GetMForm(), GetDefaultCameraId(), camera);
             camera.StartPreview();
+        }
+
+        private static int GetDefaultCameraId()
+        {
+            Camera.CameraInfo info = new Camera.CameraInfo();
+            for (int i = 0; i < Camera.NumberOfCameras; i++)
+            {
+                Camera.GetCameraInfo(i, info);
+                if (info.Facing == CameraFacing.Back)
+                    return i;
+            }
+            return 0;
         }
 
         public void SurfaceCreated(ISurfaceHolder holder)
@@ -200,7 +212,7 @@ namespace DalsaTor
             camera.SetPreviewDisplay(holder);
             // This fixed 90 is overwritten at once by setCameraDisplayOrientation.
             camera.SetDisplayOrientation(90);
-            setCameraDisplayOrientation(GetMForm(), 1, camera);
+            setCameraDisplayOrientation(GetMForm(), GetDefaultCameraId(), camera);
 
             parameters.PreviewFormat = ImageFormatType.Nv21;
 
@@ -238,8 +250,11 @@ namespace DalsaTor
             {
                 parameters.FocusMode = "continuous-picture";
             }
-            // Setting "auto" is not checked against the supported flash modes.
-            parameters.FlashMode = "auto";
+            // "auto" is set only when the supported flash modes include it.
+            if (parameters.SupportedFlashModes != null && parameters.SupportedFlashModes.Contains("auto"))
+            {
+                parameters.FlashMode = "auto";
+            }
 
             m_rgbData = new int[m_width * m_height];
 

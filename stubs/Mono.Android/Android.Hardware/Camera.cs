@@ -154,6 +154,7 @@ namespace Android.Hardware
             public string FocusMode { get { return Get("focus-mode"); } set { Set("focus-mode", value); } }
             public IList<string> SupportedFocusModes { get { return Get("focus-mode-values").Split(','); } }
             public string FlashMode { get { return Get("flash-mode"); } set { Set("flash-mode", value); } }
+            public IList<string> SupportedFlashModes { get { return Get("flash-mode-values").Split(','); } }
 
             public ImageFormatType PreviewFormat
             {
