@@ -258,7 +258,8 @@ namespace DalsaTor
                         {
                             // A row that was already on screen (same pi4ServerOId) is reused as
                             // the group start, so values edited on screen replace the stored
-                            // values for that row.
+                            // values for that row; it already holds the group's sum, so the
+                            // group's other entries are not added to it again.
                             DataItem dataItem = tmp.Where(d => d.pi4ServerOId == item.pi4ServerOId).FirstOrDefault();
                             if (dataItem != null)
                             {
@@ -281,7 +282,7 @@ namespace DalsaTor
                         }
                         else if (item.pTyp.Equals(type))
                         {
-                            if (itm != null)
+                            if (itm != null && !tmp.Contains(itm))
                             {
                                 // When the entry matches a row already on screen, counts are still
                                 // summed, but comment and exchange status come from the screen row
@@ -466,7 +467,7 @@ namespace DalsaTor
                         }
                         else if (item.pTyp.Equals(type))
                         {
-                            if (itm != null)
+                            if (itm != null && !tmp.Contains(itm))
                             {
                                 DataItem dataItem = tmp.Where(d => d.pi4ServerOId == item.pi4ServerOId).FirstOrDefault();
                                 if (dataItem != null)
