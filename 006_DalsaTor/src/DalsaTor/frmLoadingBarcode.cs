@@ -44,6 +44,7 @@ namespace DalsaTor
 		private const string TAG = "CameraDemo";
 
 		private Camera camera;
+		private PowerManager.WakeLock m_wakeLock;
 
 		private PIButton buttonClick;
 		private PIButton buttonStart;
@@ -116,10 +117,10 @@ namespace DalsaTor
 				var power = (PowerManager)((Android.Content.Context)RenleVik.pLastCreatedForm).GetSystemService(Context.PowerService);
 				if (power != null)
 				{
-					var wakelock = power.NewWakeLock(WakeLockFlags.ScreenBright, "MOBILE TRACK");
-					// The wake lock is acquired but never released in this class. Failures are
-					// only logged, so the form still opens.
-					wakelock.Acquire();
+					m_wakeLock = power.NewWakeLock(WakeLockFlags.ScreenBright, "MOBILE TRACK");
+					// The wake lock is released when the surface is destroyed and acquired again
+					// when it is created. Failures are only logged, so the form still opens.
+					m_wakeLock.Acquire();
 				}
 			}
 			catch (Exception ex)
@@ -279,7 +280,7 @@ namespace DalsaTor
 		}
 
 		int result;
-		if (Application.peManufacturer == Application.EManufacturer.Nexus)
+		if (Application.peManufacturer == Application.EManufacturer.Nexus || info.Facing == CameraFacing.Back)
 		{
 			result = (info.Orientation - degrees + 360) % 360;
 		}
@@ -301,7 +302,7 @@ namespace DalsaTor
 	{
 		Camera.Parameters parameters = camera.GetParameters();
 		camera.SetParameters(parameters);
-		setCameraDisplayOrientation(GetMForm(), 1, camera);
+		setCameraDisplayOrientation(GetMForm(), 0, camera);
 		camera.StartPreview();
 	}
 
@@ -310,12 +311,16 @@ namespace DalsaTor
 	/// </summary>
 	public void SurfaceCreated(ISurfaceHolder holder)
 	{
+		if (m_wakeLock != null && !m_wakeLock.IsHeld)
+		{
+			m_wakeLock.Acquire();
+		}
 		camera = Camera.Open();
 		Camera.Parameters parameters = camera.GetParameters();
 		camera.SetPreviewDisplay(holder);
 
 		camera.SetDisplayOrientation(90);
-        setCameraDisplayOrientation(GetMForm(), 1, camera);
+        setCameraDisplayOrientation(GetMForm(), 0, camera);
 
 		parameters.PreviewFormat = Android.Graphics.ImageFormatType.Nv21;
 
@@ -391,6 +396,11 @@ namespace DalsaTor
 		if (barcodeReader != null)
 		{
 			barcodeReader = null;
+		}
+
+		if (m_wakeLock != null && m_wakeLock.IsHeld)
+		{
+			m_wakeLock.Release();
 		}
 
 

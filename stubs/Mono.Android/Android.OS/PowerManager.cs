@@ -16,8 +16,9 @@ namespace Android.OS
         public partial class WakeLock : Java.Lang.Object
         {
             internal WakeLock() { }
-            public void Acquire() { }
-            public void Release() { }
+            public bool IsHeld { get; private set; }
+            public void Acquire() { IsHeld = true; }
+            public void Release() { IsHeld = false; }
         }
     }
 }
