@@ -110,20 +110,19 @@ namespace DalsaTor
                 {
                     using (CSQL.LockDb())
                     {
-                        // No current preference exists. The preference of the typed driver is
-                        // used, or else the first stored row. If mDriver is already set or the
-                        // field is empty, preference stays null here.
+                        // No current preference exists. The preference of the known or typed
+                        // driver is used, or else the first stored row.
                         if (mDriver == null && !String.IsNullOrEmpty(txtDriverId.pText))
                         {
                             mDriver = CSQL.pDBLocked.Table<CDriver>().Where(d => d.psReleaseNumber == txtDriverId.pText).FirstOrDefault();
-                            if (mDriver != null)
-                            {
-                                preference = CSQL.pDBLocked.Table<CConfigPreference>().Where(c => c.piDriverId == mDriver.pi4OId).FirstOrDefault();
-                            }
-                            else
-                            {
-                                preference = CSQL.pDBLocked.Table<CConfigPreference>().FirstOrDefault();
-                            }
+                        }
+                        if (mDriver != null)
+                        {
+                            preference = CSQL.pDBLocked.Table<CConfigPreference>().Where(c => c.piDriverId == mDriver.pi4OId).FirstOrDefault();
+                        }
+                        else
+                        {
+                            preference = CSQL.pDBLocked.Table<CConfigPreference>().FirstOrDefault();
                         }
                     }
                 }
@@ -134,9 +133,10 @@ namespace DalsaTor
                     {
                         mDriver.pbAutoLogin = true;
                         CConfigPreference.SetAllAutoLoginFlagsToFalse();
-                        preference = CConfigPreference.GetConfigPreference();
+                        preference = CConfigPreference.GetConfigPreference() ?? preference;
                         PIDevice.SetPreference("PREF_LOGIN_AUTO", true);
-                        preference.pbAutoLogin = true;
+                        if (preference != null)
+                            preference.pbAutoLogin = true;
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Trace, "Auto login true"));
                     }
                     else
@@ -181,14 +181,16 @@ namespace DalsaTor
                         mDriver.pbAutoLogin = false;
                         PIDevice.SetPreference("PREF_LOGIN_AUTO", false);
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Trace, "Auto login false"));
-                        preference.pbAutoLogin = false;
+                        if (preference != null)
+                            preference.pbAutoLogin = false;
                     }
                     else
                     {
                         PIDevice.SetPreference("PREF_LOGIN_AUTO", false);
 
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Trace, "Auto login false"));
-                        preference.pbAutoLogin = false;
+                        if (preference != null)
+                            preference.pbAutoLogin = false;
                     }
                 }
                 // A single update at the end stores whichever preference instance was set above.
@@ -921,6 +923,7 @@ namespace DalsaTor
                                                 updateStatus = true;
                                             });
                                             timer.Interval = 30000;
+                                            timer.AutoReset = false;
                                             timer.Start();
 
                                             MasterData.RegisterDevice(txtDriverId.pText, (resultC, sNewHashKey, cdriver) =>
@@ -950,8 +953,7 @@ namespace DalsaTor
 
                                 // The driver is looked up by both device id and release number. If
                                 // neither the callback nor the timer found it, it is looked up
-                                // again here. When it is still null, this step and the master data
-                                // step do nothing, and the counter moves on anyway.
+                                // again here. When it is still null, the log-in stops here.
                                 if (progressCount == 20)
                                 {
                                     RunOnUiThread(() => { PIProgressBox.SetActualStatus(10); });
@@ -963,6 +965,11 @@ namespace DalsaTor
                                         {
                                             driver = CSQL.pDBLocked.Table<CDriver>().Where(d => d.psIMEI == deviceID && d.psReleaseNumber == txtDriverId.pText).FirstOrDefault();
                                         }
+                                    }
+                                    if (driver == null)
+                                    {
+                                        Logging.AddMessage(new LogMessage(Logging.LogLevel.Warn, "Driver not found after register"));
+                                        break;
                                     }
 
                                     if (driver != null)
@@ -1105,7 +1112,7 @@ namespace DalsaTor
                             {
                                 if (pbRegisterResult)
                                 {
-                                    isSuccess = true;
+                                    isSuccess = progressCount > PIProgressBox.pProgress.Max;
                                 }
                                 else
                                 {
