@@ -137,10 +137,10 @@ namespace DalsaTor
                 {
                     StandardAlertBox("Update", "Neues Update verfügbar", PIAlertBox.EAlertBoxButtons.YESNO, PIAlertBox.EDialogIcons.INFORMATION, (button) =>
                     {
-                        // The dialog offers YES/NO buttons, but this condition tests for OK. The
+                        // The dialog offers YES/NO buttons and this condition tests for YES. The
                         // download only starts when RenleVik.pLastCreatedForm is non-null and a
                         // CAppVersion record exists.
-                        if (button.peButton == PIAlertBox.EAlertBoxButtons.OK && RenleVik.pLastCreatedForm != null)
+                        if (button.peButton == PIAlertBox.EAlertBoxButtons.YES && RenleVik.pLastCreatedForm != null)
                         {
                             Application.pbUpdateIsRunning = true;
 
@@ -440,8 +440,7 @@ namespace DalsaTor
 
             Fennenix.Mobil.BaseLib.Logging.AddMessage(new LogMessage(Logging.LogLevel.Debug, "Barcode reader finish"));
             // isLaunched blocks a second result form until the scanner form reports FormClosed.
-            // The reset is only attached when pref is non-null. When pref is null, the scanner is
-            // not closed here and isLaunched stays true, so later scan results are ignored.
+            // The reset is attached and the scanner closed whether or not pref is set.
             if (!isLaunched)
             {
                 isLaunched = true;
@@ -453,6 +452,11 @@ namespace DalsaTor
                         bar.Close(true);
                     }
 
+                }
+                else if (bar != null)
+                {
+                    bar.FormClosed += (sender, e) => { isLaunched = false; };
+                    bar.Close(true);
                 }
                 string barcode = "";
                 if (barcodes.Count > 0)
@@ -482,9 +486,12 @@ namespace DalsaTor
                 bar.Close(true);
             }
 
-            // Only the first barcode is used in pickup-sheet mode. An empty list makes
-            // FirstOrDefault return null, and reading psBarcode then throws.
-            string barcode = barcodes.FirstOrDefault().psBarcode;
+            // Only the first barcode is used in pickup-sheet mode. An empty list ends here
+            // without a lookup.
+            CBarcode firstBarcode = barcodes.FirstOrDefault();
+            if (firstBarcode == null)
+                return;
+            string barcode = firstBarcode.psBarcode;
             CPackageUnit unit = null;
             using (CSQL.LockDb())
                 unit = CSQL.pDBLocked.Table<CPackageUnit>().Where(pa => pa.psBarcode == barcode).FirstOrDefault();
