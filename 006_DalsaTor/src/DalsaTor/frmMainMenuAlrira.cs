@@ -362,6 +362,13 @@ namespace DalsaTor
 					.FirstOrDefault();
 			}
 
+			if (torder == null)
+			{
+				ordersText.pText = "Keine Daten vorhanden!";
+				ordersStatusText.pbVisible = false;
+				return;
+			}
+
 			// The label is always reset to "STARTEN", whatever status the reloaded order has.
 			ordersText.pText = torder.psReference;
 			ordersStatusText.pbVisible = true;
@@ -429,8 +436,8 @@ namespace DalsaTor
 					if (CStatusCode.AlriraStoppStatus() != null &&
 					    CStatusCode.AlriraStoppStatus().ps4StatusCode == lastStatus.ps4StatusCode)
 					{
-						CreateRNStatus("Stop", torder);
-						ordersStatusText.pText = "GESTOPPT";
+						CreateRNStatus("Start", torder);
+						ordersStatusText.pText = "STARTEN";
 						return;
 					}
 					else if (CStatusCode.AlriraStartStatus() != null &&
