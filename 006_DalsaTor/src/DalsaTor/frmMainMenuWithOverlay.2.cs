@@ -441,8 +441,11 @@ namespace DalsaTor
 							// playback of that new file is left to the utterance-completed
 							// listener.
 							initializeMediaPlayer(currentTransportOrder.psReadableOrder);
-							playMediaPlayer(0);
-							mProcessed = true;
+							if (mediaPlayerIsInitialized)
+							{
+								playMediaPlayer(0);
+								mProcessed = true;
+							}
 						}
 						else
 						{
@@ -621,13 +624,14 @@ namespace DalsaTor
 			try
 			{
 				// Failures of SetDataSource or Prepare are only written to the console. In that
-				// case mediaPlayerIsInitialized stays unchanged.
+				// case mediaPlayerIsInitialized is set to false.
 				mMediaPlayer.SetDataSource(GetMForm().ApplicationContext, path);
 				mMediaPlayer.Prepare();
 				mediaPlayerIsInitialized = true;
 			}
 			catch (Exception e)
 			{
+				mediaPlayerIsInitialized = false;
 				System.Console.WriteLine(e.StackTrace);
 			}
 
@@ -636,6 +640,10 @@ namespace DalsaTor
 		private void StartReading(List<String> pxlOrderDataList, CTransportOrder tOrder)
 		{
 			isStartingReading = true;
+			if (currentTransportOrder == null || currentTransportOrder.pi4OId != tOrder.pi4OId)
+			{
+				mProcessed = false;
+			}
 			currentTransportOrder = tOrder;
 			if (m_pTextToSpeech != null)
 			{
