@@ -434,18 +434,30 @@ namespace DalsaTor
 
         /// <summary>
         /// Handles a single scan in pickup-sheet mode. Only the first barcode is looked up, and
-        /// only frmBarcode is closed, not the ZXing or focus form.
+        /// the scanner form that CallScanner opened is closed.
         /// </summary>
         public void BarcodeReadingFinishPickupSheet(List<CBarcode> barcodes)
         {
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Barcode reader finish"));
-            if (bar != null)
+            if (pref != null && pref.peBarcodeEngine == CConfigPreference.EBarcodeEngine.ZXing && barZXing != null)
+            {
+                barZXing.Close(true);
+            }
+            else if (CAppInfo.IsXcover3() && barFocus != null)
+            {
+                barFocus.Close(true);
+            }
+            else if (bar != null)
             {
                 bar.Close(true);
             }
-            // FirstOrDefault on an empty list gives null, so reading psBarcode requires at least
-            // one barcode.
-            String barcode = barcodes.FirstOrDefault().psBarcode;
+            // FirstOrDefault on an empty list gives null, so an empty list shows nothing.
+            CBarcode firstBarcode = barcodes.FirstOrDefault();
+            if (firstBarcode == null)
+            {
+                return;
+            }
+            String barcode = firstBarcode.psBarcode;
             CPackageUnit pu = null;
             using (CSQL.LockDb())
             {
