@@ -349,11 +349,11 @@ namespace DalsaTor
 		public void OnInit([GeneratedEnum] OperationResult status)
 		{
 			Locale locale = PIResourceStrings.GetLocale();
-			// The language is set only when the locale is fully available; in other cases the
-			// engine keeps its own default.
+			// The language is set only when the locale is available at language, country or
+			// variant level; in other cases the engine keeps its own default.
 			if (status == OperationResult.Success)
 			{
-				if (m_pTextToSpeech.IsLanguageAvailable(locale)== LanguageAvailableResult.Available)
+				if (m_pTextToSpeech.IsLanguageAvailable(locale) >= LanguageAvailableResult.Available)
 				{
 					m_pTextToSpeech.SetLanguage(locale);
 				}
