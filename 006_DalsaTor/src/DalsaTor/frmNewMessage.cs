@@ -101,7 +101,8 @@ namespace DalsaTor
             }
             
             // If chosen text shows interval then show interval value.
-            if (CPredefinedMessage.pdicMessages[cmbPredefinedTexts.pSelectedValue].pbExtaMessageValue)
+            if (CPredefinedMessage.pdicMessages.ContainsKey(cmbPredefinedTexts.pSelectedValue)
+                && CPredefinedMessage.pdicMessages[cmbPredefinedTexts.pSelectedValue].pbExtaMessageValue)
             {
                 lblMinutes.pbVisible = true;
                 txtMessageTime.pbVisible = true;
