@@ -64,7 +64,7 @@ namespace DalsaTor
 			}
 
 			string CustomerOrderNr = "";
-			if (Application.peCustomerSetting == Application.ECustomerSetting.VELROREX)
+			if (Application.peCustomerSetting == Application.ECustomerSetting.VELROREX && pSingleOrder != null)
 			{
 				CustomerOrderNr = PIResourceStrings.GetStringResForLanguage("SignatureCustomerOrderLabelVelrorex", CDefLanguage.GetLanguageCode(CDriver.GetCurrentDriver().GetCustomerLanguageCode)) + " " + pSingleOrder.psReference;
 			}
@@ -259,8 +259,8 @@ namespace DalsaTor
 								if (found) {
 									StringBuilder sbInstruction = new StringBuilder ();
 									// The alert is shown only when the matched instruction has
-									// handling instructions. If it has none, the handler ends and
-									// no dialog opens.
+									// handling instructions. If it has none, the signature dialog
+									// opens directly.
 									if (foundInstruction.pHandlingInstractions != null)
 									{
 										sbInstruction.Append(foundInstruction.psCode + " " + foundInstruction.psText );
@@ -277,6 +277,7 @@ namespace DalsaTor
 										// from the alert callback.
 										return;
 									}
+									OpenSigDialog ();
 								} else {
 									OpenSigDialog ();
 									return;
