@@ -131,7 +131,7 @@ namespace DalsaTor
             }
             // With auto-finish on, a non-cancel exit hands navigation to SendShipmentAutomatic.
             // That happens only when none of the listed orders is read-only.
-            if (setting.pbShpAutofinish)
+            if (setting.pbShpAutofinish && !pxlOrder.Any(o => o.pbReadOnly))
             {
                 if (btnType != peButtonType.Cancel)
                 {
@@ -635,10 +635,10 @@ namespace DalsaTor
                     {
                         if (!xlOrder.pbReadOnly)
                         {
-                            // One location fix is shared by all orders written in the inner loop.
+                            // One location fix is taken for each editable order written below.
                             PIGeoCoordinateData location = PIDevice.GetLocation();
                             Logging.AddMessage(new LogMessage { peLevel = Logging.LogLevel.Debug, psMessage = "Create staus for each order" });
-                            foreach (COrder order in pxlOrder)
+                            foreach (COrder order in new List<COrder> { xlOrder })
                             {
                                 
                                 if (location != null && CConfig.pCurrent.piSaveGeoCoords == 1)
