@@ -311,6 +311,10 @@ namespace DalsaTor
                                             orderPartial.pxlPositions = new List<CPosition>();
                                         }
                                         orderPartial.pxlPositions.Add(new CPosition(AddPU));
+                                        using (CSQL.LockDb())
+                                        {
+                                            CSQL.pDBLocked.Update(orderPartial);
+                                        }
 
                                         Mensch.ShowToast(this, PIResourceStrings.GetStringResForLanguage("BarcodeAdded", GUILayer.CPILanguage.CurrentLanguageCode), ToastLength.Short, Android.Graphics.Color.DarkGreen);
                                         // The shared last-received status is set to the order
@@ -354,7 +358,7 @@ namespace DalsaTor
                             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Next PosNo is: " + NextPosNo));
 
                             //Check if PU has been added to UL -> with value other than -1
-                            if(pSingleOrder.pxlPackageUnits.Count > 0 && pSingleOrder.pxlPackageUnits.FirstOrDefault(entry => entry.piPosNo == NextPosNo).piPosNo >= 0 )
+                            if(pSingleOrder.pxlPackageUnits.Count > 0 && pSingleOrder.pxlPackageUnits.FirstOrDefault(entry => entry.piPosNo == NextPosNo)?.piPosNo >= 0 )
                             {
                                 Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Current PosNo is valid" ));
                                 NextPosNo = pSingleOrder.pxlPackageUnits.FirstOrDefault(entry => entry.piPosNo == NextPosNo).piPosNo;
@@ -529,7 +533,7 @@ namespace DalsaTor
                             CSQL.pDBLocked.Query<COrder>(@"SELECT * FROM Orders WHERE [Order.psReference] = (SELECT [PackageUnit.psOrderKey] FROM PackageUnits WHERE [PackageUnit.psPuRef] = ?)", BarcodeLastScan).ForEach(
                                 delegate (COrder ORDER)
                                 {
-                                    int size = ORDER.pxlPositions.Count;
+                                    int size = (ORDER.pxlPositions ?? (ORDER.pxlPositions = new List<CPosition>())).Count;
 
                                     int positionId = GetPositionIdForNewPos(ORDER);
 
@@ -1020,7 +1024,7 @@ namespace DalsaTor
                     {
                         if (sUnloadStatusCode != null && rules.Any(r => r.pbIsShpStatusPropagationRule && r.ps4DefaultStatusCode == sUnloadStatusCode))
                         {
-                            lstItems.ToList().RemoveAll(item => lstItems1.Any(r => r.key == item.key));
+                            lstItems.RemoveAll(item => lstItems1.Any(r => r.key == item.key));
                         }
                         else
                         {
