@@ -157,17 +157,16 @@ namespace DalsaTor
             }
             else
             {
-                // On Xcover3 devices the focus-based barcode form is the one closed here, even
-                // though AddBarcodeUnits only opens frmBarcode or frmCipherLabBarcode.
+                // On Xcover3 devices the frmBarcode opened by AddBarcodeUnits is the one closed here.
                 if (CAppInfo.IsXcover3())
                 {
-                   if (barFocus != null)
+                   if (bar != null)
                     {
-                        barFocus.FormClosed += delegate
+                        bar.FormClosed += delegate
                         {
                             isLaunched = false;
                         };
-                        barFocus.Close();
+                        bar.Close();
                     }
                 }
                 else
