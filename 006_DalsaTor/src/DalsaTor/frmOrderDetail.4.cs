@@ -156,7 +156,7 @@ namespace DalsaTor
                     // propagation rule.
                     CStatusCodeRule xlStatusship = Coderuleforreturn.Where(r => r.pbIsShpStatusPropagationRule == false).FirstOrDefault();
 
-                    CStatusCode xlShipmentStatusCode = CStatusCode.pdicShipmentStatusCodes[xlStatusship.ps4DefaultStatusCode];
+                    CStatusCode xlShipmentStatusCode = xlStatusship == null ? null : CStatusCode.pdicShipmentStatusCodes[xlStatusship.ps4DefaultStatusCode];
                     bool SPecialCase = false;
 
                     // This scan decides whether the package units disagree. The first unit seen
@@ -328,7 +328,8 @@ namespace DalsaTor
                             catch (Exception)
                             {
                                 Logging.AddMessage(new LogMessage(Logging.LogLevel.Error, "Exception while filling status combo (miss configuration noob)!!!"));
-                                dick_help.Add(xlShipmentStatusCode.ps4StatusCode, xlShipmentStatusCode);
+                                if (xlShipmentStatusCode != null)
+                                    dick_help.Add(xlShipmentStatusCode.ps4StatusCode, xlShipmentStatusCode);
                             }
 
 
