@@ -132,7 +132,7 @@ namespace DalsaTor
                                 xlDamageCode = CSQL.pDBLocked.Table<CDamageCode>().FirstOrDefault();
                             }
 
-                            List<string> mpilDamageStatusCodes = xlDamageCode.pilDmgStatus;
+                            List<string> mpilDamageStatusCodes = xlDamageCode?.pilDmgStatus ?? new List<string>();
                             // Only the latest status of a unit decides. Older damage statuses do
                             // not require a picture once a later status has been set.
                             if (xlPackageUnit.pxlStatus.Count() > 0 &&
