@@ -314,8 +314,9 @@ namespace DalsaTor
             }
 
             imgSymbol = GetControl<PIImage>("symbol");
-            // The nested Pickup checks run only after every order has been found to be a Shipment.
-            if (pxlOrder.All(order => order.peOrderType == COrder.EOrderType.Shipment))
+            // The nested checks run only when all orders are Shipments or all orders are Pickups.
+            if (pxlOrder.All(order => order.peOrderType == COrder.EOrderType.Shipment) ||
+                pxlOrder.All(order => order.peOrderType == COrder.EOrderType.Pickup))
             {
                 // The yellow icon is used only when every order is in Sleep state. A single order
                 // in another state gives the black icon.
