@@ -119,9 +119,10 @@ namespace DalsaTor
             }
 
             // Lesen alle bilder zu OrderId
+            if (pOrder != null)
             using (CSQL.LockDb())
             {
-                // This query dereferences pOrder, so it throws if neither the caller nor
+                // This query dereferences pOrder, so it runs only when the caller or
                 // Application supplied an order.
                 m_xlOrderImages = CSQL.pDBLocked.Table<COrderImage>().Where(i => i.pi4OrderId == pOrder.pi4OId).ToList();
             }
@@ -194,9 +195,6 @@ namespace DalsaTor
         /// </summary>
         private void EngineFinish(String sImageString)
         {
-            // Marks a pending image before any dialog so InitForm can resume captioning if the
-            // form is rebuilt.
-            Application.pbOrderImageCreate = true;
             // Bild vorhanden
             if (!String.IsNullOrEmpty(sImageString))
             {
@@ -212,6 +210,9 @@ namespace DalsaTor
                     // Kept application-wide together with pbOrderImageCreate so the pending image
                     // survives the form being re-created.
                     Application.pOrderImage = img;
+                    // Marks a pending image before any dialog so InitForm can resume captioning if the
+                    // form is rebuilt.
+                    Application.pbOrderImageCreate = true;
 
                     List<Object> list = new List<object>() { true };
                     AlertBoxWithTextInputAndKeyboard(string.Empty, GetRes("ImageDescriptionText"), PIAlertBoxBase.EAlertBoxButtons.OKCancel, PIAlertBoxBase.EDialogIcons.DefaultIcon, (a) =>
@@ -226,6 +227,7 @@ namespace DalsaTor
                                 UpdateList();
                             }
                         }
+                        Application.pbOrderImageCreate = false;
                         PIAlertBoxWithTextInput.m_cInstance.Close();
                     }, 0, list);
 
