@@ -417,9 +417,15 @@ namespace DalsaTor
                                 using (CSQL.LockDb())
                                 {
                                     // On the password path the twin orders of direct load orders
-                                    // are not deleted, unlike on the confirmation path below.
+                                    // are deleted as on the confirmation path below.
                                     foreach (COrder order in m_xlOrders)
                                     {
+                                        if (order.pTransportOrderType == CTransportOrder.ETransportOrderType.DirectLoad && order.pTwinOrder != null)
+                                        {
+                                            Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Delete twin order"));
+                                            order.pTwinOrder.DeleteOrderLinks();
+                                            CSQL.pDBLocked.Delete(order.pTwinOrder);
+                                        }
                                         // Links are removed before the order row, all under one
                                         // database lock.
                                         order.DeleteOrderLinks();
