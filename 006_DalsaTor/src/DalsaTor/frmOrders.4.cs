@@ -132,6 +132,7 @@ namespace DalsaTor
 			// Only checked orders still in state New are accepted. Checked orders in any other
 			// state are left unchanged.
 			List<COrder> xlMarkedOrders = m_xlOrders.Where(o => o.pbChecked == true && o.peRecordState == COrder.ERecordState.New).ToList();
+			bool bListMessageCreated = false;
 			// All state updates and pickup messages for the batch run under a single database
 			// lock.
 			using (CSQL.LockDb())
@@ -150,9 +151,10 @@ namespace DalsaTor
 						{
 							SendAcceptPickupMessageToMTC(xlOrder);
 						}
-						else
+						else if (!bListMessageCreated)
 						{
 							CAppDB.CreateMessage(xlMarkedOrders, 1, "");
+							bListMessageCreated = true;
 						}
 					}
 				}
@@ -215,6 +217,7 @@ namespace DalsaTor
 					 // The marked orders are read when the driver confirms, not when the dialog
 					 // opens. The selection in place at confirmation is the one that counts.
 					 var xlMarkedOrders = m_xlOrders.Where(o => o.pbChecked == true && o.peRecordState == COrder.ERecordState.New).ToList();
+					 bool bListMessageCreated = false;
 					 using (CSQL.LockDb())
 					 {
 						 foreach (COrder xlOrder in xlMarkedOrders)
@@ -229,9 +232,10 @@ namespace DalsaTor
 								 {
 									 SendNotAcceptPickupMessageToMTC(xlOrder);
 								 }
-								 else
+								 else if (!bListMessageCreated)
 								 {
 									 CAppDB.CreateMessage(xlMarkedOrders, 2, args.psText);
+									 bListMessageCreated = true;
 								 }
 							 }
 							 Logging.AddMessage(new LogMessage(Logging.LogLevel.Debug, "Update order"));
