@@ -299,11 +299,11 @@ PIAlertBox.EAlertBoxButtons.OK, PIAlertBox.EDialogIcons.Warning);
 
                 using (CSQL.LockDb())
                 {
-                    // SingleOrDefault throws if more than one order is in Work. It returns null
-                    // when none is.
+                    // If several orders are in Work, only the first one returned is handled. It
+                    // returns null when none is.
                     workingOrder = CSQL.pDBLocked.Table<COrder>()
                     .Where(o => o.peRecordState == COrder.ERecordState.Work)
-                    .SingleOrDefault();
+                    .FirstOrDefault();
                 }
 
                 if (workingOrder != null)
