@@ -309,7 +309,7 @@ namespace DalsaTor
             }
             else if (this.m_xlOrders.Any(order => order.pbChecked && order.peOrderType == COrder.EOrderType.Pickup))
             {
-                if (m_xlOrders.Any(order => order.pbChecked && order.peRecordState != COrder.ERecordState.Done || order.peRecordState != COrder.ERecordState.Sent))
+                if (m_xlOrders.Any(order => order.pbChecked && order.peRecordState != COrder.ERecordState.Done && order.peRecordState != COrder.ERecordState.Sent))
                 {
                     xlOptions.Add(new OptionBoxItem(new Action(this.AddStatusForSelectedOrders), this.GetRes("Order_SetStatus")));
                 }
