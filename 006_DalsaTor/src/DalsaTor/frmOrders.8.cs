@@ -257,9 +257,9 @@ namespace DalsaTor
 				COrder workingOrder = null;
 				using (CSQL.LockDb())
 				{
-					// Unlike the New branch, this uses SingleOrDefault. If more than one order is
-					// in Work state, it throws instead of picking the first one.
-					workingOrder = CSQL.pDBLocked.Table<COrder>().Where(o => (int)o.peRecordState == (int)COrder.ERecordState.Work).SingleOrDefault();
+					// Like the New branch, only the first working order found is used. If more than
+					// one order is in Work state, the rest are ignored here.
+					workingOrder = CSQL.pDBLocked.Table<COrder>().Where(o => (int)o.peRecordState == (int)COrder.ERecordState.Work).FirstOrDefault();
 				}
 				
 
