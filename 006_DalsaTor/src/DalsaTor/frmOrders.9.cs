@@ -47,7 +47,8 @@ namespace DalsaTor
             // barcode scanner enabled.
             btnOrderSearch.Click += new EventHandler((a,b) =>
             {
-                bar.SetOrderSearch(tbxOrderSearch.pText);
+                if (bar != null)
+                    bar.SetOrderSearch(tbxOrderSearch.pText);
             });           
             
             PIButton btnShow = GetControl<PIButton>("btnShow");
