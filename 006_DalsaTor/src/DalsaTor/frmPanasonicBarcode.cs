@@ -174,6 +174,11 @@ namespace DalsaTor
                                          {
                                              Application.pNormalBarcodeScanned.Clear();
                                          }
+                                         if (selectedReader != null)
+                                         {
+                                             selectedReader.RemoveBarcodeListener(this);
+                                         }
+                                         ToughpadApi.Destroy();
                                          Close(true);
                                          PIAlertBox.Close();
                                      }
