@@ -159,9 +159,9 @@ namespace DalsaTor
             btnSave.pbEnabled = cmbState.pSelectedValue != "-1";
 
             if (generalSetting != null && generalSetting.pbAllowBarcodeScanOnPickup) {
-                // The delete option appears when any unit in the order was added by hand, but the
-                // handler deletes the unit shown on this screen.
-                if (pOrder.pxlPackageUnits.Any(pu => pu.pePuStatusType == CPackageUnit.EPUStatusType.Add)) {
+                // The delete option appears when the unit shown on this screen was added by hand,
+                // and the handler deletes that unit.
+                if (pPackageUnit.pePuStatusType == CPackageUnit.EPUStatusType.Add) {
                     lblDeletePU.pbVisible = true;
                     btnDeletePU.pbVisible = true;
 
@@ -350,9 +350,9 @@ namespace DalsaTor
                             using (CSQL.LockDb()) {
                                 dmgstat = CSQL.pDBLocked.Table<CDamageCode>().FirstOrDefault();
                             }
-                            // FirstOrDefault returns null on an empty table, and the Contains call
-                            // then throws.
-                            if (dmgstat.pilDmgStatus.Contains(cmbState.pSelectedValue.ToString())) {
+                            // FirstOrDefault returns null on an empty table, and then no status
+                            // requires a damage photo.
+                            if (dmgstat != null && dmgstat.pilDmgStatus.Contains(cmbState.pSelectedValue.ToString())) {
                                 this.StandardAlertBox(GetRes("PicturePreview_DamagePicture"), GetRes("PicturePreview_DamagePictureText"), PIAlertBox.EAlertBoxButtons.OK, PIAlertBox.EDialogIcons.Info, null);
                             } else {
                                 CStatus sts = new CStatus();
