@@ -162,9 +162,8 @@ namespace DalsaTor
                                 //ADD OTHER ORDERS
                                 var orderCounter = 0;
                                 // Adds the other orders that share the main order's address CID.
-                                // orderCounter is also raised inside the inner loop, so it does
-                                // not stay equal to the outer index. The skip for indexOfMainOrder
-                                // therefore fires on the counter, not on a fixed position.
+                                // orderCounter is raised once per order, so it stays equal to the
+                                // outer index and the skip for indexOfMainOrder hits the main order.
                                 foreach(var item in orders)
                                 {
                                     if(orderCounter == indexOfMainOrder)
@@ -172,6 +171,7 @@ namespace DalsaTor
                                         orderCounter++;
                                         continue;
                                     }
+                                    orderCounter++;
                                     foreach (var it in checkedSelectedOrders)
                                     {
                                         var compareNameAdress = "";
@@ -187,16 +187,13 @@ namespace DalsaTor
                                         {
                                             // An order with the same reference as one already in
                                             // the list is not added again.
-                                            if (it.psReference == item.psReference)
+                                            if (checkedSelectedOrders.Any(c => c.psReference == item.psReference))
                                             {
-                                                orderCounter++;
-                                                continue;
+                                                break;
                                             }
                                             checkedSelectedOrders.Add(item);
-                                            orderCounter++;
                                             break;
                                         }
-                                        orderCounter++;
                                     }
                                 }
                             }
