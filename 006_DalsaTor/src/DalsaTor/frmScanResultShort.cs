@@ -263,10 +263,10 @@ namespace DalsaTor
 						statusCodeItem = CStatusCode.pdicShipmentStatusCodes[statusCode.ps4StatusCode];
 						psStatusRemark = statusCode.psRemark != null ? statusCode.psRemark : "";
 					}
-					// The first non-propagation rule supplies the fallback default code. This line
-					// and the next throw if no such rule exists or its default code is unknown.
+					// The first non-propagation rule supplies the fallback default code. The next
+					// line throws if that default code is unknown; without such a rule it is null.
 					CStatusCodeRule RuleStatusCodeSender = rulesS.Where(r => !r.pbIsShpStatusPropagationRule).FirstOrDefault();
-					CStatusCode defaultRuleStatusCodeSender = CStatusCode.pdicShipmentStatusCodes[RuleStatusCodeSender.ps4DefaultStatusCode];
+					CStatusCode defaultRuleStatusCodeSender = RuleStatusCodeSender != null ? CStatusCode.pdicShipmentStatusCodes[RuleStatusCodeSender.ps4DefaultStatusCode] : null;
 
 					// Set only when the first package unit examined has a status and belongs to an
 					// order with exactly one package unit.
@@ -425,7 +425,8 @@ namespace DalsaTor
 							catch (Exception ex)
 							{
 								Logging.AddMessage(new LogMessage(Logging.LogLevel.Error, "Exception while filling status combo (miss configuration noob)!!!"));
-								outdshipStatus.Add(defaultRuleStatusCodeSender.ps4StatusCode, defaultRuleStatusCodeSender);
+								if (defaultRuleStatusCodeSender != null)
+									outdshipStatus.Add(defaultRuleStatusCodeSender.ps4StatusCode, defaultRuleStatusCodeSender);
 							}
 
 
@@ -898,18 +899,25 @@ namespace DalsaTor
 			{
 				new Thread(() =>
 				{
-					List<CStatus> statusList = new List<CStatus>();
-					List<COrder> pPackAdd = new List<COrder>();
-					FinishDataStatus(statusList);
-					using (CSQL.LockDb())
+					try
 					{
-						// All package statuses are inserted in one call before any order status is
-						// written.
-						CSQL.pDBLocked.InsertAll(statusList, true);
+						List<CStatus> statusList = new List<CStatus>();
+						List<COrder> pPackAdd = new List<COrder>();
+						FinishDataStatus(statusList);
+						using (CSQL.LockDb())
+						{
+							// All package statuses are inserted in one call before any order status is
+							// written.
+							CSQL.pDBLocked.InsertAll(statusList, true);
+						}
+						// Runs on the worker thread. It reads cmbStateNew.pSelectedValue from a view,
+						// and ExitForm clears the application scan lists from this thread.
+						SetOrderStatus();
 					}
-					// Runs on the worker thread. It reads cmbStateNew.pSelectedValue from a view,
-					// and ExitForm clears the application scan lists from this thread.
-					SetOrderStatus();
+					catch (Exception ex)
+					{
+						Logging.AddMessage(new LogMessage(Logging.LogLevel.Error, "Exception:" + ex.StackTrace));
+					}
 				}).Start();
 			}
 			catch (Exception e)
