@@ -186,6 +186,7 @@ namespace DalsaTor
 
                 // The camera is reopened before the view flips back, so the preview is live again
                 // when the scan layout shows.
+                StopCamera();
                 InitCamera();
 
 
@@ -246,6 +247,7 @@ namespace DalsaTor
             else
             {
 
+                StopCamera();
                 InitCamera();
 
                 InputMethodManager imm = (InputMethodManager)((Context)GetMForm()).GetSystemService(Context.InputMethodService);
@@ -326,9 +328,13 @@ namespace DalsaTor
 
                 pInstance.barcodeCount = pInstance.barcodeCount + 1;
                 item.pi4Position = pInstance.barcodeCount;
+                CBarcode barcode = new CBarcode();
+                barcode.ptScanTime = DateTime.Now;
+                barcode.psBarcode = item.Barcode;
+                m_pxlBarcodes.Add(barcode);
 
-
-
+                StopCamera();
+                InitCamera();
 
                 InputMethodManager imm = (InputMethodManager)((Context)GetMForm()).GetSystemService(Context.InputMethodService);
 
@@ -343,6 +349,7 @@ namespace DalsaTor
                 listView1.SmoothScrollToPositionFromTop(0, 0);
 
                 adapter.Add(item, listView1);
+                layNormalBarcodeScan.pbVisible = true;
                 adapter.NotifyDataSetChanged();
 
 
@@ -390,6 +397,9 @@ namespace DalsaTor
             }
             else
             {
+
+                StopCamera();
+                InitCamera();
 
                 InputMethodManager imm = (InputMethodManager)((Context)GetMForm()).GetSystemService(Context.InputMethodService);
 
@@ -551,6 +561,7 @@ namespace DalsaTor
             camera.SetParameters(parameters);
 
             camera.SetPreviewCallback(new CameraBarcodeListener(this, barcodeReader, m_Context, m_width, m_height, m_iAllowedBarcodes, camera));
+            camera.StartPreview();
         }
 
         /// <summary>
