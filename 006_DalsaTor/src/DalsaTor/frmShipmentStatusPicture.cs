@@ -98,9 +98,9 @@ namespace DalsaTor
             };
             imgPreviewPicture = this.GetControl<PIImage>("imgPreviewPicture");
 
-            // The stored picture is loaded only when every order already has a paper signature
-            // image; otherwise psImageString keeps whatever the caller set.
-            if (pxlOrder != null && pxlOrder.All(o => !string.IsNullOrEmpty(o.psSignaturePaperImage)))
+            // The stored picture is loaded only when every order already has a status picture;
+            // otherwise psImageString keeps whatever the caller set.
+            if (pxlOrder != null && pxlOrder.All(o => !string.IsNullOrEmpty(o.psShipmentStatusPicture)))
             {
                 var order = pxlOrder.FirstOrDefault();
                 psImageString = order.psShipmentStatusPicture;
