@@ -159,8 +159,8 @@ namespace DalsaTor
 							PIDevice.EResultCodes resultCode = PIDevice.GetReturnCode (PIDevice.IsDriverAuthorized (driver.psIMEI));
 							if (resultCode == PIDevice.EResultCodes.Ok) {
 								// An authorized driver only reaches the main menu when at least
-								// one status code is stored locally; with zero rows no screen is
-								// opened here.
+								// one status code is stored locally; with zero rows the login
+								// screen is shown.
 								int statusCodeCount = 0;
 								using (CSQL.LockDb()) {
 									statusCodeCount = CSQL.pDBLocked.Table<DatabaseLib.CStatusCode> ().Select (s=>s.ps4StatusCode).Count ();
@@ -194,6 +194,14 @@ namespace DalsaTor
 										this.StartMainForm (driver);
 										Logging.AddMessage (new LogMessage (Logging.LogLevel.Verbose, "Starting Main UI"));
 									}
+								} else {
+									frmLoginScreen loginScreen = (frmLoginScreen)this.CreateForm(typeof(frmLoginScreen));
+									loginScreen.Show(false);
+									loginScreen.BackAction = loginScreen.BackAction_Click;
+									loginScreen.InfoAction = loginScreen.OptionInfoAction_Click;
+									loginScreen.SettingsAction = loginScreen.OptionSettingsAction_Click;
+									loginScreen.LoadDemoAction = loginScreen.OptionLoadDemoAction_Click;
+									loginScreen.SupportAction = loginScreen.OptionSupportAction_Click;
 								}
 							} else {
 								// The result code number selects the resource text, e.g. code 3
