@@ -153,7 +153,9 @@ namespace DalsaTor
 						{
 							// Closing with OK empties the collected list and still calls
 							// BarcodeReadingFinish, so the caller gets an empty list; the ids in
-							// m_lAlreadyScanned are kept.
+							// m_lAlreadyScanned are emptied as well.
+							if(m_lAlreadyScanned != null)
+								m_lAlreadyScanned.Clear();
 							if(m_pxlBarcodes != null && m_pxlBarcodes.Count > 0)
                                 m_pxlBarcodes.Clear();
 
