@@ -227,9 +227,9 @@ namespace DalsaTor
 					break;
 			}
 			int result;
-			// On Nexus devices the sensor rotation is offset by the display rotation; for example
+			// On Nexus devices and for the back camera the sensor rotation is offset by the display rotation; for example
 			// a sensor at 90 with display at 270 gives (90 - 270 + 360) % 360 = 180.
-			if (Application.peManufacturer == Application.EManufacturer.Nexus)
+			if (Application.peManufacturer == Application.EManufacturer.Nexus || info.Facing == CameraFacing.Back)
 			{
 				result = (info.Orientation - degrees + 360) % 360;
 			}
@@ -247,9 +247,9 @@ namespace DalsaTor
 			Camera.Parameters parameters = camera.GetParameters();
 
 			camera.SetParameters(parameters);
-            // Camera id 1 is passed for orientation lookup, while SurfaceCreated opens the default
-            // camera with Camera.Open().
-            setCameraDisplayOrientation(base.GetMForm(), 1, camera);
+            // Camera id 0 is passed for orientation lookup, matching the default camera that
+            // SurfaceCreated opens with Camera.Open().
+            setCameraDisplayOrientation(base.GetMForm(), 0, camera);
 
             camera.StartPreview();
 		}
@@ -266,7 +266,7 @@ namespace DalsaTor
             camera.SetDisplayOrientation(90);
  
 
-            setCameraDisplayOrientation(base.GetMForm(), 1, camera);
+            setCameraDisplayOrientation(base.GetMForm(), 0, camera);
              
 
             // NV21 is the preview format the frame listener receives.
