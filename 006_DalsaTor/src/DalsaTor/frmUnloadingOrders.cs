@@ -87,6 +87,7 @@ namespace DalsaTor
             PIContainer verticalLayout1 = GetControl<PIContainer>("verticalLayout1");
 
             BeforeClose += frmOrders_BeforeClose;
+            Application.pMessageWorkerThread.pOnDataImported += pTXNetThread_pOnDataImported;
 
             btnConfirmSelectionAndScanAgain = GetControl<PIButton>("btnConfirmSelectionAndScanAgain");
             btnConfirmSelectionAndScanAgain.pTag = "btnConfirmSelectionAndScanAgain";
