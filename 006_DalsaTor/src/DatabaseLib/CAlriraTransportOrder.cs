@@ -186,6 +186,7 @@ namespace DatabaseLib
                 CAlriraStatus xStatus = new CAlriraStatus();
                 xStatus.peStatusType = CAlriraStatus.EStatusType.CustomerStatus;
                 xStatus.pi4RollCardId = xOrder.pi4ServerOId;
+                xStatus.pi4AlriraTOrderOId = xOrder.pi4OId;
                 // Uses the first customer status code whose special meaning contains "Stop"; if
                 // none exists the status is stored with no status code.
                 KeyValuePair<String, CStatusCode> xStatusCode = CStatusCode.pDicCustomerStatusCodes.Where(c => c.Value.pxlSpecialMeaning.Contains("Stop")).FirstOrDefault();
