@@ -893,9 +893,14 @@ namespace DatabaseLib
                     }
                     if (eAddressType == CAddress.EType.Recipient)
                     {
-                        // Only the recipient has its own branch. A Consignor value is cached in
-                        // m_SenderAddress, not in m_ConsignorAddress.
+                        // Each address type is cached in its own field. A new consignor clears the
+                        // sender cache, which may hold the consignor.
                         m_RecipientAddress = NewAddress;
+                    }
+                    else if (eAddressType == CAddress.EType.Consignor)
+                    {
+                        m_ConsignorAddress = NewAddress;
+                        m_SenderAddress = null;
                     }
                     else
                     {
@@ -1963,16 +1968,16 @@ namespace DatabaseLib
                         // The first demo courier of a direct load pair sets DirectLoadDone. When
                         // the twin is already DirectLoadDone, both become DirectLoadDoneComplete.
                         // A missing twin throws.
-                        if (order.pTwinOrder.peRecordState == ERecordState.DirectLoadDone)
+                        COrder twinOrder = order.pTwinOrder;
+                        if (twinOrder.peRecordState == ERecordState.DirectLoadDone)
                         {
                             order.peRecordState = ERecordState.DirectLoadDoneComplete;
-                            // Each read of pTwinOrder loads a new instance, so the instance set to
-                            // complete here differs from the one updated below. The update
-                            // therefore writes the twin's state as freshly loaded.
-                            order.pTwinOrder.peRecordState = ERecordState.DirectLoadDoneComplete;
+                            // The twin is loaded once, so the instance set to complete here is
+                            // the one updated below.
+                            twinOrder.peRecordState = ERecordState.DirectLoadDoneComplete;
                             using (CSQL.LockDb())
                             {
-                                CSQL.pDBLocked.Update(order.pTwinOrder);
+                                CSQL.pDBLocked.Update(twinOrder);
                             }
                         }
                         else
