@@ -112,14 +112,13 @@ namespace DatabaseLib
         {
             get
             {
-                // Looks up the package unit by the position id, not by pi4PUOId, so the result
-                // depends on both tables sharing that id.
-                if (m_PU == null && pi4PositionOId != 0)
+                // Looks up the package unit by pi4PUOId; an id of 0 means no link.
+                if (m_PU == null && pi4PUOId != 0)
                 {
                     using (CSQL.LockDb())
                     {
                         m_PU = (from pos in CSQL.pDBLocked.Table<CPackageUnit>()
-                                where pos.pi4OId == pi4PositionOId
+                                where pos.pi4OId == pi4PUOId
                                 select pos).FirstOrDefault();
                     }
                 }
