@@ -122,12 +122,20 @@ namespace FirebaseLib
       // thread, not the UI thread.
       Task.Run(() =>
       {
-        FirebaseInstanceId instance = FirebaseInstanceId.Instance;
-        // The instance id is deleted before the token is fetched, so every login gets a fresh
-        // token and the old one stops receiving pushes.
-        instance.DeleteInstanceId();
-        string token = instance.GetToken(senderid, "FCM");
-        Log.Debug("TAG", "{0} {1}", instance.Token, token);
+        string token = null;
+        try
+        {
+          FirebaseInstanceId instance = FirebaseInstanceId.Instance;
+          // The instance id is deleted before the token is fetched, so every login gets a fresh
+          // token and the old one stops receiving pushes.
+          instance.DeleteInstanceId();
+          token = instance.GetToken(senderid, "FCM");
+          Log.Debug("TAG", "{0} {1}", instance.Token, token);
+        }
+        catch (Exception ex)
+        {
+          Log.Error("TAG", ex.ToString());
+        }
         FinishRegistration(sLoginHashKey, token, oldLogin, releaseNumber);
       });
     }
