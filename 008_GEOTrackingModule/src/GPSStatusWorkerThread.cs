@@ -57,7 +57,7 @@ namespace GEOTrackingModule
                 {
                     String provider = pLocManager.GetBestProvider(criteria, true);
 
-                    if (!provider.Equals(pCurrentProvider))
+                    if (!String.Equals(provider, pCurrentProvider))
                     {                       
                         System.Console.WriteLine("New Provider =" + provider);
                         // Stored before the callback, so a failing pAction is not retried for the
