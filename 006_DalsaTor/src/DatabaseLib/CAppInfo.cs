@@ -115,9 +115,10 @@ namespace DatabaseLib
         {
             Boolean bReturn = false;
             String currentVersion = GetCurrentVersion().Replace("V", "");
-            // Throws when no version row is marked ToBeInstalled, because GetAppVersion then
-            // returns null.
-            String newVersion = CAppVersion.GetAppVersion().psAppVersion.Replace("V","");
+            // No row marked ToBeInstalled means nothing to install, so no downgrade.
+            CAppVersion oNewVersion = CAppVersion.GetAppVersion();
+            if (oNewVersion == null) return false;
+            String newVersion = oNewVersion.psAppVersion.Replace("V","");
             List<String> lCurVersion = new List<string>();
             List<String> lNewVersion = new List<string>();
             lCurVersion = currentVersion.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries).ToList();
