@@ -209,25 +209,31 @@ namespace DalsaTor
             try
             {
                 // The database work runs on a background thread, so the form closes before the
-                // inserts finish. An exception thrown inside the thread is not caught by the
-                // surrounding try block.
+                // inserts finish. An exception thrown inside the thread is caught and logged there.
                 new Thread(new ThreadStart(() =>
                {
-                   var statusList = new List<CLoadingStatus>();
-                   var kommisionierte = new List<COrder>();
-                   FinishDataStatus(statusList);
-
-                   using (CSQL.LockDb())
+                   try
                    {
-                       // All status rows are inserted under a single database lock. The lock is
-                       // then released before the orders are finished and their badges updated.
-                       CSQL.pDBLocked.InsertAll(statusList);
+                       var statusList = new List<CLoadingStatus>();
+                       var kommisionierte = new List<COrder>();
+                       FinishDataStatus(statusList);
+
+                       using (CSQL.LockDb())
+                       {
+                           // All status rows are inserted under a single database lock. The lock is
+                           // then released before the orders are finished and their badges updated.
+                           CSQL.pDBLocked.InsertAll(statusList);
+                       }
+
+                       COrder order = new COrder();
+                       order.FinishLoadingScan(this.pxlOrders);
+
+                       UpdateMainViewBadge(pxlOrders);
                    }
-
-                   COrder order = new COrder();
-                   order.FinishLoadingScan(this.pxlOrders);
-
-                   UpdateMainViewBadge(pxlOrders);
+                   catch (Exception ex)
+                   {
+                       Logging.AddMessage(new LogMessage(Logging.LogLevel.Error, "Exception:" + ex.StackTrace));
+                   }
                })).Start();
             }
             catch (Exception ex)
