@@ -55,9 +55,15 @@ namespace DalsaTor
                 if (Application.pMasterDatabUpdateIsAvailable)
                 {
                     Application.pbIsDatabaseActualInserting = true;
-                    if (MasterData.UpdateMasterData(null, GUILayer.PIDevice.GetDeviceId(), CDriver.GetCurrentDriver().psReleaseNumber) == GUILayer.PIDevice.EResultCodes.Ok)
-                        pbActualize = true;
-                    Application.pbIsDatabaseActualInserting = false;
+                    try
+                    {
+                        if (MasterData.UpdateMasterData(null, GUILayer.PIDevice.GetDeviceId(), CDriver.GetCurrentDriver().psReleaseNumber) == GUILayer.PIDevice.EResultCodes.Ok)
+                            pbActualize = true;
+                    }
+                    finally
+                    {
+                        Application.pbIsDatabaseActualInserting = false;
+                    }
                 }
 
                 if (pbActualize && pOnDataImported != null)
