@@ -95,6 +95,8 @@ namespace DalsaTor
 					// Signals to other parts that an import is running; every path out of this
 					// block resets it.
 					Application.pbIsDatabaseActualInserting = true;
+					try
+					{
 
 					msOrders = "";
 					//if no manuell sreach, then do orginal:
@@ -156,7 +158,11 @@ namespace DalsaTor
 						mbNeedUpdate = true;
 					}
 
-					Application.pbIsDatabaseActualInserting = false;
+					}
+					finally
+					{
+						Application.pbIsDatabaseActualInserting = false;
+					}
 
 				}
 
