@@ -555,6 +555,7 @@ using ZXing.Mobile;
 			// The volume is read from frmBarcode.m_iVolumeBeep, not from this form's own value. It
 			// is scaled as a percentage: 7 becomes 0.07.
 			mPlayer.SetVolume((float)frmBarcode.m_iVolumeBeep * 0.01f, (float)frmBarcode.m_iVolumeBeep * 0.01f);
+			mPlayer.Completion += (s, e) => mPlayer.Release();
 			mPlayer.Start();
 		}
 	}
