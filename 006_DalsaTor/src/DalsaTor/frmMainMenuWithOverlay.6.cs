@@ -367,16 +367,17 @@ namespace DalsaTor
 		#region TextToSpeachProcessed
 		public void OnUtteranceCompleted(string utteranceId)
 		{
-			// After the first utterance, playback of the readable order starts at 0 and the flag
-			// is cleared. With no readable text the flag stays set, so the next utterance tries
-			// again.
+			// After the first utterance, playback of the readable order starts at 0 if the player
+			// could be prepared, and the flag is cleared. With no readable text the flag stays
+			// set, so the next utterance tries again.
 			if (isStartingReading)
 			{
 				if (!string.IsNullOrEmpty(currentTransportOrder.psReadableOrder))
 				{
 					isStartingReading = false;
 					initializeMediaPlayer(currentTransportOrder.psReadableOrder);
-					playMediaPlayer(0);
+					if (mediaPlayerIsInitialized)
+						playMediaPlayer(0);
 				}
 				else
 				{
