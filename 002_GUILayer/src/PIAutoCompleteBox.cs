@@ -184,7 +184,7 @@ namespace GUILayer
 
         public void HideSpecialKeyboard(RenleVik activity)
         {
-            (activity.GetSystemService(Android.Content.Context.InputMethodService) as Android.Views.InputMethods.InputMethodManager).ToggleSoftInput(Android.Views.InputMethods.ShowFlags.Forced,Android.Views.InputMethods.HideSoftInputFlags.None);
+            (activity.GetSystemService(Android.Content.Context.InputMethodService) as Android.Views.InputMethods.InputMethodManager).HideSoftInputFromWindow(activity.Window.DecorView.WindowToken, Android.Views.InputMethods.HideSoftInputFlags.None);
         }
 
         /// <summary>
