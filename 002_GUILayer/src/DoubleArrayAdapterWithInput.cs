@@ -17,7 +17,7 @@ namespace GUILayer
         List<PISpinnerMultiWithInputItem<string>> items;
 
         public DoubleArrayAdapterWithInput(Context context, int resource, int textViewResourceId, List<PISpinnerMultiWithInputItem<string>> objects)
-                    : base(context, textViewResourceId, objects)
+                    : base(context, resource, textViewResourceId, objects)
         {
             items = objects;
             inflater = (LayoutInflater)LayoutInflater.From(this.Context);
