@@ -219,13 +219,14 @@ namespace DalsaTor
                                             // DirectLoadDone.
                                             if (aRef.pOrder.pTransportOrderType == CTransportOrder.ETransportOrderType.DirectLoad)
                                             {
-                                                if (aRef.pOrder.pTwinOrder.peRecordState == COrder.ERecordState.DirectLoadDone)
+                                                COrder twinOrder = aRef.pOrder.pTwinOrder;
+                                                if (twinOrder.peRecordState == COrder.ERecordState.DirectLoadDone)
                                                 {
                                                     aRef.pOrder.peRecordState = COrder.ERecordState.DirectLoadDoneComplete;
-                                                    aRef.pOrder.pTwinOrder.peRecordState = COrder.ERecordState.DirectLoadDoneComplete;
+                                                    twinOrder.peRecordState = COrder.ERecordState.DirectLoadDoneComplete;
                                                     using (CSQL.LockDb())
                                                     {
-                                                        CSQL.pDBLocked.Update(aRef.pOrder.pTwinOrder);
+                                                        CSQL.pDBLocked.Update(twinOrder);
                                                     }
                                                 }
                                                 else
