@@ -533,14 +533,13 @@ namespace DalsaTor
 					{
 						foreach (COrder order in pxlOrder)
 						{
-							// When any writable order is found, the inner loop updates every order
-							// in pxlOrder, read-only ones included, and it runs once per writable
-							// order, so the same updates repeat.
+							// Each writable order is updated once, by itself; read-only orders are
+							// left unchanged.
 							if (!order.pbReadOnly)
 							{
 								PIGeoCoordinateData geoData = PIDevice.GetLocation();
 								Logging.AddMessage(new LogMessage(Logging.LogLevel.INFO, "Create staus for each order"));
-								foreach (COrder obj in pxlOrder)
+								foreach (COrder obj in new List<COrder> { order })
 								{
 									if (geoData != null && CConfig.pCurrent.piSaveGeoCoords == 1)
 									{
