@@ -595,8 +595,13 @@ namespace DalsaTor
             LogMessage mLogMessage = new LogMessage(LogLevel.Debug, "Barcode reader is finish");
             Logging.AddMessage(mLogMessage);
 
-            // The scanner form is closed before the barcode is looked up.
-            if (this.bar != null)
+            // The scanner form that OnBarcodeScanClicked opened is closed before the barcode is
+            // looked up.
+            if (pref != null && pref.peBarcodeEngine == CConfigPreference.EBarcodeEngine.ZXing && this.barZXing != null)
+            {
+                this.barZXing.Close(true);
+            }
+            else if (this.bar != null)
             {
                 this.bar.FormClosed += delegate
                 {
@@ -604,9 +609,14 @@ namespace DalsaTor
                 this.bar.Close(true);
             }
 
-            // This throws if the scanner returns an empty list. Only the first barcode is used;
-            // any others are ignored.
-            var barcode = barcodes.FirstOrDefault().psBarcode;
+            // An empty list from the scanner ends here without a lookup. Only the first barcode is
+            // used; any others are ignored.
+            var firstBarcode = barcodes.FirstOrDefault();
+            if (firstBarcode == null)
+            {
+                return;
+            }
+            var barcode = firstBarcode.psBarcode;
 
             Logging.AddMessage(new LogMessage(LogLevel.Debug, "Barcode = " + barcode));
 
