@@ -48,19 +48,19 @@ namespace DalsaTor
                     };
                     clBar.Close(true);
                 }
-                // On an Xcover3 the scanner form is held in barFocus, on other devices in bar.
-                // Only the one matching the device is closed.
+                // On an Xcover3, as on other devices, the frmBarcode opened by
+                // OnBarcodeScanClicked is held in bar and closed here.
                 if (CAppInfo.IsXcover3() == true)
                 {
-                    if (barFocus != null)
+                    if (bar != null)
                     {
                         // Subscribe before calling Close so the reset of isLaunched cannot miss a
                         // close event raised during Close itself.
-                        barFocus.FormClosed += (sender, e) =>
+                        bar.FormClosed += (sender, e) =>
                         {
                             isLaunched = false;
                         };
-                        barFocus.Close(true);
+                        bar.Close(true);
                     }
                 }
                 else
