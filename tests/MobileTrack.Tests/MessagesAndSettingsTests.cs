@@ -60,6 +60,9 @@ namespace MobileTrack.Tests
             m_app.Do("tap btnMessages");
             m_app.Do("tap btnNewMessage");
             Assert.Contains("[DalsaTor.frmNewMessage]", m_app.Screen);
+            // The first predefined text fills the message; the last entry, "please select", empties it.
+            Assert.Contains("txtMessage EditText \"", m_app.Screen);
+            Assert.DoesNotContain("txtMessage EditText \"", m_app.Do("select cmbTexts 3"));
             m_app.Do("type txtMessage Komme 10 Minuten spaeter");
             m_app.Do("tap btnSave");
             Assert.Contains("lblMessage TextView \"Komme 10 Minuten spaeter\"", m_app.Screen);
