@@ -3,7 +3,7 @@ using Xunit;
 namespace MobileTrack.Tests
 {
     /// <summary>
-    /// The app's start, login and order download through the launcher (issues 8 and 9), in order
+    /// The app's start, login and order download through the launcher, in order
     /// on a phone of their own (started for this class, so it starts at the splash screen whatever
     /// ran before) against the seeded back-end: driver 4711 with orders 5001/5002, tour 5003.
     /// </summary>
@@ -23,7 +23,7 @@ namespace MobileTrack.Tests
             Assert.StartsWith("== AndroidGUI.ActivityLogin [DalsaTor.frmLoginScreen]", m_app.Screen);
             Assert.Contains("  txtDriverId EditText", m_app.Screen);
             Assert.Contains("  btnLogin Button", m_app.Screen);
-            // Menu Support (issue 17): the screen-sharing SDK refuses the session; the log-in screen goes on.
+            // Menu Support: the screen-sharing SDK refuses the session; the log-in screen goes on.
             string support = SupportTests.Support(m_app);
             Assert.Contains("screen sharing: session refused", support);
             Assert.DoesNotContain("crash:", support);
@@ -33,7 +33,7 @@ namespace MobileTrack.Tests
         [Fact]
         public void B_AnUnknownReleaseNumberIsRefusedWithTheAppsOwnAlert()
         {
-            // Typed as "A-B", the number is checked whole (the field keeps "A"); C then logs 4711 in (issue 15).
+            // Typed as "A-B", the number is checked whole (the field keeps "A"); C then logs 4711 in.
             m_app.Do("type txtDriverId 9999-1");
             m_app.Do("tap btnLogin");
             Assert.Contains("RESULTCODE_DRIVERNOTINDATABASE", m_app.WaitFor("RESULTCODE_DRIVERNOTINDATABASE").ToUpperInvariant());

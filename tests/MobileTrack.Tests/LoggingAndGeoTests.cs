@@ -132,7 +132,7 @@ namespace MobileTrack.Tests
             tracker.Once();
             Fix("48.2", "11.6");
             tracker.Once();
-            // A move along one axis is a new position too (issue 15).
+            // A move along one axis is a new position too.
             Fix("48.2", "11.7");
             tracker.Once();
             Fix("48.3", "11.7");

@@ -65,9 +65,9 @@ namespace MobileTrack.Tests
     }
 
     /// <summary>
-    /// The main menu's automatic jobs on a phone logged in as driver 4711: the forced pickup box (J14),
-    /// the read-out of new orders (J13), the pushes for master data and changed orders (J68), and a
-    /// download after a tour search (J11, J12).
+    /// The main menu's automatic jobs on a phone logged in as driver 4711: the forced pickup box,
+    /// the read-out of new orders, the pushes for master data and changed orders, and a
+    /// download after a tour search.
     /// </summary>
     [Collection("app")]
     [TestCaseOrderer("MobileTrack.Tests.ByNameOrderer", "MobileTrack.Tests")]
@@ -163,7 +163,7 @@ namespace MobileTrack.Tests
         }
     }
 
-    /// <summary>J15: the Alrira tours downloaded at log-in are all acknowledged to the back-end.</summary>
+    /// <summary>The Alrira tours downloaded at log-in are all acknowledged to the back-end.</summary>
     [Collection("app")]
     public class AlriraTests : IClassFixture<AlriraPhone>
     {

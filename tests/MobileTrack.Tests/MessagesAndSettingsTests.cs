@@ -8,7 +8,7 @@ using Xunit;
 namespace MobileTrack.Tests
 {
     /// <summary>
-    /// Messages (J49-J52b), the map (J57) and the update checks (J63, J65) on the launcher's phone,
+    /// Messages, the map and the update checks on the launcher's phone,
     /// logged in as driver 4711 against the seeded back-end; each test starts and ends on the main menu.
     /// </summary>
     [Collection("launcher")]
@@ -40,7 +40,7 @@ namespace MobileTrack.Tests
             using (var client = new WebClient())
                 id = client.DownloadString("http://apps.tracking.example/ELWCFService/admin/message?driver=4711&text=Rampe%203%20ist%20frei").Trim().Split(' ')[1];
 
-            // A push while the app imports (the orders of the log-in) is dropped (issue 18).
+            // A push while the app imports (the orders of the log-in) is dropped.
             m_app.WaitForImport("10003");
             m_app.Do("push tag=2 body=Neue_Nachricht");
             m_app.Until(() => m_app.Screen.Contains("messagesBadgeText EditText"), 60, "the message badge");
@@ -146,7 +146,7 @@ namespace MobileTrack.Tests
         public FreightToolsPhone() : base(() => new ScanServer(false)) { }
     }
 
-    /// <summary>J53: the freight tools exchanged at a delivery, recorded when the order is finished.</summary>
+    /// <summary>The freight tools exchanged at a delivery, recorded when the order is finished.</summary>
     [Collection("app")]
     public class FreightToolsTests : IClassFixture<FreightToolsPhone>
     {
@@ -204,7 +204,7 @@ namespace MobileTrack.Tests
             string sent = File.ReadAllText(Path.Combine(m_app.Server.Data, "received", "AddBMSInformations.log"));
             Assert.Contains("<ContainerCode>EUR</ContainerCode><ContainerCount>2</ContainerCount><ContainerReturnCount>1</ContainerReturnCount>", sent);
             Assert.Contains("<ContainerCode>GB</ContainerCode><ContainerCount>3</ContainerCount><ContainerReturnCount>0</ContainerReturnCount>", sent);
-            // Each tool once: the saved screen holds the manual GB row, which is stored already (issue 15).
+            // Each tool once: the saved screen holds the manual GB row, which is stored already.
             Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(sent, "<ContainerCode>").Count);
         }
     }
@@ -232,7 +232,7 @@ namespace MobileTrack.Tests
         }
     }
 
-    /// <summary>J54: positions added to an order without package units, finished with the order.</summary>
+    /// <summary>Positions added to an order without package units, finished with the order.</summary>
     [Collection("app")]
     public class AutomotivePositionsTests : IClassFixture<AutomotivePhone>
     {

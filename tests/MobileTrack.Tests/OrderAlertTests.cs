@@ -8,8 +8,8 @@ namespace MobileTrack.Tests
 {
     /// <summary>
     /// On the launcher's phone (stock seed, manual tours on, logged in as 4711): the scanner tile's
-    /// "no loading scan" alert closes with its button (J29), and "Navigation" for a checked delivery
-    /// opens the navigation app at its recipient's address (J20); each test starts and ends on the main menu.
+    /// "no loading scan" alert closes with its button, and "Navigation" for a checked delivery
+    /// opens the navigation app at its recipient's address; each test starts and ends on the main menu.
     /// </summary>
     [Collection("launcher")]
     [TestCaseOrderer("MobileTrack.Tests.ByNameOrderer", "MobileTrack.Tests")]
@@ -90,7 +90,7 @@ namespace MobileTrack.Tests
         public ObvovioPhone() : base(() => new ObvovioServer()) { }
     }
 
-    /// <summary>J28 (OBVOVIO) and J20 on a phone against ObvovioServer; each test starts and ends on the main menu.</summary>
+    /// <summary>The OBVOVIO quick buttons on the order rows and navigation, on a phone against ObvovioServer; each test starts and ends on the main menu.</summary>
     [Collection("app")]
     [TestCaseOrderer("MobileTrack.Tests.ByNameOrderer", "MobileTrack.Tests")]
     public class ObvovioOrderTests : IClassFixture<ObvovioPhone>

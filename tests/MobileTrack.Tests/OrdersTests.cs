@@ -6,7 +6,7 @@ using Xunit;
 namespace MobileTrack.Tests
 {
     /// <summary>
-    /// Orders (J16-J27) on the launcher's phone, logged in as driver 4711 against the seeded back-end:
+    /// Orders on the launcher's phone, logged in as driver 4711 against the seeded back-end:
     /// the list, starting shipment LS-100003 (tour 5002), its handling instructions, its customer and
     /// shipment statuses, a package status, and finishing it; each test starts and ends on the main menu.
     /// </summary>

@@ -10,7 +10,7 @@ namespace MobileTrack.Tests
     public class PhotoPhone : AppHarness { }
 
     /// <summary>
-    /// Photos and signatures (J37, J39, J42, J45-J48) on the launcher's phone, logged in as driver 4711:
+    /// Photos and signatures on the launcher's phone, logged in as driver 4711:
     /// a tour of three shipments of its own (LS-100101..103, a copy of the seeded tour 5002) is dropped
     /// into the back-end and pushed to the phone; each test starts and ends on the main menu.
     /// </summary>
@@ -32,7 +32,7 @@ namespace MobileTrack.Tests
             string file = Path.Combine(m_app.Server.Data, "orders", "photo-tour.xml");
             if (!File.Exists(file))
             {
-                // Pushed as the menu shows, mostly while the app still fetches the orders of the log-in (issue 18).
+                // Pushed as the menu shows, mostly while the app still fetches the orders of the log-in.
                 Tour().Save(file);
                 m_app.Do("push tag=1 body=Neue_Auftraege");
             }

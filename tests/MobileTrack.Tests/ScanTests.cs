@@ -89,7 +89,7 @@ namespace MobileTrack.Tests
         public VelrorexPhone() : base(() => new ScanServer(true)) { }
     }
 
-    /// <summary>J4, J34, J29 and J32 on a CipherLab phone: its reader hands each code to the scan forms.</summary>
+    /// <summary>The log-in scan, the unloading scan, the menu scan and the scan inside an order on a CipherLab phone: its reader hands each code to the scan forms.</summary>
     [Collection("app")]
     [TestCaseOrderer("MobileTrack.Tests.ByNameOrderer", "MobileTrack.Tests")]
     public class CipherLabScanTests : IClassFixture<CipherLabPhone>
@@ -214,7 +214,7 @@ namespace MobileTrack.Tests
         }
     }
 
-    /// <summary>J4, J29 and J32 on a Honeywell phone: its reader (the Dolphin scanner form) hands each code to the scan forms.</summary>
+    /// <summary>The log-in scan, the menu scan and the scan inside an order on a Honeywell phone: its reader (the Dolphin scanner form) hands each code to the scan forms.</summary>
     [Collection("app")]
     [TestCaseOrderer("MobileTrack.Tests.ByNameOrderer", "MobileTrack.Tests")]
     public class HoneywellScanTests : IClassFixture<HoneywellPhone>
@@ -267,7 +267,7 @@ namespace MobileTrack.Tests
         }
     }
 
-    /// <summary>J29 and J32 on a Panasonic phone.</summary>
+    /// <summary>The menu scan and the scan inside an order on a Panasonic phone.</summary>
     [Collection("app")]
     public class PanasonicScanTests : IClassFixture<PanasonicPhone>
     {
@@ -297,7 +297,7 @@ namespace MobileTrack.Tests
         }
     }
 
-    /// <summary>J31: the short scan result of the customer setting MelleraSpecialView, on a CipherLab phone.</summary>
+    /// <summary>The short scan result of the customer setting MelleraSpecialView, on a CipherLab phone.</summary>
     [Collection("app")]
     public class MelleraScanTests : IClassFixture<MelleraPhone>
     {
@@ -316,7 +316,7 @@ namespace MobileTrack.Tests
         }
     }
 
-    /// <summary>J35: the VELROREX delivery-note scan, typed in, uploads the notes and takes the orders the server answers.</summary>
+    /// <summary>The VELROREX delivery-note scan, typed in, uploads the notes and takes the orders the server answers.</summary>
     [Collection("app")]
     [TestCaseOrderer("MobileTrack.Tests.ByNameOrderer", "MobileTrack.Tests")]
     public class VelrorexScanTests : IClassFixture<VelrorexPhone>

@@ -23,7 +23,7 @@ namespace MobileTrack.Tests
     }
 
     /// <summary>
-    /// The settings (J58) of the OBVOVIO customer: the main menu's settings button asks for the OU's
+    /// The settings of the OBVOVIO customer: the main menu's settings button asks for the OU's
     /// password; the preference screen stores what the app reads through PIDevice.GetPreference in
     /// the app's default preferences, and back returns to the main menu.
     /// </summary>

@@ -3,7 +3,7 @@ using Xunit;
 namespace MobileTrack.Tests
 {
     /// <summary>
-    /// Screen sharing (J9, J67, issue 17): menu Support creates a session through the screen-sharing
+    /// Screen sharing: menu Support creates a session through the screen-sharing
     /// SDK, whose stand-in refuses every token (the app's is a placeholder) through the app's creation
     /// callback, whose failure branch is empty: the app goes on. Here from the main menu of the
     /// launcher's phone; AppStartTests does it on the log-in screen.

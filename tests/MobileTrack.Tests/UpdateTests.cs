@@ -36,7 +36,7 @@ namespace MobileTrack.Tests
         }
     }
 
-    /// <summary>J64: the update notification opens UpdateActivity, which fetches the update and hands it to the installer.</summary>
+    /// <summary>The update notification opens UpdateActivity, which fetches the update and hands it to the installer.</summary>
     [Collection("app")]
     public class UpdateTests : IClassFixture<UpdatePhone>
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace MobileTrack.Tests
 {
     /// <summary>
-    /// The background workers the app starts itself (issues 15-17), on the launcher's phone: rows are
+    /// The background workers the app starts itself, on the launcher's phone: rows are
     /// queued in the phone's database as the app's screens queue them, the app's own workers send them.
     /// </summary>
     [Collection("launcher")]
