@@ -32,7 +32,7 @@ while [ $# -gt 0 ]; do
 done
 
 out() { if [ -n "$MT_BUILD" ]; then echo "/tmp/mtbuild/$MT_BUILD/$2/bin/Debug/$3"; else echo "$ROOT/$1/bin/Debug/$3"; fi; }
-APP=$(out 001_AndroidGUI AndroidGUI AndroidGUI.dll)
+APP=$(out AndroidGUI AndroidGUI AndroidGUI.dll)
 HOST=$(out stubs/AndroidHost AndroidHost AndroidHost.exe)
 SERVER=$(out stubs/MTCServer MTCServer MTCServer.exe)
 

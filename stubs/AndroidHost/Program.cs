@@ -136,14 +136,14 @@ namespace AndroidHost
             }
         }
 
-        /// <summary>The app's assembly: the argument, or AndroidGUI.dll beside the launcher or in 001_AndroidGUI/bin/Debug.</summary>
+        /// <summary>The app's assembly: the argument, or AndroidGUI.dll beside the launcher or in AndroidGUI/bin/Debug.</summary>
         static string FindApp(string[] args)
         {
             var candidates = args.Length > 0 ? new[] { args[0] } : new[]
             {
                 Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AndroidGUI.dll"),
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../001_AndroidGUI/bin/Debug/AndroidGUI.dll"),
-                "../../001_AndroidGUI/bin/Debug/AndroidGUI.dll",
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../AndroidGUI/bin/Debug/AndroidGUI.dll"),
+                "../../AndroidGUI/bin/Debug/AndroidGUI.dll",
             };
             return candidates.Where(File.Exists).Select(Path.GetFullPath).FirstOrDefault();
         }

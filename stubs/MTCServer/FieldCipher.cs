@@ -1,5 +1,5 @@
 // Stand-in for the MOBILE TRACK back-end: the field cipher.
-// It mirrors GUILayer.ELCryptograph (002_GUILayer/src/ELCryptograph.cs) exactly: AES with key and
+// It mirrors GUILayer.ELCryptograph (GUILayer/src/ELCryptograph.cs) exactly: AES with key and
 // IV from Rfc2898DeriveBytes(FieldKey, ASCII("SALT_PLACEHOLDER"), 234) - first GetBytes(256/8) is
 // the key, the next GetBytes(BlockSize/8) the IV -, UTF-8 text, base64 cipher text; null and ""
 // decrypt to themselves. Change both together.

@@ -1,5 +1,5 @@
 // Stand-in for the screen-sharing SDK's Java classes (com.teamviewer.sdk.screensharing.api), the
-// Java side of the calls that its binding (012_ComFenneto) makes through JNI; the binding carries
+// Java side of the calls that its binding (ComFenneto) makes through JNI; the binding carries
 // it, as a binding carries its Java library, and Android.Runtime.JNIEnv runs it. The configuration
 // builder returns itself and builds a configuration. No session is created: this stand-in can check
 // no token, so it refuses every one, handing TOKEN_INVALID to the creation callback as the SDK does

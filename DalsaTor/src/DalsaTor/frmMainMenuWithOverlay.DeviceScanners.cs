@@ -214,7 +214,7 @@ namespace DalsaTor
 
                         }
                     }
-#else // this app's upload: the XML and the PIDevice wrapper that frmMainMenuWithOverlay.7.cs (UpdateDataForVelrorexScan) calls
+#else // this app's upload: the XML and the PIDevice wrapper that frmMainMenuWithOverlay.ReaderCallbacks.cs (UpdateDataForVelrorexScan) calls
                     this.RunOnUiThread(() => PIProgressBox.SetActualStatus(10));
                     velrorexXml = MasterData.GetVelrorexXml(barcodes);
                     this.RunOnUiThread(() => PIProgressBox.SetActualStatus(30));
