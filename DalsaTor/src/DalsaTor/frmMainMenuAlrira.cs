@@ -346,10 +346,10 @@ namespace DalsaTor
 		{
 			// The import event is raised by the push worker thread. Labels may only be changed on
 			// the UI thread, so the update is posted there.
-			RunOnUiThread(sw);
+			RunOnUiThread(ShowCurrentTour);
 		}
 
-		private void sw()
+		private void ShowCurrentTour()
 		{
 			Logging.AddMessage(
 									new LogMessage(Logging.LogLevel.LogDebug, "Update order badge"));

@@ -262,7 +262,7 @@ namespace DalsaTor
         }
 
         // ------------------------------------------------------------------------------------------------
-        private void vv(Object obj, EventArgs ee)
+        private void btnMultiple_Click(Object obj, EventArgs ee)
         {
             // The options appear in the menu in the order they are added here.
             var xlOptions = new List<OptionBoxItem>();

@@ -324,7 +324,7 @@ namespace DalsaTor {
             // fields point to one button. Its click handler is added here only.
             this.btnMultiple = base.GetControl<PIButton>("btnStatusMultiple");
             this.btnMultiple.pLocalizeText = "Order_MarkOrders";
-            this.btnMultiple.Click += new System.EventHandler(this.vv);
+            this.btnMultiple.Click += new System.EventHandler(this.btnMultiple_Click);
             // Subscribes to the worker thread's import event. BeforeClose is hooked just after, so
             // the form can unsubscribe when it closes.
             Application.pMessageWorkerThread.pOnDataImported += new System.Action<object, MessageWorkerProcess.NewDataEventArgs>(this.pTXNetThread_pOnDataImported);
