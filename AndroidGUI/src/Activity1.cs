@@ -22,7 +22,7 @@ namespace AndroidGUI
     /// </summary>
     [Activity(  ScreenOrientation = ScreenOrientation.Portrait)]
     [GUILayer.LinkedPIForm(PIForm = typeof(DalsaTor.frmMainMenuWithOverlay))]
-	public class Activity1 : GUILayer.RenleVik
+	public class Activity1 : GUILayer.PIActivity
     {
         /// <summary>
         /// Sets the app language and layout, then reloads the saved entries when the screen is

@@ -23,7 +23,7 @@ namespace AndroidGUI
     /// </summary>
     [Activity( ScreenOrientation = ScreenOrientation.Portrait)]
     [GUILayer.LinkedPIForm(PIForm = typeof(DalsaTor.frmZXingBarcode))]
-    public class Activity11 : GUILayer.RenleVik {
+    public class Activity11 : GUILayer.PIActivity {
         /// <summary>
         /// Applies the app language and restores saved entries from the bundle after a rebuild.
         /// This method opens no layout of its own.

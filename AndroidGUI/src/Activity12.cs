@@ -19,7 +19,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmLoadingData))]
-	public class Activity12 : RenleVik
+	public class Activity12 : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{

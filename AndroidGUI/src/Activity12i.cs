@@ -19,7 +19,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmPhotoEngine))]
-	public class Activity12i : RenleVik
+	public class Activity12i : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{

@@ -19,7 +19,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmDriverPhotoEnginePreview))]
-	public class Activity12ia : RenleVik
+	public class Activity12ia : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{

@@ -19,7 +19,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmPhotoEnginePreview))]
-	public class Activity12iaj : RenleVik
+	public class Activity12iaj : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{

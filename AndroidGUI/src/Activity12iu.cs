@@ -19,7 +19,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmDriverPhotoEngine))]
-	public class Activity12iu : RenleVik
+	public class Activity12iu : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{

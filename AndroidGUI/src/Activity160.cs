@@ -19,7 +19,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmTransportOrderLoadingScanSelect))]
-	public class Activity160 : RenleVik
+	public class Activity160 : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{

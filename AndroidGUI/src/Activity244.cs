@@ -33,7 +33,7 @@ namespace AndroidGUI
     /// </summary>
     [Activity(ScreenOrientation = ScreenOrientation.Portrait)]
 	[LinkedPIForm( PIForm = typeof( frmUnloadingOrders ) )]
-    public class Activity244 : RenleVik
+    public class Activity244 : PIActivity
     {                               
 		protected override void OnCreateEL(Bundle bundle)
 		{
@@ -121,7 +121,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity(ScreenOrientation = ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(frmMessages))]
-	public class ActivityMessages : RenleVik
+	public class ActivityMessages : PIActivity
 	{
 		protected override void OnCreateEL(Bundle bundle)
 		{
@@ -184,7 +184,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity(ScreenOrientation = ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(frmNewMessage))]
-	public class ActivitySchlagmichtot : RenleVik
+	public class ActivitySchlagmichtot : PIActivity
 	{
 		protected override void OnCreateEL(Bundle bundle)
 		{
@@ -247,7 +247,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity(ScreenOrientation = ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(frmScanResult))]
-	public class ActivityEgalWas : RenleVik
+	public class ActivityEgalWas : PIActivity
 	{
 		protected override void OnCreateEL(Bundle bundle)
 		{
@@ -310,7 +310,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity(ScreenOrientation = ScreenOrientation.Portrait)]
 	[LinkedPIForm (PIForm = typeof (frmScanResultShortLoading))]
-    public class ActivityfrmScanResultShortLoading : RenleVik
+    public class ActivityfrmScanResultShortLoading : PIActivity
     {
         protected override void OnCreateEL(Bundle bundle)
         {
@@ -372,7 +372,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity(ScreenOrientation = ScreenOrientation.Portrait)]
 	[LinkedPIForm (PIForm = typeof (frmScanResultShort))]
-    public class ActivityfrmScanResultShort : RenleVik
+    public class ActivityfrmScanResultShort : PIActivity
     {
         protected override void OnCreateEL(Bundle bundle)
         {
@@ -434,7 +434,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity(ScreenOrientation = ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(frmUnloadingScanResult))]
-	public class ActivityEgalWas22 : RenleVik
+	public class ActivityEgalWas22 : PIActivity
 	{
 		protected override void OnCreateEL(Bundle bundle)
 		{
@@ -497,7 +497,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity (WindowSoftInputMode = SoftInput.AdjustPan, ScreenOrientation = ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(frmOrderDetail))]
-    public class Activity3 : RenleVik , LinearLayoutThatDetectsSoftKeyboard.Listener
+    public class Activity3 : PIActivity , LinearLayoutThatDetectsSoftKeyboard.Listener
     {                               
 		protected override void OnCreateEL(Bundle bundle)
 		{
@@ -575,7 +575,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity (WindowSoftInputMode = SoftInput.AdjustPan, ScreenOrientation = ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(frmConfig))]
-    public class Activity4 : RenleVik
+    public class Activity4 : PIActivity
     {                               
 		protected override void OnCreateEL(Bundle bundle)
 		{
@@ -641,7 +641,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity(WindowSoftInputMode = SoftInput.AdjustPan, ScreenOrientation = ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(frmScanDetails_PUS))]
-    public class ActivityScanDetails : RenleVik
+    public class ActivityScanDetails : PIActivity
     {                               
 		protected override void OnCreateEL(Bundle bundle)
 		{

@@ -31,7 +31,7 @@ namespace AndroidGUI
     /// </summary>
     [Activity(WindowSoftInputMode = SoftInput.AdjustResize, ScreenOrientation = ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(frmInfo))]
-    public class Activity5 : RenleVik
+    public class Activity5 : PIActivity
     {
         protected override void OnCreateEL(Bundle bundle)
         {

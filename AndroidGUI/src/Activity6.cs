@@ -22,7 +22,7 @@ namespace AndroidGUI
     /// </summary>
     [Activity(WindowSoftInputMode = SoftInput.AdjustResize, ScreenOrientation = ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(DalsaTor.frmSignature))]
-    public class Activity6 : RenleVik, LinearLayoutThatDetectsSoftKeyboard.Listener
+    public class Activity6 : PIActivity, LinearLayoutThatDetectsSoftKeyboard.Listener
     {
         // -------------------------------------------------------------------
         // Method:      OnCreateEL

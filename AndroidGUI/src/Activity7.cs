@@ -30,7 +30,7 @@ namespace AndroidGUI
     /// </summary>
     [Activity(WindowSoftInputMode = SoftInput.AdjustResize, ScreenOrientation = ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(frmPackage))]
-    public class Activity7 : RenleVik
+    public class Activity7 : PIActivity
     {
         // -------------------------------------------------------------------
         // Method:      OnCreateEL

@@ -22,7 +22,7 @@ namespace AndroidGUI
     /// </summary>
     [Activity(WindowSoftInputMode = SoftInput.AdjustResize, ScreenOrientation = ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(frmFreightTools))]
-    public class Activity77 : RenleVik
+    public class Activity77 : PIActivity
     {
         protected override void OnCreateEL(Bundle bundle)
         {

@@ -29,7 +29,7 @@ namespace AndroidGUI
     /// </summary>
     [Activity(WindowSoftInputMode = SoftInput.AdjustResize, ScreenOrientation = ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(frmConfigAdvanced))]
-    public class Activity8 : RenleVik
+    public class Activity8 : PIActivity
     {
         // -------------------------------------------------------------------
         // Method:      OnCreateEL

@@ -10,7 +10,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmOrders))]
-	public class ActivityfrmOrders : RenleVik
+	public class ActivityfrmOrders : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -25,7 +25,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmMainMenu))]
-	public class ActivityfrmMainMenu : RenleVik
+	public class ActivityfrmMainMenu : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -40,7 +40,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmUserPreferences))]
-	public class ActivityfrmUserPreferences : RenleVik
+	public class ActivityfrmUserPreferences : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -64,7 +64,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmFinishedScanOrders))]
-	public class ActivityfrmFinishedScanOrders : RenleVik
+	public class ActivityfrmFinishedScanOrders : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -79,7 +79,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmScanResultOutScan))]
-	public class ActivityfrmScanResultOutScan : RenleVik
+	public class ActivityfrmScanResultOutScan : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -94,7 +94,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmPicturePreview))]
-	public class ActivityfrmPicturePreview : RenleVik
+	public class ActivityfrmPicturePreview : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -109,7 +109,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmPicturePreviewOrder))]
-	public class ActivityfrmPicturePreviewOrder : RenleVik
+	public class ActivityfrmPicturePreviewOrder : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -124,7 +124,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmBarcode))]
-	public class ActivityfrmBarcode : RenleVik
+	public class ActivityfrmBarcode : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -139,7 +139,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmBarcodeFocus))]
-	public class ActivityfrmBarcodeFocus : RenleVik
+	public class ActivityfrmBarcodeFocus : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -154,7 +154,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmCipherLabBarcode))]
-	public class ActivityfrmCipherLabBarcode : RenleVik
+	public class ActivityfrmCipherLabBarcode : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -169,7 +169,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmCipherLabBarcodeUnloading))]
-	public class ActivityfrmCipherLabBarcodeUnloading : RenleVik
+	public class ActivityfrmCipherLabBarcodeUnloading : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -184,7 +184,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmCipherLabGateBarcode))]
-	public class ActivityfrmCipherLabGateBarcode : RenleVik
+	public class ActivityfrmCipherLabGateBarcode : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -199,7 +199,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmDolphinBarcode))]
-	public class ActivityfrmDolphinBarcode : RenleVik
+	public class ActivityfrmDolphinBarcode : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -214,7 +214,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmGateBarcodeReader))]
-	public class ActivityfrmGateBarcodeReader : RenleVik
+	public class ActivityfrmGateBarcodeReader : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -229,7 +229,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmLoadingBarcode))]
-	public class ActivityfrmLoadingBarcode : RenleVik
+	public class ActivityfrmLoadingBarcode : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -244,7 +244,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmMetricBarcode))]
-	public class ActivityfrmMetricBarcode : RenleVik
+	public class ActivityfrmMetricBarcode : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -259,7 +259,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmPanasonicBarcode))]
-	public class ActivityfrmPanasonicBarcode : RenleVik
+	public class ActivityfrmPanasonicBarcode : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -274,7 +274,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmSymbolBarcode))]
-	public class ActivityfrmSymbolBarcode : RenleVik
+	public class ActivityfrmSymbolBarcode : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -289,7 +289,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmSymbolBarcodeLoading))]
-	public class ActivityfrmSymbolBarcodeLoading : RenleVik
+	public class ActivityfrmSymbolBarcodeLoading : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{
@@ -304,7 +304,7 @@ namespace AndroidGUI
 
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmUnitechBarcode))]
-	public class ActivityfrmUnitechBarcode : RenleVik
+	public class ActivityfrmUnitechBarcode : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{

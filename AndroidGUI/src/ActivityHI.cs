@@ -22,7 +22,7 @@ namespace AndroidGUI
     /// </summary>
     [Activity( ScreenOrientation = ScreenOrientation.Portrait)]
     [GUILayer.LinkedPIForm(PIForm = typeof(DalsaTor.frmHandlingInstructions))]
-	public class ActivityHI : GUILayer.RenleVik
+	public class ActivityHI : GUILayer.PIActivity
     {
         /// <summary>
         /// Applies the language, loads the handling instructions layout, and restores the user's

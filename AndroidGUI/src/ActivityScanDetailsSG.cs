@@ -32,7 +32,7 @@ namespace AndroidGUI
     [Activity(WindowSoftInputMode = SoftInput.AdjustResize, ScreenOrientation = ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(frmScanDetails_SG))]
 
-    public class ActivityScanDetailsSG : RenleVik
+    public class ActivityScanDetailsSG : PIActivity
     {
         // -------------------------------------------------------------------
         // Method:      OnCreateEL

@@ -21,7 +21,7 @@ namespace AndroidGUI
     /// </summary>
     [Activity(WindowSoftInputMode = SoftInput.AdjustResize, ScreenOrientation = ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(frmAddFreightTool))]
-    public class ActivityfrmAddFreightTool : RenleVik
+    public class ActivityfrmAddFreightTool : PIActivity
     {
         protected override void OnCreateEL(Bundle bundle)
         {

@@ -26,7 +26,7 @@ namespace AndroidGUI
     /// </summary>
     [Activity(WindowSoftInputMode = SoftInput.AdjustResize, ScreenOrientation = ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(frmAddPackageUnit))]
-    public class ActivityfrmAddPackageUnit : RenleVik
+    public class ActivityfrmAddPackageUnit : PIActivity
     {
         protected override void OnCreateEL(Bundle bundle)
         {

@@ -21,7 +21,7 @@ namespace AndroidGUI
     /// </summary>
     [Activity(WindowSoftInputMode = SoftInput.AdjustResize, ScreenOrientation = ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(frmAddPositions))]
-    public class ActivityfrmAddPositions : RenleVik
+    public class ActivityfrmAddPositions : PIActivity
     {
         protected override void OnCreateEL(Bundle bundle)
         {

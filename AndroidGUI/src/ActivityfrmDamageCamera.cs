@@ -22,7 +22,7 @@ namespace AndroidGUI
     /// </summary>
     [Activity( ScreenOrientation = ScreenOrientation.Portrait)]
     [GUILayer.LinkedPIForm(PIForm = typeof(DalsaTor.frmDamageCamera))]
-	public class ActivityfrmDamageCamera : GUILayer.RenleVik
+	public class ActivityfrmDamageCamera : GUILayer.PIActivity
     {
         /// <summary>
         /// Applies the app language, opens the damage photo layout, and restores the saved entries

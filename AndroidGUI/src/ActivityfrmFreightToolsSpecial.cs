@@ -28,7 +28,7 @@ namespace AndroidGUI
     [Activity(WindowSoftInputMode = SoftInput.AdjustResize, ScreenOrientation = ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(frmFreightToolsSpecial))]
 
-    public class ActivityfrmFreightToolsSpecial : RenleVik
+    public class ActivityfrmFreightToolsSpecial : PIActivity
     {
         protected override void OnCreateEL(Bundle bundle)
         {

@@ -19,7 +19,7 @@ namespace AndroidGUI
 	/// </summary>
 	[Activity (ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
 	[LinkedPIForm(PIForm = typeof(DalsaTor.frmUnloadingBarcode))]
-	public class ActivityfrmUnloadingBarcode : RenleVik
+	public class ActivityfrmUnloadingBarcode : PIActivity
 	{
 		protected override void OnCreateEL (Bundle bundle)
 		{

@@ -31,23 +31,23 @@ namespace AndroidGUI
 {
     #region symbols available in namespace AndroidGUI (these symbols can reference symbols outside of this namespace)
 	
-	// class ActivitySplash : RenleVik, LinearLayoutThatDetectsSoftKeyboard.Listener
-	// class ActivityLogin : RenleVik, LinearLayoutThatDetectsSoftKeyboard.Listener
-	// class ActivityfrmTour : RenleVik
-	// class ActivityfrmDriverMap : RenleVik
-	// class ActivityfrmSignaturePhoto : RenleVik
-	// class ActivityfrmGallery : RenleVik
-	// class ActivityfrmDmgImagesPreview : RenleVik
-	// class ActivityfrmSpecialObvovio : RenleVik
-	// class ActivityfrmShipmentBarcodeScan : RenleVik
-	// class ActivityfrmShipmentSpecialPicture : RenleVik
-	// class ActivityfrmShipmentStatusPicture : RenleVik
+	// class ActivitySplash : PIActivity, LinearLayoutThatDetectsSoftKeyboard.Listener
+	// class ActivityLogin : PIActivity, LinearLayoutThatDetectsSoftKeyboard.Listener
+	// class ActivityfrmTour : PIActivity
+	// class ActivityfrmDriverMap : PIActivity
+	// class ActivityfrmSignaturePhoto : PIActivity
+	// class ActivityfrmGallery : PIActivity
+	// class ActivityfrmDmgImagesPreview : PIActivity
+	// class ActivityfrmSpecialObvovio : PIActivity
+	// class ActivityfrmShipmentBarcodeScan : PIActivity
+	// class ActivityfrmShipmentSpecialPicture : PIActivity
+	// class ActivityfrmShipmentStatusPicture : PIActivity
 	
     #endregion
 
     [Activity(Label = "MOBILE TRACK", MainLauncher = true, Icon = "@drawable/iconmt1", Theme = "@android:style/Theme.NoTitleBar", ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(DalsaTor.frmSplashScreen))]
-    public class ActivitySplash : RenleVik, LinearLayoutThatDetectsSoftKeyboard.Listener
+    public class ActivitySplash : PIActivity, LinearLayoutThatDetectsSoftKeyboard.Listener
     {
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace AndroidGUI
 
     [Activity(ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(DalsaTor.frmLoginScreen))]
-    public class ActivityLogin : RenleVik, LinearLayoutThatDetectsSoftKeyboard.Listener
+    public class ActivityLogin : PIActivity, LinearLayoutThatDetectsSoftKeyboard.Listener
     {
         /// <summary>
         /// The content view must be set first, because the listener lookup below searches the
@@ -225,7 +225,7 @@ namespace AndroidGUI
 
     [Activity(ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(DalsaTor.frmTour))]
-    public class ActivityfrmTour : RenleVik
+    public class ActivityfrmTour : PIActivity
     {
 
         /// <summary>
@@ -308,7 +308,7 @@ namespace AndroidGUI
 
     [Activity(ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(DalsaTor.frmDriverMap))]
-    public class ActivityfrmDriverMap : RenleVik
+    public class ActivityfrmDriverMap : PIActivity
     {
 
         /// <summary>
@@ -388,7 +388,7 @@ namespace AndroidGUI
 
     [Activity(ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(DalsaTor.frmSignaturePhoto))]
-    public class ActivityfrmSignaturePhoto : RenleVik
+    public class ActivityfrmSignaturePhoto : PIActivity
     {
 
         /// <summary>
@@ -473,7 +473,7 @@ namespace AndroidGUI
 
     [Activity(ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(DalsaTor.frmGallery))]
-    public class ActivityfrmGallery : RenleVik
+    public class ActivityfrmGallery : PIActivity
     {
 
         /// <summary>
@@ -556,7 +556,7 @@ namespace AndroidGUI
 
     [Activity(ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(DalsaTor.frmDmgImagesPreview))]
-    public class ActivityfrmDmgImagesPreview : RenleVik
+    public class ActivityfrmDmgImagesPreview : PIActivity
     {
 
         /// <summary>
@@ -638,7 +638,7 @@ namespace AndroidGUI
 
     [Activity(ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(DalsaTor.frmSpecialObvovio))]
-    public class ActivityfrmSpecialObvovio : RenleVik
+    public class ActivityfrmSpecialObvovio : PIActivity
     {
 
         /// <summary>
@@ -717,7 +717,7 @@ namespace AndroidGUI
 
     [Activity(ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(DalsaTor.frmShipmentBarcodeScan))]
-    public class ActivityfrmShipmentBarcodeScan : RenleVik
+    public class ActivityfrmShipmentBarcodeScan : PIActivity
     {
 
         /// <summary>
@@ -799,7 +799,7 @@ namespace AndroidGUI
 
     [Activity(ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(DalsaTor.frmShipmentSpecialPicture))]
-    public class ActivityfrmShipmentSpecialPicture : RenleVik
+    public class ActivityfrmShipmentSpecialPicture : PIActivity
     {
 
         /// <summary>
@@ -878,7 +878,7 @@ namespace AndroidGUI
 
     [Activity(ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     [LinkedPIForm(PIForm = typeof(DalsaTor.frmShipmentStatusPicture))]
-    public class ActivityfrmShipmentStatusPicture : RenleVik
+    public class ActivityfrmShipmentStatusPicture : PIActivity
     {
 
         /// <summary>

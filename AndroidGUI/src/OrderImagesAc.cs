@@ -26,7 +26,7 @@ namespace AndroidGUI
         , ConfigurationChanges = (Android.Content.PM.ConfigChanges.Orientation
            | Android.Content.PM.ConfigChanges.Keyboard))]
     [GUILayer.LinkedPIForm(PIForm = typeof(DalsaTor.frmOrderImages))]
-	public class OrderImagesAc : GUILayer.RenleVik
+	public class OrderImagesAc : GUILayer.PIActivity
     {
         /// <summary>
         /// Applies the language, loads the order images layout, and restores the user's entries

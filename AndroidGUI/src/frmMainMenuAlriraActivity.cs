@@ -22,7 +22,7 @@ namespace AndroidGUI
     /// </summary>
     [Activity(ScreenOrientation = ScreenOrientation.Portrait)]
     [GUILayer.LinkedPIForm(PIForm = typeof(DalsaTor.frmMainMenuAlrira))]
-    public class frmMainMenuAlriraActivity : GUILayer.RenleVik
+    public class frmMainMenuAlriraActivity : GUILayer.PIActivity
     {
         /// <summary>
         /// Sets the language, loads the menu layout, and restores the user's entries when the

@@ -4,7 +4,7 @@ namespace ThreadInterface
 {
     /// <summary>
     /// A long-running worker of the app. The forms list them (PIForm.AllApplicationWorkerThreads)
-    /// so that RenleVik can restart the ones that stopped and the app can end them all.
+    /// so that PIActivity can restart the ones that stopped and the app can end them all.
     /// </summary>
     public interface IWorkerThread
     {

@@ -28,7 +28,7 @@ namespace GUILayer
         public MultiDropDownAdapter(ISpinnerAdapter adapter)
         {
             this.mAdapter = adapter;
-            this.inflater = LayoutInflater.From(RenleVik.pLastCreatedForm);
+            this.inflater = LayoutInflater.From(PIActivity.pLastCreatedForm);
             int dataCount = mAdapter.Count;
             listDataMaster = new List<PISpinnerMultiItem<string>>();
             for (int i = 0; i < dataCount; i++)

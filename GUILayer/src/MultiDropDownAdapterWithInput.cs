@@ -25,7 +25,7 @@ namespace GUILayer
       public MultiDropDownAdapterWithInput(ISpinnerAdapter adapter)
       {
             mAdapter = adapter;
-            inflater = (LayoutInflater)LayoutInflater.From((Context)RenleVik.pLastCreatedForm);
+            inflater = (LayoutInflater)LayoutInflater.From((Context)PIActivity.pLastCreatedForm);
 
             // Snapshot taken once; later changes to the wrapped adapter do not reach
             // listDataMaster, but Count still follows the wrapped adapter. Duplicate items are

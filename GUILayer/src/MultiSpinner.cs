@@ -271,7 +271,7 @@ namespace GUILayer
         }
         public void NotifySpinner()
         {
-            RenleVik.pLastCreatedForm.RunOnUiThread(() =>
+            PIActivity.pLastCreatedForm.RunOnUiThread(() =>
             {
                 ((ArrayAdapter<PISpinnerMultiItem<string>>)Adapter).NotifyDataSetChanged();
             });
@@ -330,19 +330,19 @@ namespace GUILayer
         }
         /// <summary>
         /// The items handed to the constructor are cleared and added again, so the adapter holds
-        /// exactly xlContent. Depends on RenleVik.pLastCreatedForm being alive.
+        /// exactly xlContent. Depends on PIActivity.pLastCreatedForm being alive.
         /// </summary>
         public ISpinnerAdapter Fill(ListView list,List<PISpinnerMultiItem<string>> xlContent)
         {
             list.Adapter = null;
             ArrayAdapter<PISpinnerMultiItem<string>> mAdapter = null;
-            mAdapter = new ArrayAdapter<PISpinnerMultiItem<string>>(RenleVik.pLastCreatedForm.ApplicationContext, PIResources.GetLayoutResource("spinnerview"), xlContent);
+            mAdapter = new ArrayAdapter<PISpinnerMultiItem<string>>(PIActivity.pLastCreatedForm.ApplicationContext, PIResources.GetLayoutResource("spinnerview"), xlContent);
 
             mAdapter.Clear();
             mAdapter.AddAll(xlContent);
             mAdapter.SetDropDownViewResource(PIResources.GetLayoutResource("double_dropdownlist"));
             list.Adapter = mAdapter;
-            RenleVik.pLastCreatedForm.RunOnUiThread(() =>
+            PIActivity.pLastCreatedForm.RunOnUiThread(() =>
             {
                 ((ArrayAdapter<PISpinnerMultiItem<string>>)list.Adapter).NotifyDataSetChanged();
             });

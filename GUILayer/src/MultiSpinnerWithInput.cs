@@ -265,7 +265,7 @@ namespace GUILayer
         {
             // Runs on the last created form's UI thread, so it can be called from a background
             // thread.
-            RenleVik.pLastCreatedForm.RunOnUiThread(() =>
+            PIActivity.pLastCreatedForm.RunOnUiThread(() =>
             {
                 ((ArrayAdapter<PISpinnerMultiWithInputItem<string>>)((AdapterView<ISpinnerAdapter>)this).Adapter).NotifyDataSetChanged();
             });
@@ -379,7 +379,7 @@ namespace GUILayer
             ArrayAdapter<PISpinnerMultiWithInputItem<String>> adapter = null;
 
             adapter = new ArrayAdapter<PISpinnerMultiWithInputItem<String>>
-                (RenleVik.pLastCreatedForm.ApplicationContext, PIResources.GetLayoutResource("spinnerview"), xlContent);
+                (PIActivity.pLastCreatedForm.ApplicationContext, PIResources.GetLayoutResource("spinnerview"), xlContent);
 
             // Clear then AddAll leaves the adapter holding exactly xlContent.
             adapter.Clear();
@@ -389,7 +389,7 @@ namespace GUILayer
 
 
             // Notify the adapter the data has been changed
-            RenleVik.pLastCreatedForm.RunOnUiThread(() =>
+            PIActivity.pLastCreatedForm.RunOnUiThread(() =>
             {
                 ((ArrayAdapter<PISpinnerMultiWithInputItem<String>>) list.Adapter).NotifyDataSetChanged();
             });

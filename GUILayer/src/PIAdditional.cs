@@ -42,12 +42,12 @@ namespace GUILayer
                 intent.SetFlags(ActivityFlags.ClearTop);
                 try
                 {
-                    RenleVik.pLastCreatedForm.StartActivityForResult(intent, 1);
+                    PIActivity.pLastCreatedForm.StartActivityForResult(intent, 1);
                 }
                 catch (ActivityNotFoundException e)
                 {
                     // Shown when no installed app can handle viewing a PDF.
-                    Android.Widget.Toast.MakeText(RenleVik.pLastCreatedForm.ApplicationContext, "No Application Available to View PDF", ToastLength.Short).Show();
+                    Android.Widget.Toast.MakeText(PIActivity.pLastCreatedForm.ApplicationContext, "No Application Available to View PDF", ToastLength.Short).Show();
                 }
             }
             else
@@ -61,7 +61,7 @@ namespace GUILayer
                     if (mediaPlayerFlag != 0)
                     {
                         mVideoPlayer = new MediaPlayer();
-                        mVideoPlayer.SetDataSource(RenleVik.pLastCreatedForm.ApplicationContext, file);
+                        mVideoPlayer.SetDataSource(PIActivity.pLastCreatedForm.ApplicationContext, file);
                         mVideoPlayer.Prepare();
                         // The player is released when playback completes; playback errors are
                         // only written to the console.

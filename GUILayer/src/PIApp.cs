@@ -146,7 +146,7 @@ namespace GUILayer
             }
 
             /// <summary>
-            /// Registers the assembly that holds an RenleVik with [LinkedPIForm], together with
+            /// Registers the assembly that holds a PIActivity with [LinkedPIForm], together with
             /// the starting form, before any activity is created.
             /// </summary>
             protected AndroidApplication(IntPtr javaReference, JniHandleOwnership transfer)
@@ -155,7 +155,7 @@ namespace GUILayer
 
 
                 PIForm.RegisterMainAssembly(AppDomain.CurrentDomain.GetAssemblies().Where(aAssembly =>
-                        aAssembly.GetTypes().Any(type => type.IsSubclassOf(typeof(RenleVik)) &&
+                        aAssembly.GetTypes().Any(type => type.IsSubclassOf(typeof(PIActivity)) &&
                      type.GetCustomAttributes(typeof(LinkedPIForm), true).Length > 0)).FirstOrDefault(),
                                                                                 PIApp.GetStartingPIForm());
             }

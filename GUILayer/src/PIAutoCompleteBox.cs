@@ -182,7 +182,7 @@ namespace GUILayer
 
         }
 
-        public void HideSpecialKeyboard(RenleVik activity)
+        public void HideSpecialKeyboard(PIActivity activity)
         {
             (activity.GetSystemService(Android.Content.Context.InputMethodService) as Android.Views.InputMethods.InputMethodManager).HideSoftInputFromWindow(activity.Window.DecorView.WindowToken, Android.Views.InputMethods.HideSoftInputFlags.None);
         }

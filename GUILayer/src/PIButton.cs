@@ -165,11 +165,11 @@ namespace GUILayer
             BitmapFactory.Options options = new BitmapFactory.Options();
             // The first pass reads only the image size into options and returns no bitmap.
             options.InJustDecodeBounds = true;
-            BitmapFactory.DecodeResource(RenleVik._pRes, resId, options);
+            BitmapFactory.DecodeResource(PIActivity._pRes, resId, options);
             options.InSampleSize = calculateInSampleSize(options, reqWidth, reqHeight);
             // The second pass decodes the pixels with the sample size that was worked out.
             options.InJustDecodeBounds = false;
-            return BitmapFactory.DecodeResource(RenleVik._pRes, resId, options);
+            return BitmapFactory.DecodeResource(PIActivity._pRes, resId, options);
         }
         
         /// <summary>

@@ -200,7 +200,7 @@ namespace GUILayer
             StrictMode.SetThreadPolicy(new StrictMode.ThreadPolicy.Builder().PermitAll().Build());
             try
             {
-                ConnectivityManager cm = (ConnectivityManager)RenleVik.pLastCreatedForm.GetSystemService("connectivity");
+                ConnectivityManager cm = (ConnectivityManager)PIActivity.pLastCreatedForm.GetSystemService("connectivity");
                 NetworkInfo netInfo = cm.ActiveNetworkInfo;
                 if (netInfo != null && netInfo.IsConnected)
                 {
@@ -229,11 +229,11 @@ namespace GUILayer
         {
             if (status.Equals(OperationResult.Success))
             {
-                Toast.MakeText(RenleVik.pLastCreatedForm.ApplicationContext, "Text To Speech Succeed!", ToastLength.Long).Show();
+                Toast.MakeText(PIActivity.pLastCreatedForm.ApplicationContext, "Text To Speech Succeed!", ToastLength.Long).Show();
             }
             else
             {
-                Toast.MakeText(RenleVik.pLastCreatedForm.ApplicationContext, "Text To Speech Fail", ToastLength.Long).Show();
+                Toast.MakeText(PIActivity.pLastCreatedForm.ApplicationContext, "Text To Speech Fail", ToastLength.Long).Show();
 
             }
         }
@@ -304,11 +304,11 @@ namespace GUILayer
         /// <param name="message"></param>
         public static void TextReadLoud(String message)
         {
-            if (!String.IsNullOrEmpty(message) && RenleVik.pLastCreatedForm != null)
+            if (!String.IsNullOrEmpty(message) && PIActivity.pLastCreatedForm != null)
             {
-                if (RenleVik.pLastCreatedForm.m_TextToSpeech != null)
+                if (PIActivity.pLastCreatedForm.m_TextToSpeech != null)
                 {
-                    RenleVik.pLastCreatedForm.m_TextToSpeech.Speak(message, QueueMode.Flush, new Dictionary<String, String>());
+                    PIActivity.pLastCreatedForm.m_TextToSpeech.Speak(message, QueueMode.Flush, new Dictionary<String, String>());
                 }
             }
         }
@@ -319,7 +319,7 @@ namespace GUILayer
         /// <returns></returns>
         public static String GetProviderName()
         {
-            var telephonyManager = (TelephonyManager)(RenleVik.pLastCreatedForm.BaseContext).GetSystemService(Context.TelephonyService);
+            var telephonyManager = (TelephonyManager)(PIActivity.pLastCreatedForm.BaseContext).GetSystemService(Context.TelephonyService);
             string operatorName = telephonyManager.NetworkOperatorName;
             return operatorName;
         }
@@ -473,23 +473,23 @@ namespace GUILayer
         {
             var calendar = Calendar.GetInstance(Java.Util.Locale.German);
             calendar.Add(CalendarField.Minute, 2);
-            Intent intent = new Intent(RenleVik.pLastCreatedForm.BaseContext, typeof(PIAlarmReceiver));
-            RenleVik.pLastCreatedForm.BaseContext.StartService(intent);
-            var pendingIntent = PendingIntent.GetBroadcast(RenleVik.pLastCreatedForm.BaseContext, 1234, intent, 0);
-            var am = (AlarmManager)RenleVik.pLastCreatedForm.GetSystemService(Context.AlarmService);
+            Intent intent = new Intent(PIActivity.pLastCreatedForm.BaseContext, typeof(PIAlarmReceiver));
+            PIActivity.pLastCreatedForm.BaseContext.StartService(intent);
+            var pendingIntent = PendingIntent.GetBroadcast(PIActivity.pLastCreatedForm.BaseContext, 1234, intent, 0);
+            var am = (AlarmManager)PIActivity.pLastCreatedForm.GetSystemService(Context.AlarmService);
             am.SetRepeating(AlarmType.RtcWakeup, calendar.TimeInMillis,
                 86400000, pendingIntent);
         }
 
         public static void createWarningNotification(String title, int status, Context context)
         {
-            var notificationManager = RenleVik.pLastCreatedForm.GetSystemService(Context.NotificationService) as NotificationManager;
+            var notificationManager = PIActivity.pLastCreatedForm.GetSystemService(Context.NotificationService) as NotificationManager;
             var notification = new Notification(Android.Resource.Drawable.StatNotifyError, title);
 
             notification.LedOnMS = 300;
             notification.LedOffMS = 1000;
             notification.Flags = NotificationFlags.ShowLights;
-            notification.Icon = context.Resources.GetIdentifier("icon", "drawable", RenleVik.pLastCreatedForm.PackageName);
+            notification.Icon = context.Resources.GetIdentifier("icon", "drawable", PIActivity.pLastCreatedForm.PackageName);
 
             notification.SetLatestEventInfo(context, "Mobile Track", "Batteriestatus " + status.ToString() + "%", null);
             notificationManager.Notify(3, notification);
@@ -512,14 +512,14 @@ namespace GUILayer
         /// <param name="context"></param>
         public static void createUpdateNotification(String title, Context context)
         {
-            var notificationManager = RenleVik.pLastCreatedForm.GetSystemService(Context.NotificationService) as NotificationManager;
+            var notificationManager = PIActivity.pLastCreatedForm.GetSystemService(Context.NotificationService) as NotificationManager;
             var notification = new Notification(Android.Resource.Drawable.StatNotifyChat, title);
 
             notification.LedOnMS = 300;
             notification.LedOffMS = 1000;
             notification.Flags = NotificationFlags.ShowLights;
 
-            notification.Icon = context.Resources.GetIdentifier("icon", "drawable", RenleVik.pLastCreatedForm.PackageName);
+            notification.Icon = context.Resources.GetIdentifier("icon", "drawable", PIActivity.pLastCreatedForm.PackageName);
 
             notification.SetLatestEventInfo(context, "Mobile Track", title, null);
             notificationManager.Notify(5, notification);
@@ -533,7 +533,7 @@ namespace GUILayer
         /// <param name="context"></param>
         public static void createNotification(String title, Context context)
         {
-            var notificationManager = RenleVik.pLastCreatedForm.GetSystemService(Context.NotificationService) as NotificationManager;
+            var notificationManager = PIActivity.pLastCreatedForm.GetSystemService(Context.NotificationService) as NotificationManager;
             var notification = new Notification(Android.Resource.Drawable.StatNotifyChat, title);
 
             notification.LedOnMS = 300;
@@ -549,7 +549,7 @@ namespace GUILayer
 
             PendingIntent pendingIntent_ = PendingIntent.GetActivity(context, 0, resultIntent, 0);
 
-            notification.Icon = context.Resources.GetIdentifier("icon", "drawable", RenleVik.pLastCreatedForm.PackageName);
+            notification.Icon = context.Resources.GetIdentifier("icon", "drawable", PIActivity.pLastCreatedForm.PackageName);
 
             notification.SetLatestEventInfo(context, "Mobile Track", "Neues Update ist verfügbar", null);
             notification.ContentIntent = pendingIntent_;
@@ -1473,7 +1473,7 @@ public static String SendMessageToMTC(string message)
                 sDriver.psPushDeviceNumber = cryptor.EncryptString(token);
 
 
-                sDriver.psPackageName = cryptor.EncryptString(RenleVik.pLastCreatedForm.PackageName);
+                sDriver.psPackageName = cryptor.EncryptString(PIActivity.pLastCreatedForm.PackageName);
                 sDriver.psVersion = cryptor.EncryptString(versionsNumer);
                 sDriver.psAndroidVersion = cryptor.EncryptString(AndroidBuildVersion());
 
@@ -1534,7 +1534,7 @@ public static String SendMessageToMTC(string message)
 
                 sDriver.psReleaseNumber = cryptor.EncryptString(releaseNumber);
                 sDriver.psPushDeviceNumber = cryptor.EncryptString(sPushDeviceNumber);
-                sDriver.psPackageName = cryptor.EncryptString(RenleVik.pLastCreatedForm.PackageName);
+                sDriver.psPackageName = cryptor.EncryptString(PIActivity.pLastCreatedForm.PackageName);
                 sDriver.psVersion = cryptor.EncryptString(versionsNumer);
                 sDriver.psAndroidVersion = cryptor.EncryptString(AndroidBuildVersion());
 
@@ -1781,7 +1781,7 @@ public static String SendMessageToMTC(string message)
 
         public static void SetOrderEvent(PIForm frm)
         {
-            FirebaseLib.ELFirebase.pMainIntent = new Intent(RenleVik.pLastCreatedForm.BaseContext, frm.m_UIType);
+            FirebaseLib.ELFirebase.pMainIntent = new Intent(PIActivity.pLastCreatedForm.BaseContext, frm.m_UIType);
         }
 
         public static Context GetMainContext(PIForm frm)
@@ -1882,7 +1882,7 @@ public static String SendMessageToMTC(string message)
         /// <param name="power">Wie viel Energie soll verbraucht werden, um den Standort zu ermitteln</param>
         public static void StartLocator(Accuracy accuracy, Power power, long requestTime)        
         {
-            m_locMgr = RenleVik.pLastCreatedForm.GetSystemService(Context.LocationService) as LocationManager;
+            m_locMgr = PIActivity.pLastCreatedForm.GetSystemService(Context.LocationService) as LocationManager;
 
             Criteria criteria = new Criteria();
             criteria.Accuracy = accuracy;
@@ -1919,7 +1919,7 @@ public static String SendMessageToMTC(string message)
         public static void CreateAppGPSIconInStatusBar(LocationManager loc)
         {
             //Erzeugt die Notification für den GPS Status.
-            mNotificationManager = (NotificationManager)RenleVik.pLastCreatedForm.GetSystemService(Context.NotificationService);
+            mNotificationManager = (NotificationManager)PIActivity.pLastCreatedForm.GetSystemService(Context.NotificationService);
             
             lastStatus = EGPSPower.None;
 
@@ -2016,7 +2016,7 @@ public static String SendMessageToMTC(string message)
             {
                 try
                 {
-                    Geocoder geoCoder = new Geocoder(RenleVik.pLastCreatedForm.BaseContext, Java.Util.Locale.Default);
+                    Geocoder geoCoder = new Geocoder(PIActivity.pLastCreatedForm.BaseContext, Java.Util.Locale.Default);
 
                     
                     var adressen = geoCoder.GetFromLocationName(street + " " + plz + " " + city, 1);
@@ -2077,16 +2077,16 @@ public static String SendMessageToMTC(string message)
                     BarcodeRead(null);
                 }
                 m_wl.Release();
-                caller.m_form.ActivityResult -= new RenleVik.ActivityResultHandler(onActivityResult);
+                caller.m_form.ActivityResult -= new PIActivity.ActivityResultHandler(onActivityResult);
 
             };
 
-            var powerManager = (PowerManager)RenleVik.pLastCreatedForm.GetSystemService(Context.PowerService);
+            var powerManager = (PowerManager)PIActivity.pLastCreatedForm.GetSystemService(Context.PowerService);
 
             m_wl = powerManager.NewWakeLock(WakeLockFlags.ScreenBright, "MOBILE TRACK");
             m_wl.Acquire();
             caller.m_form.StartActivityForResult(intent, 10);
-            caller.m_form.ActivityResult += new RenleVik.ActivityResultHandler(onActivityResult);
+            caller.m_form.ActivityResult += new PIActivity.ActivityResultHandler(onActivityResult);
 
         }
 
@@ -2139,16 +2139,16 @@ public static String SendMessageToMTC(string message)
                     BarcodeRead(null);
                 }
                 m_wl.Release();
-                caller.m_form.ActivityResult -= new RenleVik.ActivityResultHandler(onActivityResult);
+                caller.m_form.ActivityResult -= new PIActivity.ActivityResultHandler(onActivityResult);
 
             };
 
-            var powerManager = (PowerManager)RenleVik.pLastCreatedForm.GetSystemService(Context.PowerService);
+            var powerManager = (PowerManager)PIActivity.pLastCreatedForm.GetSystemService(Context.PowerService);
 
             m_wl = powerManager.NewWakeLock(WakeLockFlags.ScreenBright, "MOBILE TRACK");
             m_wl.Acquire();
             caller.m_form.StartActivityForResult(intent, 10);
-            caller.m_form.ActivityResult += new RenleVik.ActivityResultHandler(onActivityResult);
+            caller.m_form.ActivityResult += new PIActivity.ActivityResultHandler(onActivityResult);
 
         }
 
@@ -2223,11 +2223,11 @@ public static String SendMessageToMTC(string message)
                 {
                     BarcodeRead(null);
                 }
-                caller.m_form.ActivityResult -= new RenleVik.ActivityResultHandler(onActivityResult);
+                caller.m_form.ActivityResult -= new PIActivity.ActivityResultHandler(onActivityResult);
 
             };
             caller.m_form.StartActivityForResult(intent, 10);
-            caller.m_form.ActivityResult += new RenleVik.ActivityResultHandler(onActivityResult);
+            caller.m_form.ActivityResult += new PIActivity.ActivityResultHandler(onActivityResult);
         }
 
         public static void GetPicture(PIForm caller, Action<String> PictureRead)
@@ -2256,9 +2256,9 @@ public static String SendMessageToMTC(string message)
                         Intent mediaScanIntent = new Intent(Intent.ActionMediaScannerScanFile);
                         Android.Net.Uri contentUri = Android.Net.Uri.FromFile(_file);
                         mediaScanIntent.SetData(contentUri);
-                        RenleVik.pLastCreatedForm.SendBroadcast(mediaScanIntent);
+                        PIActivity.pLastCreatedForm.SendBroadcast(mediaScanIntent);
                         PictureRead(testGuid);
-                        caller.m_form.ActivityResult -= new RenleVik.ActivityResultHandler(onActivityResult);
+                        caller.m_form.ActivityResult -= new PIActivity.ActivityResultHandler(onActivityResult);
                     }
 
                 }
@@ -2267,14 +2267,14 @@ public static String SendMessageToMTC(string message)
                     if (eResultCode == Result.Canceled)
                     {
                         PictureRead(null);
-                        caller.m_form.ActivityResult -= new RenleVik.ActivityResultHandler(onActivityResult);
+                        caller.m_form.ActivityResult -= new PIActivity.ActivityResultHandler(onActivityResult);
                     }
                 }
 
             };
 
             caller.m_form.StartActivityForResult(intent, 255);
-            caller.m_form.ActivityResult += new RenleVik.ActivityResultHandler(onActivityResult);
+            caller.m_form.ActivityResult += new PIActivity.ActivityResultHandler(onActivityResult);
 
         }
 
@@ -2377,7 +2377,7 @@ public static String SendMessageToMTC(string message)
         /// <returns></returns>
         public static bool IsNetworkAktive()
         {
-            ConnectivityManager cm = (ConnectivityManager)RenleVik.pLastCreatedForm.GetSystemService(Context.ConnectivityService);
+            ConnectivityManager cm = (ConnectivityManager)PIActivity.pLastCreatedForm.GetSystemService(Context.ConnectivityService);
             try
             {
                 Java.Lang.Reflect.Method m = Java.Lang.Class.ForName(cm.Class.Name).GetDeclaredMethod("getMobileDataEnabled");
@@ -2396,7 +2396,7 @@ public static String SendMessageToMTC(string message)
             EConnectingType eError = EConnectingType.None;
             try
             {
-                ConnectivityManager cManager = (ConnectivityManager)RenleVik.pLastCreatedForm.GetSystemService(Context.ConnectivityService);
+                ConnectivityManager cManager = (ConnectivityManager)PIActivity.pLastCreatedForm.GetSystemService(Context.ConnectivityService);
                 List<Android.Net.Network> networks = cManager.GetAllNetworks().ToList();
                 
                 foreach (var network in networks)
@@ -2432,7 +2432,7 @@ public static String SendMessageToMTC(string message)
                 IntentFilter m_batteryChangedFilter = new IntentFilter(Intent.ActionBatteryChanged);
 
                 // retrieving the broadcast itself does not need a broadcast receiver to be registered. it's easier work them.
-                Intent m_batteryChanged = RenleVik.pLastCreatedForm.ApplicationContext.RegisterReceiver(null, m_batteryChangedFilter);
+                Intent m_batteryChanged = PIActivity.pLastCreatedForm.ApplicationContext.RegisterReceiver(null, m_batteryChangedFilter);
 
                 // check to see if the device is plugged in. If it is not, then the returned value is -1.       
                 int plugged = m_batteryChanged.GetIntExtra(BatteryManager.ExtraStatus, -1);
@@ -2454,7 +2454,7 @@ public static String SendMessageToMTC(string message)
             IntentFilter m_batteryChangedFilter = new IntentFilter(Intent.ActionBatteryChanged);
            
             // retrieving the broadcast itself does not need a broadcast receiver to be registered. it's easier work them.
-            Intent m_batteryChanged = RenleVik.pLastCreatedForm.ApplicationContext.RegisterReceiver(null, m_batteryChangedFilter);
+            Intent m_batteryChanged = PIActivity.pLastCreatedForm.ApplicationContext.RegisterReceiver(null, m_batteryChangedFilter);
 
             // remaining battery level
             return m_batteryChanged.GetIntExtra(BatteryManager.ExtraLevel, -1);
@@ -2464,7 +2464,7 @@ public static String SendMessageToMTC(string message)
         {
             try
             {
-                ConnectivityManager cManager = (ConnectivityManager)RenleVik.pLastCreatedForm.GetSystemService(
+                ConnectivityManager cManager = (ConnectivityManager)PIActivity.pLastCreatedForm.GetSystemService(
                                         Context.ConnectivityService);
                 NetworkInfo[] networkInfo = cManager.GetAllNetworkInfo();
 
@@ -2493,7 +2493,7 @@ public static String SendMessageToMTC(string message)
         public static void MakePhoneCall(String number)
         {
             var intent = new Intent(Intent.ActionCall, Android.Net.Uri.Parse(string.Format("tel:{0}", number)));
-            RenleVik.pLastCreatedForm.StartActivity(intent);
+            PIActivity.pLastCreatedForm.StartActivity(intent);
         }
 
         public static void PlayNotificationSound()
@@ -2501,7 +2501,7 @@ public static String SendMessageToMTC(string message)
             try
             {
                 Android.Net.Uri notificationSound = RingtoneManager.GetDefaultUri(RingtoneType.Notification);
-                Ringtone ringtone = RingtoneManager.GetRingtone(RenleVik.pLastCreatedForm.ApplicationContext, notificationSound);
+                Ringtone ringtone = RingtoneManager.GetRingtone(PIActivity.pLastCreatedForm.ApplicationContext, notificationSound);
                 ringtone.Play();
             }
             catch (Exception e)
@@ -2512,7 +2512,7 @@ public static String SendMessageToMTC(string message)
 
         public static void Vibrate()
         {
-            Vibrator vibrator = (Vibrator)RenleVik.pLastCreatedForm.GetSystemService(Context.VibratorService);
+            Vibrator vibrator = (Vibrator)PIActivity.pLastCreatedForm.GetSystemService(Context.VibratorService);
             vibrator.Vibrate(700);
         }
 
@@ -2652,7 +2652,7 @@ public static String SendMessageToMTC(string message)
         /// </summary>
         public static PIForm UpdateBadge()
         {
-            var stack = RenleVik.pLastCreatedForm.AllLoadedForms();
+            var stack = PIActivity.pLastCreatedForm.AllLoadedForms();
             if ((stack != null) && (stack.Count > 0))
             {
                 foreach (var form in stack)
@@ -2740,7 +2740,7 @@ public static String SendMessageToMTC(string message)
             private static void ShowGPSNotification(string text, string iconName)
             {
                 int notificationId = 1;
-                PIDevice.mNotifyBuilder = new NotificationCompat.Builder(RenleVik.pLastCreatedForm.ApplicationContext)
+                PIDevice.mNotifyBuilder = new NotificationCompat.Builder(PIActivity.pLastCreatedForm.ApplicationContext)
                     .SetContentTitle("GPS Signalstärke")
                     .SetContentText(text)
                     .SetSmallIcon(PIResources.GetDrawableResource(iconName));

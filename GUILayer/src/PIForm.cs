@@ -20,7 +20,7 @@ namespace GUILayer
 {
     /// <summary>
     /// Every Application screen is represented by a PIForm instance. The PIForm object serves as a parent for all PIControls which are contained in the screen. It also
-    /// serves as a window to the GUI implementation - Every UIForm has a wrapping Activity (inherited from RenleVik). It is impossible to do anything UI related without this
+    /// serves as a window to the GUI implementation - Every UIForm has a wrapping Activity (inherited from PIActivity). It is impossible to do anything UI related without this
     /// Activity object.
     /// </summary>
     public abstract class PIForm : Java.Lang.Object,IComponentCallbacks2, IComponentCallbacks
@@ -41,7 +41,7 @@ namespace GUILayer
         {
             get
             {
-                // Locks on the type, the same lock Show(RenleVik) uses when it pushes, so a read
+                // Locks on the type, the same lock Show(PIActivity) uses when it pushes, so a read
                 // does not see the stack mid-change. Peek throws when no form is open.
                 lock (typeof(PIForm))
                 {
@@ -50,7 +50,7 @@ namespace GUILayer
             }
         }
         
-        public RenleVik GetMForm(){
+        public PIActivity GetMForm(){
             return m_form;
         }
 
@@ -215,7 +215,7 @@ namespace GUILayer
         /// <summary>
         /// The main form as of PIForm format for calls that are not in activity
         /// </summary>
-        internal RenleVik m_form = RenleVik.pLastCreatedForm;
+        internal PIActivity m_form = PIActivity.pLastCreatedForm;
         /// <summary>
         /// The type of PIForm to be shown when started
         /// </summary>
@@ -326,7 +326,7 @@ namespace GUILayer
             PIForm form = (Activator.CreateInstance(PIType, true) as PIForm);
             form.m_UIType = LinkedUI;
             form.pParentForm = this;
-            // The form waits here until its activity is created and calls Show(RenleVik).
+            // The form waits here until its activity is created and calls Show(PIActivity).
             m_awaitingPIForms.Add(form);
             return form;
         }
@@ -334,8 +334,8 @@ namespace GUILayer
         /// <summary>
         /// Internally invokes PIForm display using the assembly-static m_stkForms stack and the GUI Thread
         /// </summary>
-        /// <param name="caller">An RenleVik object that calls this method internally </param>
-        internal void Show(RenleVik caller)
+        /// <param name="caller">A PIActivity object that calls this method internally </param>
+        internal void Show(PIActivity caller)
         {
             
             lock (typeof(PIForm))

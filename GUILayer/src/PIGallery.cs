@@ -64,7 +64,7 @@ namespace GUILayer
         public void FillGallery(List<String> m_xlImagesPaths)
         {
             imageView = GetControl<PIImage>("image1");
-            Android.Views.View btn_screen = (Android.Views.View)RenleVik.pLastCreatedForm.LayoutInflater.Inflate(m_pi4ResourceId, pLinearLayout, false);
+            Android.Views.View btn_screen = (Android.Views.View)PIActivity.pLastCreatedForm.LayoutInflater.Inflate(m_pi4ResourceId, pLinearLayout, false);
             PIGallery.FromView<PIGallery>(pForm, btn_screen);
             pGallery = (Gallery)btn_screen;
             this.pxlImagesPaths = m_xlImagesPaths;

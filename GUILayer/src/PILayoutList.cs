@@ -38,7 +38,7 @@ namespace GUILayer {
     {
       dataItems.Add (newItem);
 
-			var btnListItem = RenleVik.pLastCreatedForm.LayoutInflater.Inflate (m_pi4ResourceId, pLinearLayoutView, false);
+			var btnListItem = PIActivity.pLastCreatedForm.LayoutInflater.Inflate (m_pi4ResourceId, pLinearLayoutView, false);
 
 			var lLayout = PIControl.FromView<PILayoutList>(this.pForm, btnListItem);
 

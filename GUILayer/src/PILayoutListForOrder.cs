@@ -71,7 +71,7 @@ namespace GUILayer
         {
             dataItems.Add(newItem);
             // Inflated detached from the parent and added only after the renderer has filled it.
-            var listitem = RenleVik.pLastCreatedForm.LayoutInflater.Inflate(m_pi4ResourceId, pLinearLayoutView, false);
+            var listitem = PIActivity.pLastCreatedForm.LayoutInflater.Inflate(m_pi4ResourceId, pLinearLayoutView, false);
             PILayoutListForOrder newView = PIControl.FromView<PILayoutListForOrder>(pForm, listitem);
             
             switch (m_peOrderViewType)

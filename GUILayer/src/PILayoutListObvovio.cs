@@ -50,7 +50,7 @@ namespace GUILayer
         public void Add(DataItem newItem)
         {
             dataItems.Add(newItem);
-            var listitem = RenleVik.pLastCreatedForm.LayoutInflater.Inflate(m_pi4ResourceId, pLinearLayoutView, false);
+            var listitem = PIActivity.pLastCreatedForm.LayoutInflater.Inflate(m_pi4ResourceId, pLinearLayoutView, false);
             PILayoutList newView = PIControl.FromView<PILayoutList>(pForm, listitem);
             PILabel lblHeaderCode = newView.GetControl<PILabel>("lblHeaderType");
             PILabel lblHeaderNumber = newView.GetControl<PILabel>("lblHeaderNumber");

@@ -53,7 +53,7 @@ namespace GUILayer
             dataItems.Add(newItem);
             // Inflated without attaching (false) so the row can be wired first and added once at
             // the end.
-            var listitem = RenleVik.pLastCreatedForm.LayoutInflater.Inflate(m_pi4ResourceId, pLinearLayoutView, false);
+            var listitem = PIActivity.pLastCreatedForm.LayoutInflater.Inflate(m_pi4ResourceId, pLinearLayoutView, false);
             PILayoutList newView = PIControl.FromView<PILayoutList>(pForm, listitem);
             PITextBox txtAnzahl = newView.GetControl<PITextBox>("txtAnzahl");
             // The tag holds this row's index in dataItems; the first row added gets 0, the third

@@ -147,7 +147,7 @@ namespace GUILayer
         /// </summary>
         public static void ShowProgressDialog(PIForm form, string sMessage, Action finishAction, Thread delegaterThread)
         {
-            RenleVik activity = form.m_form;
+            PIActivity activity = form.m_form;
             ProgressDialog progress = new ProgressDialog(activity);
             progress.SetMessage(sMessage);
             progress.SetProgressStyle(ProgressDialogStyle.Horizontal);

@@ -322,7 +322,7 @@ namespace GUILayer
 
         public void HideKeyboard()
         {
-            RenleVik.pLastCreatedForm.Window.SetSoftInputMode(SoftInput.StateHidden);
+            PIActivity.pLastCreatedForm.Window.SetSoftInputMode(SoftInput.StateHidden);
         }
 
         public void ShowDropdownWindow()

@@ -51,17 +51,17 @@ namespace GUILayer
         {
             // Acts on the window of the most recently created form, not necessarily the form
             // owning this text box.
-            RenleVik.pLastCreatedForm.Window.SetSoftInputMode(Android.Views.SoftInput.StateAlwaysHidden);
+            PIActivity.pLastCreatedForm.Window.SetSoftInputMode(Android.Views.SoftInput.StateAlwaysHidden);
         }
 
-        public void HideSpecialKeyboard(RenleVik activity)
+        public void HideSpecialKeyboard(PIActivity activity)
         {            
             var imm = activity.GetSystemService(Android.Content.Context.InputMethodService) as Android.Views.InputMethods.InputMethodManager;
             // Hides the keyboard for the activity window; does nothing if it is already hidden.
             imm.HideSoftInputFromWindow(activity.Window.DecorView.WindowToken, Android.Views.InputMethods.HideSoftInputFlags.None);
         }
 
-        public void ShowSpecialKeyboard(RenleVik activity)
+        public void ShowSpecialKeyboard(PIActivity activity)
         {
             if (activity != null && pView != null)
             {
@@ -76,7 +76,7 @@ namespace GUILayer
             }
         }
 
-        public void ShowKeyboard(RenleVik activity)
+        public void ShowKeyboard(PIActivity activity)
         {
             var imm = activity.GetSystemService(Android.Content.Context.InputMethodService) as Android.Views.InputMethods.InputMethodManager;
             imm.ShowSoftInput(this.pTextBox, Android.Views.InputMethods.ShowFlags.Forced);
@@ -84,7 +84,7 @@ namespace GUILayer
 
         public void ShowKeyboard()
         {
-            var imm = RenleVik.pLastCreatedForm.GetSystemService(Android.Content.Context.InputMethodService) as Android.Views.InputMethods.InputMethodManager;
+            var imm = PIActivity.pLastCreatedForm.GetSystemService(Android.Content.Context.InputMethodService) as Android.Views.InputMethods.InputMethodManager;
             imm.ShowSoftInput(this.pTextBox, Android.Views.InputMethods.ShowFlags.Forced);
         }
 
@@ -92,17 +92,17 @@ namespace GUILayer
         {
             // AdjustPan scrolls the window so the focused field stays visible; AdjustResize in
             // SetSpecialMode shrinks the layout instead.
-            RenleVik.pLastCreatedForm.Window.SetSoftInputMode(Android.Views.SoftInput.AdjustPan);
+            PIActivity.pLastCreatedForm.Window.SetSoftInputMode(Android.Views.SoftInput.AdjustPan);
         }
 
         public void SetSpecialMode()
         {
-            RenleVik.pLastCreatedForm.Window.SetSoftInputMode(Android.Views.SoftInput.AdjustResize);
+            PIActivity.pLastCreatedForm.Window.SetSoftInputMode(Android.Views.SoftInput.AdjustResize);
         }
 
         public void DisableKeyboard()
         {
-            RenleVik.pLastCreatedForm.Window.SetSoftInputMode(Android.Views.SoftInput.StateAlwaysHidden);
+            PIActivity.pLastCreatedForm.Window.SetSoftInputMode(Android.Views.SoftInput.StateAlwaysHidden);
         }
 
         public void SetNumericMode()

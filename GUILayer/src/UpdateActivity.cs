@@ -59,7 +59,7 @@ namespace GUILayer
                 {
                     System.Console.WriteLine(test);
                     StartUpdate();
-                    this.FinishFromChild(RenleVik.pLastCreatedForm);
+                    this.FinishFromChild(PIActivity.pLastCreatedForm);
                 }
             }
         }

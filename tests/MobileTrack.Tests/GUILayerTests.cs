@@ -33,7 +33,7 @@ namespace MobileTrack.Tests
     public class frmUnlinked : frmStart { }
 
     [LinkedPIForm(PIForm = typeof(frmStart))]
-    public class StartActivity : RenleVik
+    public class StartActivity : PIActivity
     {
         // The app's Application hands each activity its speech engine's name; OnPause asks for it.
         protected override void OnCreateEL(Bundle bundle) { GetText2SpeechEnginePackageName = () => null; }

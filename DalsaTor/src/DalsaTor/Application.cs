@@ -23,7 +23,7 @@ using static GUILayer.PIDevice;
 using ZXing;
 using GARRALIABarcodeReader;
 using ComLib;
-using static GUILayer.RenleVik;
+using static GUILayer.PIActivity;
 
 namespace DalsaTor
 {
@@ -853,7 +853,7 @@ namespace DalsaTor
                     }
                     allThreads.ForEach(thread => thread.Abort());
                     pOfflineStatusIcon.RemoveIcon();
-                    RenleVik.FinishAllActivities();
+                    PIActivity.FinishAllActivities();
                     ExitApp();
                 }
                 catch (Exception x)
@@ -863,7 +863,7 @@ namespace DalsaTor
                         allThreads.ForEach(thread => thread.Abort());
                     if (pOfflineStatusIcon != null)
                         pOfflineStatusIcon.RemoveIcon();
-                    RenleVik.FinishAllActivities();
+                    PIActivity.FinishAllActivities();
                     ExitApp();
                 }
             }
@@ -1002,7 +1002,7 @@ namespace DalsaTor
         }
         public void StartUpdate()
         {
-            if (RenleVik.pLastCreatedForm != null)
+            if (PIActivity.pLastCreatedForm != null)
             {
                 pbUpdateIsRunning = true;
                 UpdateChecker updateChecker = new UpdateChecker();
@@ -1026,7 +1026,7 @@ namespace DalsaTor
             {
                 if (Form is frmSplashScreen)
                 {
-                    RenleVik.pLastCreatedForm.SetText2SpeechEnginePackageName = this.SetText2SpeechEnginePackageName;
+                    PIActivity.pLastCreatedForm.SetText2SpeechEnginePackageName = this.SetText2SpeechEnginePackageName;
                     ELFirebase.pContext = Form.GetMForm().ApplicationContext;
                     var appdir = "//data//data//" + strPackageName + "//files//txii";
 
@@ -1126,7 +1126,7 @@ namespace DalsaTor
                     m_bMainFormOpened = true;
                 }
             }
-            RenleVik.pLastCreatedForm.GetText2SpeechEnginePackageName = this.GetText2SpeechEnginePackageName;
+            PIActivity.pLastCreatedForm.GetText2SpeechEnginePackageName = this.GetText2SpeechEnginePackageName;
         }
         public static void IconError()
         {

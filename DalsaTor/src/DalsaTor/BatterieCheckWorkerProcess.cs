@@ -54,7 +54,7 @@ namespace DalsaTor
                     if (checkBat && batLevel < batStartSetting && !Application.pbBatterieCheckIsRunning)
                     {
                         Application.pbBatterieCheckIsRunning = true;
-                        PIDevice.createWarningNotification("Achtung! Aktueller Batteriestatus " + batLevel + "%. Bitte laden Sie Ihr Gerät auf.", batLevel, RenleVik.pLastCreatedForm.ApplicationContext);
+                        PIDevice.createWarningNotification("Achtung! Aktueller Batteriestatus " + batLevel + "%. Bitte laden Sie Ihr Gerät auf.", batLevel, PIActivity.pLastCreatedForm.ApplicationContext);
                         if (CConfigPreference.GetConfigPreference().pbTextToSpeech)
                         {
                             PIDevice.TextReadLoud("Achtung! Aktueller Batteriestatus " + batLevel + "%. Bitte laden Sie Ihr Gerät auf.");

@@ -504,7 +504,7 @@ namespace DalsaTor
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Update Register device"));
             // The token request is asynchronous. Updating the registration continues in
             // FinishUpdateRegistration, which uses the static driver and callback set just above.
-            new FirebaseLib.ELFirebase(GUILayer.RenleVik.pLastCreatedForm.Intent, GetRes("google_app_id")).GetInstanceRegistrationToken(sLoginHashKey, FinishUpdateRegistration, oldLogin, releaseNumber, GetRes("gcm_defaultSenderId"));
+            new FirebaseLib.ELFirebase(GUILayer.PIActivity.pLastCreatedForm.Intent, GetRes("google_app_id")).GetInstanceRegistrationToken(sLoginHashKey, FinishUpdateRegistration, oldLogin, releaseNumber, GetRes("gcm_defaultSenderId"));
         }
 
         private static void FinishUpdateRegistration(string sLoginHashKey, String token, bool oldLogin, string releaseNumber)
@@ -558,7 +558,7 @@ namespace DalsaTor
         {
             DalsaTor.MasterData.pRegisterEnd = RegisterEnd;
             Logging.AddMessage(new LogMessage(Logging.LogLevel.Info, "Register device"));
-            new FirebaseLib.ELFirebase(GUILayer.RenleVik.pLastCreatedForm.Intent, GetRes("google_app_id")).GetInstanceRegistrationToken(sLoginHashKey, FinishRegistration, oldLogin, releaseNumber, GetRes("gcm_defaultSenderId"));
+            new FirebaseLib.ELFirebase(GUILayer.PIActivity.pLastCreatedForm.Intent, GetRes("google_app_id")).GetInstanceRegistrationToken(sLoginHashKey, FinishRegistration, oldLogin, releaseNumber, GetRes("gcm_defaultSenderId"));
         }
 
         private static void FinishRegistration(string sLoginHashKey, String token, bool oldLogin, string releaseNumber)

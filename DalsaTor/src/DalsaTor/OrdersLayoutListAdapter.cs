@@ -58,7 +58,7 @@ namespace DalsaTor
             dataItems.Add(newItem);
             // attachToRoot is false so the row takes the parent's layout params without being
             // added yet. AddView below adds it exactly once.
-            Android.Views.View view = ((Android.App.Activity)RenleVik.pLastCreatedForm).LayoutInflater.Inflate(m_pi4ResourceId, (Android.Views.ViewGroup)pLinearLayoutView, false);
+            Android.Views.View view = ((Android.App.Activity)PIActivity.pLastCreatedForm).LayoutInflater.Inflate(m_pi4ResourceId, (Android.Views.ViewGroup)pLinearLayoutView, false);
             PILayoutListForOrder poControl = PIControl.FromView<PILayoutListForOrder>(pForm, view);
             switch (m_peOrderViewType)
             {

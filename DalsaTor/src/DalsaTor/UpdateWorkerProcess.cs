@@ -41,7 +41,7 @@ namespace DalsaTor
                     {
                         Application.pbUpdateIsRunning = true;
                         
-                        GUILayer.PIDevice.createNotification("Neue Updates verfügbar", RenleVik.pLastCreatedForm.ApplicationContext);
+                        GUILayer.PIDevice.createNotification("Neue Updates verfügbar", PIActivity.pLastCreatedForm.ApplicationContext);
                         pbActualize = true;
                     }
                     else

@@ -338,7 +338,7 @@ namespace DalsaTor
 			m_sScannedBarcodes		= "";
 			m_iVolumeBeep 			= 7;
 			m_iAllowedBarcodes		= DatabaseLib.CConfig.pCurrent.pi4AllowedBarcodes;
-			m_Context 				= RenleVik.pLastCreatedForm.ApplicationContext;
+			m_Context 				= PIActivity.pLastCreatedForm.ApplicationContext;
 
 			m_barcodeReadListenerList = new List<IBarcodeScanListener>();
 
@@ -354,7 +354,7 @@ namespace DalsaTor
 				else
 					setTorch(false);
 
-				Toast.MakeText(RenleVik.pLastCreatedForm.ApplicationContext, toastMessage, ToastLength.Short).Show();
+				Toast.MakeText(PIActivity.pLastCreatedForm.ApplicationContext, toastMessage, ToastLength.Short).Show();
 			};
 
 			buttonStop 							= GetControl<PIButton>("buttonStop");

@@ -176,7 +176,7 @@ namespace DalsaTor {
 
             // The application context is kept rather than the activity, for use by the preview
             // callback after this form.
-            m_Context = ((Context)RenleVik.pLastCreatedForm).ApplicationContext;
+            m_Context = ((Context)PIActivity.pLastCreatedForm).ApplicationContext;
             m_barcodeReadListenerList = new List<IBarcodeScanListener>();
             m_lAlreadyScanned = new List<string>();
 
@@ -189,7 +189,7 @@ namespace DalsaTor {
                 } else {
                     setTorch(false);
                 }
-                Toast.MakeText(((Context)RenleVik.pLastCreatedForm).ApplicationContext, text, ToastLength.Short).Show();
+                Toast.MakeText(((Context)PIActivity.pLastCreatedForm).ApplicationContext, text, ToastLength.Short).Show();
             };
 
 

@@ -86,7 +86,7 @@ namespace DalsaTor
             // The surface callback is attached only once the form is shown, because the surface
             // view's holder is needed for it.
             FormShown += formShown;
-            m_Context = GUILayer.RenleVik.pLastCreatedForm.ApplicationContext;
+            m_Context = GUILayer.PIActivity.pLastCreatedForm.ApplicationContext;
 
             btnClose = GetControl<PIButton>("btnClose");
             // Closing hands back an empty list, so the caller cannot tell a cancel from a run that

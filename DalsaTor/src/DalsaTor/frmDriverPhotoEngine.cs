@@ -54,7 +54,7 @@ namespace DalsaTor
         {
             FormShown += formShown;
 
-            m_Context = RenleVik.pLastCreatedForm.ApplicationContext;
+            m_Context = PIActivity.pLastCreatedForm.ApplicationContext;
 
             btnClose = GetControl<PIButton>("btnClose");
             btnClose.Click += (o, e) =>

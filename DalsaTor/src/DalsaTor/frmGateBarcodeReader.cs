@@ -86,7 +86,7 @@ using ZXing.Mobile;
 			m_sScannedBarcodes = "";
 			m_iVolumeBeep = 1;
 			m_iAllowedBarcodes = DatabaseLib.CConfig.pCurrent.pi4AllowedBarcodes;
-            m_Context = RenleVik.pLastCreatedForm.ApplicationContext;
+            m_Context = PIActivity.pLastCreatedForm.ApplicationContext;
 			m_barcodeReadListenerList = new List<GARRALIABarcodeReader.IBarcodeScanListener>();
             // A new list on every InitForm, so a gate number scanned on an earlier visit can be
             // read again here.
@@ -109,7 +109,7 @@ using ZXing.Mobile;
 						setTorch(false);
 					}
 
-					Android.Widget.Toast.MakeText(RenleVik.pLastCreatedForm.ApplicationContext, toastMessage, ToastLength.Short).Show();
+					Android.Widget.Toast.MakeText(PIActivity.pLastCreatedForm.ApplicationContext, toastMessage, ToastLength.Short).Show();
                    
                 };
 

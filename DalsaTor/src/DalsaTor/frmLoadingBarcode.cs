@@ -114,7 +114,7 @@ namespace DalsaTor
 		{ 
 			try
 			{
-				var power = (PowerManager)((Android.Content.Context)RenleVik.pLastCreatedForm).GetSystemService(Context.PowerService);
+				var power = (PowerManager)((Android.Content.Context)PIActivity.pLastCreatedForm).GetSystemService(Context.PowerService);
 				if (power != null)
 				{
 					m_wakeLock = power.NewWakeLock(WakeLockFlags.ScreenBright, "MOBILE TRACK");
@@ -153,7 +153,7 @@ namespace DalsaTor
             m_sScannedBarcodes = "";
 			m_iVolumeBeep = 7;
 			m_iAllowedBarcodes = DatabaseLib.CConfig.pCurrent.pi4AllowedBarcodes;
-            m_Context = RenleVik.pLastCreatedForm.ApplicationContext;
+            m_Context = PIActivity.pLastCreatedForm.ApplicationContext;
 			m_barcodeReadListenerList = new List<GARRALIABarcodeReader.IBarcodeScanListener>();
 
 			// Created only once, so previously scanned codes stay blocked across openings until
@@ -194,7 +194,7 @@ namespace DalsaTor
 						setTorch(false);
 					}
 
-					Android.Widget.Toast.MakeText(RenleVik.pLastCreatedForm.ApplicationContext, toastMessage, ToastLength.Short).Show();
+					Android.Widget.Toast.MakeText(PIActivity.pLastCreatedForm.ApplicationContext, toastMessage, ToastLength.Short).Show();
 				};
 
 			buttonStop = GetControl<PIButton>("buttonStop");

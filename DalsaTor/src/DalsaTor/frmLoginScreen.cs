@@ -269,7 +269,7 @@ namespace DalsaTor
                      {
                          if (args.peButton == EMessageBoxButtons.No)
                          {
-                             RenleVik.FinishAllActivities();
+                             PIActivity.FinishAllActivities();
                              Application.ExitGeoLOcationThread();
                              PIDevice.ExitApp();
                          }
@@ -1237,7 +1237,7 @@ namespace DalsaTor
                     {
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Trace, "Finish all activities"));
                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Trace, "Exit MobileTrack"));
-                        RenleVik.FinishAllActivities();
+                        PIActivity.FinishAllActivities();
                         PIDevice.ExitApp();
                     }
                     else

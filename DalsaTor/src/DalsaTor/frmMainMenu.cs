@@ -138,9 +138,9 @@ namespace DalsaTor
                     StandardAlertBox("Update", "Neues Update verfügbar", PIAlertBox.EAlertBoxButtons.YESNO, PIAlertBox.EDialogIcons.INFORMATION, (button) =>
                     {
                         // The dialog offers YES/NO buttons and this condition tests for YES. The
-                        // download only starts when RenleVik.pLastCreatedForm is non-null and a
+                        // download only starts when PIActivity.pLastCreatedForm is non-null and a
                         // CAppVersion record exists.
-                        if (button.peButton == PIAlertBox.EAlertBoxButtons.YES && RenleVik.pLastCreatedForm != null)
+                        if (button.peButton == PIAlertBox.EAlertBoxButtons.YES && PIActivity.pLastCreatedForm != null)
                         {
                             Application.pbUpdateIsRunning = true;
 
@@ -714,7 +714,7 @@ namespace DalsaTor
                             DalsaTor.Application.allThreads.ForEach((thread) => { thread.Abort(); });
                             DalsaTor.Application.pOfflineStatusIcon.RemoveIcon();
 
-                            RenleVik.FinishAllActivities();
+                            PIActivity.FinishAllActivities();
                             PIDevice.ExitApp();
                         }
                         catch (Exception e)
@@ -722,7 +722,7 @@ namespace DalsaTor
                             Fennenix.Mobil.BaseLib.Logging.AddMessage(new LogMessage(Logging.LogLevel.Error, "Exception Exit app:" + e.StackTrace));
                             DalsaTor.Application.pOfflineStatusIcon.RemoveIcon();
 
-                            RenleVik.FinishAllActivities();
+                            PIActivity.FinishAllActivities();
                             PIDevice.ExitApp();
                         }
 

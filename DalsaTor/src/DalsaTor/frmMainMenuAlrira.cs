@@ -233,7 +233,7 @@ namespace DalsaTor
 						{
 							// The download needs a live form, so without one the dialog is simply
 							// closed.
-							if (RenleVik.pLastCreatedForm != null)
+							if (PIActivity.pLastCreatedForm != null)
 							{
 								Application.pbUpdateIsRunning = true;
 								UpdateChecker uc = new UpdateChecker();
@@ -712,7 +712,7 @@ namespace DalsaTor
 
 							Application.allThreads.ForEach(thread => thread.Abort());
 							Application.pOfflineStatusIcon.RemoveIcon();
-							RenleVik.FinishAllActivities();
+							PIActivity.FinishAllActivities();
 							PIDevice.ExitApp();
 
 						}
@@ -724,7 +724,7 @@ namespace DalsaTor
 								"Exception Exit app:" + ex.StackTrace));
 							Application.allThreads.ForEach(thread => thread.Abort());
 							Application.pOfflineStatusIcon.RemoveIcon();
-							RenleVik.FinishAllActivities();
+							PIActivity.FinishAllActivities();
 							PIDevice.ExitApp();
 						}
 

@@ -116,7 +116,7 @@ namespace DalsaTor
                             c++;
                         }
                         if (m_pTextToSpeech == null)
-                            m_pTextToSpeech = RenleVik.pLastCreatedForm.m_TextToSpeech;
+                            m_pTextToSpeech = PIActivity.pLastCreatedForm.m_TextToSpeech;
                         StartReading(readOutText, ct);
                         // Persists the Read state after reading has been started, so a later push
                         // does not announce the same orders again.
@@ -336,7 +336,7 @@ namespace DalsaTor
                             // Falls back to the speech engine of the most recently created form
                             // when this form has none of its own.
                             if (m_pTextToSpeech == null)
-                                m_pTextToSpeech = RenleVik.pLastCreatedForm.m_TextToSpeech;
+                                m_pTextToSpeech = PIActivity.pLastCreatedForm.m_TextToSpeech;
                             StartReading(readOutText, ct);
                             using (CSQL.LockDb())
                                 CSQL.pDBLocked.UpdateAll(orderAny1, true);

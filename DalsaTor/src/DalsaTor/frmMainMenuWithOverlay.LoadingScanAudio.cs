@@ -328,7 +328,7 @@ namespace DalsaTor
 				{
 					if (button.peButton == PIAlertBox.EAlertBoxButtons.eYes)
 					{
-						if (RenleVik.pLastCreatedForm != null)
+						if (PIActivity.pLastCreatedForm != null)
 						{
 							Application.pbUpdateIsRunning = true;
 							UpdateChecker updater = new UpdateChecker();
@@ -373,7 +373,7 @@ namespace DalsaTor
 			}
 			else
 			{
-				m_pTextToSpeech = RenleVik.pLastCreatedForm.m_TextToSpeech;
+				m_pTextToSpeech = PIActivity.pLastCreatedForm.m_TextToSpeech;
 				m_pTextToSpeech.SetOnUtteranceCompletedListener(this);
 			}
 		}

@@ -244,7 +244,7 @@ namespace DalsaTor
 							thread.Abort();
 						});
 						Application.pOfflineStatusIcon.RemoveIcon();
-						RenleVik.FinishAllActivities();
+						PIActivity.FinishAllActivities();
 						PIDevice.ExitApp();
 					}
 					catch (Exception ex)
@@ -255,7 +255,7 @@ namespace DalsaTor
 							thread.Abort();
 						});
 						Application.pOfflineStatusIcon.RemoveIcon();
-						RenleVik.FinishAllActivities();
+						PIActivity.FinishAllActivities();
 						PIDevice.ExitApp();
 					}
 				}

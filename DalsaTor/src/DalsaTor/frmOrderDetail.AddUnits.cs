@@ -25,7 +25,7 @@ namespace DalsaTor
             // showing stale entries.
             cmbStateNew.Adapter = null;
             ArrayAdapter<PISpinnerMultiItem<String>> adapter = null;
-            adapter = new ArrayAdapter<PISpinnerMultiItem<String>>(RenleVik.pLastCreatedForm.ApplicationContext, PIResourceExternal.GetLayoutResource("spinnerview"), xlContent);
+            adapter = new ArrayAdapter<PISpinnerMultiItem<String>>(PIActivity.pLastCreatedForm.ApplicationContext, PIResourceExternal.GetLayoutResource("spinnerview"), xlContent);
             adapter.SetDropDownViewResource(PIResourceExternal.GetLayoutResource("double_dropdownlist"));
             cmbStateNew.SetMulitAdapter(adapter);
 

@@ -614,7 +614,7 @@ namespace DalsaTor
 			List<GUILayer.PackageItemValues> lstGuiPackageItems = new List<GUILayer.PackageItemValues> ();
 
 			// The signature is drawn into a bitmap with a bare view and is never shown on screen.
-			GUILayer.PIAutoSignature autosig = new PIAutoSignature (this, new View(RenleVik.pLastCreatedForm.ApplicationContext));
+			GUILayer.PIAutoSignature autosig = new PIAutoSignature (this, new View(PIActivity.pLastCreatedForm.ApplicationContext));
 			if (pSingleOrder != null) {
 				CAddress address;
 				// For shipments the recipient address is printed, and for other order types the

@@ -31,7 +31,7 @@ namespace DalsaTor
 			}
 
 			FormShown += formShown;
-			m_Context = ((Context)RenleVik.pLastCreatedForm).ApplicationContext;
+			m_Context = ((Context)PIActivity.pLastCreatedForm).ApplicationContext;
 
 			btnClose = GetControl<PIButton>("btnClose");
 			btnClose.Click += delegate

@@ -188,7 +188,7 @@ namespace DalsaTor
 			// Replaces the spinner contents. The caller's list is kept in pxlStatusCodeInCMBox.
 			pxlStatusCodeInCMBox = xlContent;
 			cmbStateNew.Adapter = null;
-			var adapter = new ArrayAdapter<PISpinnerMultiItem<string>>(((Android.Content.Context)RenleVik.pLastCreatedForm).ApplicationContext,
+			var adapter = new ArrayAdapter<PISpinnerMultiItem<string>>(((Android.Content.Context)PIActivity.pLastCreatedForm).ApplicationContext,
 				PIResourceExternal.GetLayoutResource("spinnerview"), xlContent);
 
 			adapter.SetDropDownViewResource(PIResourceExternal.GetLayoutResource("double_dropdownlist"));

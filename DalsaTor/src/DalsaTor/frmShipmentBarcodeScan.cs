@@ -125,7 +125,7 @@ namespace DalsaTor
 
             // The application context outlives this activity, so the static m_Context does not
             // keep the form alive.
-            m_Context = (Context)RenleVik.pLastCreatedForm;
+            m_Context = (Context)PIActivity.pLastCreatedForm;
             m_Context = m_Context.ApplicationContext;
 
             m_barcodeReadListenerList = new List<IBarcodeScanListener>();

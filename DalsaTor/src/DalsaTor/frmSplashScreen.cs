@@ -45,7 +45,7 @@ namespace DalsaTor
 				// not acquire another lock.
 				if (m_wl == null)
 				{
-					m_pm = (Android.OS.PowerManager) RenleVik.pLastCreatedForm.GetSystemService(Context.PowerService);
+					m_pm = (Android.OS.PowerManager) PIActivity.pLastCreatedForm.GetSystemService(Context.PowerService);
 					if (m_pm != null) {
 						m_wl = m_pm.NewWakeLock (Android.OS.WakeLockFlags.ScreenBright, "MOBILE TRACK");
 						// ScreenBright keeps the screen lit while the lock is held; the lock is
@@ -235,7 +235,7 @@ namespace DalsaTor
 											Logging.AddMessage (new LogMessage (Logging.LogLevel.Error, "No network connection to service"));
 											Application.pBatterieCheckWorkerThread.EndThread ();
 											Logging.AddMessage (new LogMessage (Logging.LogLevel.Verbose, "Finish all Activities"));
-											RenleVik.FinishAllActivities ();
+											PIActivity.FinishAllActivities ();
 											Logging.AddMessage (new LogMessage (Logging.LogLevel.Verbose, "Exit MobileTrack"));
 											PIDevice.ExitApp ();
 										},-1);
@@ -249,7 +249,7 @@ namespace DalsaTor
 										Logging.AddMessage (new LogMessage (Logging.LogLevel.Error, "No network connection to service"));
 										Application.pBatterieCheckWorkerThread.EndThread ();
 										Logging.AddMessage (new LogMessage (Logging.LogLevel.Verbose, "Finish all Activities"));
-										RenleVik.FinishAllActivities ();
+										PIActivity.FinishAllActivities ();
 										Logging.AddMessage (new LogMessage (Logging.LogLevel.Verbose, "Exit MobileTrack"));
 										PIDevice.ExitApp ();
 									},-1);

@@ -113,7 +113,7 @@ namespace DalsaTor
 			m_iVolumeBeep = 1;
 			m_iAllowedBarcodes = CConfig.pCurrent.pi4AllowedBarcodes;
 
-			m_Context = GUILayer.RenleVik.pLastCreatedForm.ApplicationContext;
+			m_Context = GUILayer.PIActivity.pLastCreatedForm.ApplicationContext;
             m_barcodeReadListenerList = new List<IBarcodeScanListener>();
             m_lAlreadyScanned = new List<string>();
 			m_pxlBarcodes = new List<CUnloadingBarcode>();
@@ -144,7 +144,7 @@ namespace DalsaTor
 				{
 					setTorch(false);
 				}
-				Toast.MakeText(GUILayer.RenleVik.pLastCreatedForm.ApplicationContext, fText, ToastLength.Short).Show();
+				Toast.MakeText(GUILayer.PIActivity.pLastCreatedForm.ApplicationContext, fText, ToastLength.Short).Show();
 			};
 
 

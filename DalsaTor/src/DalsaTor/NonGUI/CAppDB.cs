@@ -3259,7 +3259,7 @@ namespace DalsaTor.NonGUI
                 Java.IO.File sdCard = Environment.ExternalStorageDirectory;
                 if (sdCard.CanWrite())
                 {
-                    string currentDBPath = "//data//data//" + GUILayer.RenleVik.pLastCreatedForm.PackageName + "//files//txii";
+                    string currentDBPath = "//data//data//" + GUILayer.PIActivity.pLastCreatedForm.PackageName + "//files//txii";
                     string backupDBPath = "txii_backup";
                     Stream sin = File.OpenRead(currentDBPath);
                     using (Stream sout = File.OpenWrite(sdCard.AbsolutePath + "//" + backupDBPath))

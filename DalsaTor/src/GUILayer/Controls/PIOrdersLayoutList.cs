@@ -37,7 +37,7 @@ namespace GUILayer.Controls
         {        
             this.dataItems.Add(newItem);
 
-            View view = RenleVik.pLastCreatedForm.LayoutInflater.Inflate(m_pi4ResourceId, pLinearLayoutView, false);
+            View view = PIActivity.pLastCreatedForm.LayoutInflater.Inflate(m_pi4ResourceId, pLinearLayoutView, false);
             PIControl.FromView<PILayoutList>(this.pForm, view);
             switch (m_peOrderViewType)
             {

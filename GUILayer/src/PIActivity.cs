@@ -21,7 +21,7 @@ namespace GUILayer
 {
     [SuppressMessage("ReSharper", "InconsistentNaming")]
     [SuppressMessage("ReSharper", "HeuristicUnreachableCode")]
-    public abstract class RenleVik : Activity, TextToSpeech.IOnInitListener
+    public abstract class PIActivity : Activity, TextToSpeech.IOnInitListener
     {
         public bool initialized = false;
         [Obfuscation(ApplyToMembers = false, Exclude = true)]
@@ -443,7 +443,7 @@ namespace GUILayer
             PIResourceStrings resourceString = new PIResourceStrings();
             return resourceString.GetStringResource(res);
         }
-        public static RenleVik pLastCreatedForm { get; private set; }
+        public static PIActivity pLastCreatedForm { get; private set; }
 
         /// <summary>
         /// A speech data check that fails opens the installer; all results are still passed on to
