@@ -966,11 +966,6 @@ namespace DalsaTor
                                             driver = CSQL.pDBLocked.Table<CDriver>().Where(d => d.psIMEI == deviceID && d.psReleaseNumber == txtDriverId.pText).FirstOrDefault();
                                         }
                                     }
-                                    if (driver == null)
-                                    {
-                                        Logging.AddMessage(new LogMessage(Logging.LogLevel.Warn, "Driver not found after register"));
-                                        break;
-                                    }
 
                                     if (driver != null)
                                     {
@@ -1000,6 +995,11 @@ namespace DalsaTor
                                         Logging.AddMessage(new LogMessage(Logging.LogLevel.Trace, "Update driver IMEI"));
 
                                         updateStatus = true;
+                                    }
+                                    else
+                                    {
+                                        Logging.AddMessage(new LogMessage(Logging.LogLevel.Warn, "Driver not found after register"));
+                                        break;
                                     }
                                 }
 
