@@ -123,8 +123,9 @@ namespace DalsaTor
 					{
 						if (!order.pbReadOnly)
 						{
-							// Existing rows are deleted unless their psRegType is "man", so
-							// manually registered lines survive and the edited list, less its
+							// Existing rows of the types the screen offers are deleted unless
+							// their psRegType is "man", so manually registered lines and the
+							// types left off the screen survive, and the edited list, less its
 							// manual rows, is then inserted as new rows; saving twice therefore
 							// replaces the non-manual rows again rather than duplicating them.
 							using (CSQL.LockDb())
@@ -133,7 +134,7 @@ namespace DalsaTor
 								// order, unlike the null check used when building the screen list.
 								foreach (var packageItem in order.pxlPackageItems)
 								{
-									if (packageItem.psRegType != "man")
+									if (packageItem.psRegType != "man" && CStorageMean.changeableStorageMeans.Contains(packageItem.pTyp))
 									{
 										CSQL.pDBLocked.Delete(packageItem);
 									}
@@ -178,7 +179,7 @@ namespace DalsaTor
 					{
 						foreach (var packageItem in pSingleOrder.pxlPackageItems)
 						{
-							if (packageItem.psRegType != "man")
+							if (packageItem.psRegType != "man" && CStorageMean.changeableStorageMeans.Contains(packageItem.pTyp))
 							{
 								CSQL.pDBLocked.Delete(packageItem);
 							}
