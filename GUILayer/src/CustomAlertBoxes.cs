@@ -151,6 +151,7 @@ namespace GUILayer
         /// </summary>
         static CustomSpinner modeList;
         private List<String> m_statusList;
+        private List<String> m_statusDescList;
         ImageButton btnVisibleButton = null;
 
         public PIAlertBoxWithDropDown()
@@ -280,6 +281,7 @@ namespace GUILayer
                 // seen by getSelectedVal.
                 m_statusList = lStatus;
                 List<String> lStatusDesc = new List<String>();
+                m_statusDescList = lStatusDesc;
 
                 foreach (String iItem in lStatus)
                 {
@@ -488,13 +490,13 @@ namespace GUILayer
         }
 
         /// <summary>
-        /// Gives the status key at the spinner's selected position, or null before any drop-down
-        /// has been filled.
+        /// Gives the status key of the first description matching the spinner's selected item, or
+        /// null before any drop-down has been filled.
         /// </summary>
         public String getSelectedVal()
         {
             if (modeList != null && m_statusList != null)
-                return m_statusList[modeList.SelectedItemPosition];
+                return m_statusList[m_statusDescList.IndexOf(modeList.SelectedItem.ToString())];
             else
                 return null;
         }
