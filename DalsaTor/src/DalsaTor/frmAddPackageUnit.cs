@@ -98,11 +98,12 @@ namespace DalsaTor
             if (!error)
             {
                 #region changeexists
-                // In edit mode only the count is written back; a changed type or reference is
-                // ignored.
+                // In edit mode the type, the count and the reference are written back.
                 if (pbChangeExists)
                 {
                     // The count is stored in the position-number field.
+                    pPosition.psPackageCode = cmbFreightTools.pSelectedValue;
+                    pPosition.psContentDesc = txtReferenz.pText;
                     pPosition.pi4PosNo = int.Parse(txtAnzahl.pText); ;
                     pPosition.pbIsManuellAdded = true;
 
