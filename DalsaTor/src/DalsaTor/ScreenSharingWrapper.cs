@@ -121,24 +121,23 @@ namespace DalsaTor
             string serviceCaseName = "MobileTrack";
             string serviceCaseDescription = "MobileTrack Teamviewer";
 
-            try
+            // The session is created on the UI thread, so the try runs there as well.
+            activity.RunOnUiThread(() =>
             {
-                // The session is created on the UI thread; exceptions thrown there are not caught
-                // by the surrounding try.
-                activity.RunOnUiThread(() =>
+                try
                 {
                     TVSessionConfiguration configuration = createConfiguration(serviceCaseName, serviceCaseDescription);
                     TVSessionFactory.CreateTVSession(activity, SDK_TOKEN, new PSessionCreationCallback(this, configuration));
-                });
-            }
-            catch (Java.Lang.IllegalArgumentException)
-            {
-                // Check SDK_TOKEN
-            }
-            catch (Java.Lang.IllegalStateException)
-            {
-                // Check SDK_TOKEN
-            }
+                }
+                catch (Java.Lang.IllegalArgumentException)
+                {
+                    // Check SDK_TOKEN
+                }
+                catch (Java.Lang.IllegalStateException)
+                {
+                    // Check SDK_TOKEN
+                }
+            });
         }
 
     }
