@@ -86,17 +86,12 @@ namespace AndroidGUI
     public class ActivityLogin : PIActivity, LinearLayoutThatDetectsSoftKeyboard.Listener
     {
         /// <summary>
-        /// The content view must be set first, because the listener lookup below searches the
-        /// inflated layout.
+        /// The locale is applied first, so the inflated layout already uses the chosen language;
+        /// the content view must be set before the listener lookup, which searches the inflated
+        /// layout.
         /// </summary>
         protected override void OnCreateEL(Bundle bundle)
         {
-            SetContentView(Resource.Layout.frmLoginScreen);
-            // This changes the LANG environment variable for the whole process, not just this
-            // screen. It affects any code that reads LANG after this point.
-            System.Environment.SetEnvironmentVariable("LANG", "C");
-            (((LinearLayoutThatDetectsSoftKeyboard)(((ViewGroup)FindViewById(Android.Resource.Id.Content)).GetChildAt(0)).FindViewById(Resource.Id.activitymainRelativeLayout))).setListener(this);
-
             // Copy the current configuration so that only the locale changes. All other settings,
             // such as density and orientation, stay as they are.
             Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(Resources.Configuration);
@@ -104,6 +99,12 @@ namespace AndroidGUI
             // after UpdateConfiguration resolve against this language.
             configuration.Locale = new Locale(DalsaTor.Application.pAppLanguage);
             Resources.UpdateConfiguration(configuration, Resources.DisplayMetrics);
+
+            SetContentView(Resource.Layout.frmLoginScreen);
+            // This changes the LANG environment variable for the whole process, not just this
+            // screen. It affects any code that reads LANG after this point.
+            System.Environment.SetEnvironmentVariable("LANG", "C");
+            (((LinearLayoutThatDetectsSoftKeyboard)(((ViewGroup)FindViewById(Android.Resource.Id.Content)).GetChildAt(0)).FindViewById(Resource.Id.activitymainRelativeLayout))).setListener(this);
             
             // Restore dictionary from instanceState bundle 
             if (bundle != null && DalsaTor.Application.pxlDataEntries != null)
