@@ -22,15 +22,15 @@ namespace GUILayer
         public override Android.Views.View GetView(int position, Android.Views.View convertView, Android.Views.ViewGroup parent)
 		{
 			var view = convertView;
-			// The image is set only when a new row is inflated; a reused convertView keeps the
-			// image it already had.
+			// A row is inflated only when none is reused; the image is set on either, so it
+			// always matches the position.
 			if (convertView == null)
 			{
                 view = inflater.Inflate(GUILayer.PIResources.GetLayoutResource("spinnerlayout_language"), null);
-				var imageView = (ImageView)view.FindViewById(GUILayer.PIResources.GetIdResource("imgLanguage"));
-                var sResource = m_objects.ElementAt(position).poInternalValue;
-                this.SetImageResource(sResource, imageView);
-			}	
+			}
+			var imageView = (ImageView)view.FindViewById(GUILayer.PIResources.GetIdResource("imgLanguage"));
+            var sResource = m_objects.ElementAt(position).poInternalValue;
+            this.SetImageResource(sResource, imageView);
 			return view;
 		}
 		
