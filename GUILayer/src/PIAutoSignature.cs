@@ -66,11 +66,12 @@ namespace GUILayer
 		}
 
 		/// <summary>
-		/// Reading the properties here creates the objects first if they do not yet exist.
+		/// Reading the properties here creates the objects first if they do not yet exist; the
+		/// canvas goes first, as it draws onto the bitmap.
 		/// </summary>
 		public void DisposeAllViews() {
-			pBitmap.Dispose ();
 			pCanvas.Dispose ();
+			pBitmap.Dispose ();
 		}
 
     public void RepaintSignature()
