@@ -28,8 +28,8 @@ namespace DatabaseLib
         private CHandlingInstruction m_pHandlingInstractions;
 
         /// <summary>
-        /// Queried on every access by psCode only; with several rows for the same code, the first
-        /// one found is returned whatever its language.
+        /// Queried on every access by psCode, in the active language; a code without a row in
+        /// that language gives the first row found in any language.
         /// </summary>
         public CHandlingInstruction pHandlingInstractions
         {
@@ -38,7 +38,8 @@ namespace DatabaseLib
                 var result = PIResourceStrings.GetActiveLanguage();
                 using (CSQL.LockDb())
                 {
-                    m_pHandlingInstractions = CSQL.pDBLocked.Table<CHandlingInstruction>().Where(hi => hi.psCode == psCode).FirstOrDefault();
+                    m_pHandlingInstractions = CSQL.pDBLocked.Table<CHandlingInstruction>().Where(hi => hi.psCode == psCode && hi.psLanguage == result).FirstOrDefault()
+                        ?? CSQL.pDBLocked.Table<CHandlingInstruction>().Where(hi => hi.psCode == psCode).FirstOrDefault();
                 }
                 return m_pHandlingInstractions;
             }

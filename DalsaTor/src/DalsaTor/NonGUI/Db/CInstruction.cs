@@ -18,8 +18,8 @@ namespace DalsaTor.NonGUI.Db {
 		public int pi4OrderOId { get; set; }
 
         /// <summary>
-        /// Queries on every read and takes the first row with the same code in any language, so
-        /// which language's text comes back is not fixed.
+        /// Queries on every read and takes the row with the same code in the active language, or
+        /// else the first row with that code in any language.
         /// </summary>
         public CHandlingInstruction pHandlingInstractions
         {
@@ -29,7 +29,8 @@ namespace DalsaTor.NonGUI.Db {
 
                 using (CSQL.LockDb())
                 {
-                    m_pHandlingInstractions = CSQL.pDBLocked.Table<CHandlingInstruction>().Where(hi => hi.psCode == psCode).FirstOrDefault();
+                    m_pHandlingInstractions = CSQL.pDBLocked.Table<CHandlingInstruction>().Where(hi => hi.psCode == psCode && hi.psLanguage == activeLanguage).FirstOrDefault()
+                        ?? CSQL.pDBLocked.Table<CHandlingInstruction>().Where(hi => hi.psCode == psCode).FirstOrDefault();
                 }
                 return m_pHandlingInstractions;
             }
