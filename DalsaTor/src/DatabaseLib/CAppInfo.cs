@@ -101,8 +101,7 @@ namespace DatabaseLib
             {
                 return z4Info.psAppVersion;
             }
-            // An empty string here makes CheckForDowngrade throw, because splitting it yields no
-            // parts.
+            // Empty when no row exists; CheckForDowngrade then finds no downgrade.
             return "";
         }
 
@@ -115,9 +114,10 @@ namespace DatabaseLib
         {
             Boolean bReturn = false;
             String currentVersion = GetCurrentVersion().Replace("V", "");
-            // No row marked ToBeInstalled means nothing to install, so no downgrade.
+            // No row marked ToBeInstalled means nothing to install, and no stored version nothing
+            // to compare, so no downgrade.
             CAppVersion oNewVersion = CAppVersion.GetAppVersion();
-            if (oNewVersion == null) return false;
+            if (oNewVersion == null || currentVersion == "") return false;
             String newVersion = oNewVersion.psAppVersion.Replace("V","");
             List<String> lCurVersion = new List<string>();
             List<String> lNewVersion = new List<string>();

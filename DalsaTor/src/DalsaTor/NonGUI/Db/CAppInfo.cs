@@ -102,7 +102,7 @@ namespace DalsaTor.NonGUI.Db {
                 return Info.psAppVersion;
             }
 
-            // Empty when no row exists; CheckForDowngrade then has nothing to index into.
+            // Empty when no row exists; CheckForDowngrade then finds no downgrade.
             return string.Empty;
         }
 
@@ -115,7 +115,7 @@ namespace DalsaTor.NonGUI.Db {
         public static bool CheckForDowngrade() {
             string cAppVersion = CAppInfo.GetCurrentVersion().Replace("V", "");
             var oNewVersion = CAppVersion.GetAppVersion();
-            if (oNewVersion == null) {
+            if (oNewVersion == null || cAppVersion == "") {
                 return false;
             }
             string cAktuelleVersion = oNewVersion.psAppVersion.Replace("V", "");
