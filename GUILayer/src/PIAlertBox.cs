@@ -71,8 +71,10 @@ namespace GUILayer
 		private static CustomAlertDialog alertDialog;
 
 		/// <summary>
-		/// The buttons that YesNoCancel, YesCancel and ACCEPT_CANCEL name, in order; null for the
-		/// other values, whose flags give their buttons.
+		/// The buttons that YesNoCancel, YesCancel and ACCEPT_CANCEL name, in order, and the one
+		/// button of a value that holds the bits of others (Accept, Decline, OrderCancel,
+		/// AcceptOrderCancel, ResSentOrder); null for the other values, whose flags give their
+		/// buttons.
 		/// </summary>
 		private static EAlertBoxButtons[] NamedButtons(EAlertBoxButtons eButtons)
 		{
@@ -81,6 +83,8 @@ namespace GUILayer
 				case EAlertBoxButtons.YesNoCancel: return new[] { EAlertBoxButtons.Yes, EAlertBoxButtons.No, EAlertBoxButtons.Cancel };
 				case EAlertBoxButtons.YesCancel: return new[] { EAlertBoxButtons.Yes, EAlertBoxButtons.Cancel };
 				case EAlertBoxButtons.ACCEPT_CANCEL: return new[] { EAlertBoxButtons.Accept, EAlertBoxButtons.Cancel };
+				case EAlertBoxButtons.Accept: case EAlertBoxButtons.Decline: case EAlertBoxButtons.OrderCancel:
+				case EAlertBoxButtons.AcceptOrderCancel: case EAlertBoxButtons.ResSentOrder: return new[] { eButtons };
 				default: return null;
 			}
 		}
@@ -166,8 +170,12 @@ namespace GUILayer
 
 			// Special overrides every other flag and always gives Accept, Decline and Cancel in
 			// that order. Because Special = Ok|Cancel|No, any value that contains those three bits
-			// takes this branch.
-			if (eButtons.HasFlag (EAlertBoxButtons.Special)) {
+			// takes this branch, unless NamedButtons names its buttons.
+			var namedButtons = NamedButtons (eButtons);
+			if (namedButtons != null) {
+				foreach (var btnType in namedButtons)
+					AddButton (btnLayoutView, ButtonPressed, btnType);
+			} else if (eButtons.HasFlag (EAlertBoxButtons.Special)) {
 				AddButton (btnLayoutView, ButtonPressed, EAlertBoxButtons.Accept);
 				AddButton (btnLayoutView, ButtonPressed, EAlertBoxButtons.Decline);
 				AddButton (btnLayoutView, ButtonPressed, EAlertBoxButtons.Cancel);

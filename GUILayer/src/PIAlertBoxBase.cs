@@ -100,8 +100,10 @@ namespace GUILayer
 		}
 
 		/// <summary>
-		/// The buttons that YesNoCancel, BTN_YES_CANCEL and ACCEPT_CANCEL name, in order; null for
-		/// the other values, whose flags give their buttons.
+		/// The buttons that YesNoCancel, BTN_YES_CANCEL and ACCEPT_CANCEL name, in order, and the
+		/// one button of a value that holds the bits of others (Accept, Decline, OrderCancel,
+		/// AcceptOrderCancel, ResSentOrder); null for the other values, whose flags give their
+		/// buttons.
 		/// </summary>
 		protected static EAlertBoxButtons[] NamedButtons(EAlertBoxButtons eButtons)
 		{
@@ -110,6 +112,8 @@ namespace GUILayer
 				case EAlertBoxButtons.YesNoCancel: return new[] { EAlertBoxButtons.Yes, EAlertBoxButtons.No, EAlertBoxButtons.Cancel };
 				case EAlertBoxButtons.BTN_YES_CANCEL: return new[] { EAlertBoxButtons.Yes, EAlertBoxButtons.Cancel };
 				case EAlertBoxButtons.ACCEPT_CANCEL: return new[] { EAlertBoxButtons.Accept, EAlertBoxButtons.Cancel };
+				case EAlertBoxButtons.Accept: case EAlertBoxButtons.Decline: case EAlertBoxButtons.OrderCancel:
+				case EAlertBoxButtons.AcceptOrderCancel: case EAlertBoxButtons.ResSentOrder: return new[] { eButtons };
 				default: return null;
 			}
 		}
