@@ -175,4 +175,49 @@ namespace MobileTrack.Tests
             m_app.BackToMenu();
         }
     }
+
+    /// <summary>A phone whose back-end gives the package status 002 no German short text.</summary>
+    public class UnnamedStatusPhone : AppHarness
+    {
+        public UnnamedStatusPhone() : base(() => new UnnamedStatusServer()) { }
+
+        class UnnamedStatusServer : ServerFixture
+        {
+            public UnnamedStatusServer()
+                : base(SeedCopy("seed-unnamed-status.xml", seed => seed.Replace("<code key=\"002\" shortvalue=\"BES\"", "<code key=\"002\" shortvalue=\"\""))) { }
+        }
+    }
+
+    /// <summary>The box for the missing package statuses lists the statuses by their short texts.</summary>
+    [Collection("app")]
+    public class MissingPackageStatusTests : IClassFixture<UnnamedStatusPhone>
+    {
+        readonly UnnamedStatusPhone m_app;
+
+        public MissingPackageStatusTests(UnnamedStatusPhone app) { m_app = app; }
+
+        [Fact]
+        public void TheUnitsGetTheStatusPickedInTheBoxThoughAStatusBeforeItHasNoShortText()
+        {
+            m_app.LogInIfNeeded();
+            m_app.WaitForImport("10003");
+            m_app.Do("wait 1100");
+            if (m_app.Do("tap btnOrders").Contains("ORDER_OPENREADONLYMSGNOTSCAN"))
+                m_app.Do("tap bms_btnaccept");
+            var titles = m_app.Screen.Split('\n').Where(l => l.Contains("txtTitle TextView")).ToList();
+            m_app.Do("wait 1100");
+            m_app.Do("item auftragslist " + titles.FindIndex(l => l.Contains("\"LS-100003\"")));
+            m_app.Do("tap btnOk");
+            m_app.Do("wait 1100");
+            m_app.Do("tap cmbStateNew");
+            m_app.Do("item list1 0");
+            m_app.Do("type txtComment Alles gut");
+            Assert.Contains("ORDERDETAIL_MISSINGPACKAGESTATUS", m_app.Do("tap btnSave"));
+            // OK, then FEH (097): the status without a short text is not listed.
+            Assert.Contains("selected 1\n      - TextView \"FEH\"", m_app.Do("select cmbStatus 1").Replace("\r", ""));
+            m_app.Do("tap bms_btnaccept");
+            m_app.Until(() => m_app.Screen.Contains("lblStatus TextView \"Fehlt\""), 30, "the units' status Fehlt");
+            Assert.DoesNotContain("Beschädigt", m_app.Screen);
+        }
+    }
 }
