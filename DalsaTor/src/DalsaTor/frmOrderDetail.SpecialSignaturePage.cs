@@ -115,6 +115,8 @@ namespace DalsaTor
 			f_FreightTools.isNormalClosing = true;
 			f_FreightTools.Close(true);
 
+			// The types the screen offers, read once for the delete loops below.
+			var changeableStorageMeans = CStorageMean.changeableStorageMeans;
 			if (pSingleOrder == null)
 			{
 				if (pxlOrder != null)
@@ -134,7 +136,7 @@ namespace DalsaTor
 								// order, unlike the null check used when building the screen list.
 								foreach (var packageItem in order.pxlPackageItems)
 								{
-									if (packageItem.psRegType != "man" && CStorageMean.changeableStorageMeans.Contains(packageItem.pTyp))
+									if (packageItem.psRegType != "man" && changeableStorageMeans.Contains(packageItem.pTyp))
 									{
 										CSQL.pDBLocked.Delete(packageItem);
 									}
@@ -179,7 +181,7 @@ namespace DalsaTor
 					{
 						foreach (var packageItem in pSingleOrder.pxlPackageItems)
 						{
-							if (packageItem.psRegType != "man" && CStorageMean.changeableStorageMeans.Contains(packageItem.pTyp))
+							if (packageItem.psRegType != "man" && changeableStorageMeans.Contains(packageItem.pTyp))
 							{
 								CSQL.pDBLocked.Delete(packageItem);
 							}
