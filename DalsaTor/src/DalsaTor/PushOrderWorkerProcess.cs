@@ -282,7 +282,7 @@ namespace DalsaTor
 						tOrder.psTransportStart = orderNode.GetTextSafe("TransportStart");
 
 						tOrder.pbIsOnLocationStart = orderNode.GetTextSafe("IsOnLocationStart") == "1" ? true : false;
-						tOrder.pbHasArrivedLocationEnd = orderNode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
+						tOrder.pbHasArrivedLocationEnd = orderNode.GetTextSafe("HasArrivedLocationEnd") == "1" ? true : false;
 						tOrder.pbHasLeftLocationStart = orderNode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
 
 						tOrder.pi4ExternalOId = orderNode.GetTextSafe("ExternalOId").ToInt(0);
@@ -303,8 +303,7 @@ namespace DalsaTor
 
 
 					// Set when any stored transport order is Unit Load; then every shipment is
-					// first reported as a type mismatch, and the import below still runs and adds
-					// a second entry per shipment.
+					// reported as a type mismatch and none of them is imported.
 					bool bDriverIdMisssmatch = false;
 					using (CSQL.LockDb())
 					{
@@ -327,7 +326,7 @@ namespace DalsaTor
 							var lorderOIDn = orderPostiontNodes.Attributes["ObjectId"].InnerText.ToInt(0);
 							listReturn.Add(lorderOIDn.ToString() + "|" + EOrderImportResult.TRANSPORT_ORDER_TYPE_MISSMATCH.ToString());
 						}
-
+						continue;
 					}
 
 					foreach (XmlNode orderPostiontNodes in orderNode.SelectNodes("Shipment"))
@@ -391,10 +390,6 @@ namespace DalsaTor
 							order.pxtCreationDate = DateTime.Now;
 							order.pi4OTransportOrderId = tOrder.pi4OId;
 							order.peOrderBadgeState = COrder.EOrderBadgeState.New;
-
-							// SUCCESS is recorded before the order is stored; if a later step
-							// throws, the entry stays in the returned list.
-							listReturn.Add(lorderOIDn.ToString() + "|" + EOrderImportResult.SUCCESS.ToString());
 
 							order.pi4SequenceOnTransportOrder = orderPostiontNodes.GetTextSafe("SequenceOnTransportOrder").ToInt(0);
 							var shipmenyType = (COrder.EOrderType)orderPostiontNodes.SelectSingleNode("ShipmentType").GetTextSafe("Code").ToInt(0);
@@ -490,15 +485,15 @@ namespace DalsaTor
 							order.psDescription = orderPostiontNodes.GetTextSafe("DescText1");
 							if (!string.IsNullOrEmpty(orderPostiontNodes.GetTextSafe("DescText2")))
 							{
-								order.psDescription = " " + orderPostiontNodes.GetTextSafe("DescText2");
+								order.psDescription += " " + orderPostiontNodes.GetTextSafe("DescText2");
 							}
 							if (!string.IsNullOrEmpty(orderPostiontNodes.GetTextSafe("LoadingPlace")))
 							{
-								order.psDescription = " Ladestelle:" + orderPostiontNodes.GetTextSafe("LoadingPlace");
+								order.psDescription += " Ladestelle:" + orderPostiontNodes.GetTextSafe("LoadingPlace");
 							}
 							if (!string.IsNullOrEmpty(orderPostiontNodes.GetTextSafe("UnloadingPlace")))
 							{
-								order.psDescription = " Entladestelle:" + orderPostiontNodes.GetTextSafe("UnloadingPlace");
+								order.psDescription += " Entladestelle:" + orderPostiontNodes.GetTextSafe("UnloadingPlace");
 							}
 
 
@@ -581,7 +576,7 @@ namespace DalsaTor
 							{
 								// LoadingDate must be exactly month/day/year in this mode,
 								// otherwise ParseExact throws and the import ends.
-								DateTime loadDate = DateTime.ParseExact(orderPostiontNodes.GetTextSafe("LoadingDate"), "MM/dd/yyyy", null);
+								DateTime loadDate = DateTime.ParseExact(orderPostiontNodes.GetTextSafe("LoadingDate"), "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
 								order.pxtLoadDate = loadDate;
 							}
@@ -747,6 +742,10 @@ namespace DalsaTor
 								}
 							}
 							#endregion
+
+							// SUCCESS is recorded once the order and its positions are stored; a
+							// step that throws leaves this shipment out of the returned list.
+							listReturn.Add(lorderOIDn.ToString() + "|" + EOrderImportResult.SUCCESS.ToString());
 						}
 						#endregion
 					}
@@ -841,7 +840,7 @@ namespace DalsaTor
 
 
 							tOrder.pbIsOnLocationStart = orderNode.GetTextSafe("IsOnLocationStart") == "1" ? true : false;
-							tOrder.pbHasArrivedLocationEnd = orderNode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
+							tOrder.pbHasArrivedLocationEnd = orderNode.GetTextSafe("HasArrivedLocationEnd") == "1" ? true : false;
 							tOrder.pbHasLeftLocationStart = orderNode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
 
 							tOrder.pi4ExternalOId = orderNode.GetTextSafe("ExternalOId").ToInt(0);
@@ -1052,15 +1051,15 @@ namespace DalsaTor
 								order.psDescription = orderPostiontNodes.GetTextSafe("DescText1");
 								if (!string.IsNullOrEmpty(orderPostiontNodes.GetTextSafe("DescText2")))
 								{
-									order.psDescription = " " + orderPostiontNodes.GetTextSafe("DescText2");
+									order.psDescription += " " + orderPostiontNodes.GetTextSafe("DescText2");
 								}
 								if (!string.IsNullOrEmpty(orderPostiontNodes.GetTextSafe("LoadingPlace")))
 								{
-									order.psDescription = " Ladestelle:" + orderPostiontNodes.GetTextSafe("LoadingPlace");
+									order.psDescription += " Ladestelle:" + orderPostiontNodes.GetTextSafe("LoadingPlace");
 								}
 								if (!string.IsNullOrEmpty(orderPostiontNodes.GetTextSafe("UnloadingPlace")))
 								{
-									order.psDescription = " Entladestelle:" + orderPostiontNodes.GetTextSafe("UnloadingPlace");
+									order.psDescription += " Entladestelle:" + orderPostiontNodes.GetTextSafe("UnloadingPlace");
 								}
 
 
@@ -1132,7 +1131,7 @@ namespace DalsaTor
 
 								if (CConfig.pCurrent.peAppMode == CConfig.EApplicationMode.PickupSheet)
 								{
-									DateTime loadDate = DateTime.ParseExact(orderPostiontNodes.GetTextSafe("LoadingDate"), "MM/dd/yyyy", null);
+									DateTime loadDate = DateTime.ParseExact(orderPostiontNodes.GetTextSafe("LoadingDate"), "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
 									order.pxtLoadDate = loadDate;
 								}
@@ -1390,7 +1389,7 @@ namespace DalsaTor
 				tOrder.psImportTNAlias = transportOrderNode.GetTextSafe("ImportTNAlias");
 				tOrder.psTransportEnd = transportOrderNode.GetTextSafe("TransportEnd");
 				tOrder.pbIsOnLocationStart = transportOrderNode.GetTextSafe("IsOnLocationStart") == "1" ? true : false;
-				tOrder.pbHasArrivedLocationEnd = transportOrderNode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
+				tOrder.pbHasArrivedLocationEnd = transportOrderNode.GetTextSafe("HasArrivedLocationEnd") == "1" ? true : false;
 				tOrder.pbHasLeftLocationStart = transportOrderNode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
 				tOrder.pi4ExternalOId = transportOrderNode.GetTextSafe("ExternalOId").ToInt(0);
 

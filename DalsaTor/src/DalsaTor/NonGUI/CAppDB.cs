@@ -1428,9 +1428,9 @@ namespace DalsaTor.NonGUI
                             try
                             {
                                 // Parse errors are swallowed, so pxtLoadDate keeps its default.
-                                // The format is fixed to month/day/year, and the null provider
-                                // means the current culture is used for everything else.
-                                DateTime dte = DateTime.ParseExact(node.GetTextSafe("LoadingDate"), "MM/dd/yyyy", null);
+                                // The format is fixed to month/day/year with '/' whatever the
+                                // device culture.
+                                DateTime dte = DateTime.ParseExact(node.GetTextSafe("LoadingDate"), "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                                 coOrder.pxtLoadDate = dte;
                             }
                             catch (Exception)
@@ -1450,21 +1450,20 @@ namespace DalsaTor.NonGUI
                         }
                         //Old stuff
                         coOrder.psDescription = node.GetTextSafe("DescText1");
-                        // Each of these assignments replaces psDescription instead of appending to
-                        // it, so the last non-empty field wins. For example, DescText1 "A" with
-                        // UnloadingPlace "B" ends as " Entladestelle:B". psDescription1 and
+                        // Each non-empty field is appended. For example, DescText1 "A" with
+                        // UnloadingPlace "B" ends as "A Entladestelle:B". psDescription1 and
                         // psDescription2 above keep the separate texts.
                         if (!string.IsNullOrEmpty(node.GetTextSafe("DescText2")))
                         {
-                            coOrder.psDescription = " " + node.GetTextSafe("DescText2");
+                            coOrder.psDescription += " " + node.GetTextSafe("DescText2");
                         }
                         if (!string.IsNullOrEmpty(node.GetTextSafe("LoadingPlace")))
                         {
-                            coOrder.psDescription = " Ladestelle:" + node.GetTextSafe("LoadingPlace");
+                            coOrder.psDescription += " Ladestelle:" + node.GetTextSafe("LoadingPlace");
                         }
                         if (!string.IsNullOrEmpty(node.GetTextSafe("UnloadingPlace")))
                         {
-                            coOrder.psDescription = " Entladestelle:" + node.GetTextSafe("UnloadingPlace");
+                            coOrder.psDescription += " Entladestelle:" + node.GetTextSafe("UnloadingPlace");
                         }
 
                         #endregion Description
@@ -1627,7 +1626,7 @@ namespace DalsaTor.NonGUI
                         TONew.psTransportEnd = tmpTONode.GetTextSafe("TransportEnd");
                         TONew.psTransportStart = tmpTONode.GetTextSafe("TransportStart");
                         TONew.pbIsOnLocationStart = tmpTONode.GetTextSafe("IsOnLocationStart") == "1" ? true : false;
-                        TONew.pbHasArrivedLocationEnd = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
+                        TONew.pbHasArrivedLocationEnd = tmpTONode.GetTextSafe("HasArrivedLocationEnd") == "1" ? true : false;
                         TONew.pbHasLeftLocationStart = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
                         TONew.pi4ExternalOId = tmpTONode.GetTextSafe("ExternalOId").ToInt();
                         TONew.peTransportOrderType = CTransportOrder.ETransportOrderType.DirectLoad;
@@ -1753,15 +1752,15 @@ namespace DalsaTor.NonGUI
                                 coOrder.psDescription = node.GetTextSafe("DescText1");
                                 if (!string.IsNullOrEmpty(node.GetTextSafe("DescText2")))
                                 {
-                                    coOrder.psDescription = " " + node.GetTextSafe("DescText2");
+                                    coOrder.psDescription += " " + node.GetTextSafe("DescText2");
                                 }
                                 if (!string.IsNullOrEmpty(node.GetTextSafe("LoadingPlace")))
                                 {
-                                    coOrder.psDescription = " Ladestelle:" + node.GetTextSafe("LoadingPlace");
+                                    coOrder.psDescription += " Ladestelle:" + node.GetTextSafe("LoadingPlace");
                                 }
                                 if (!string.IsNullOrEmpty(node.GetTextSafe("UnloadingPlace")))
                                 {
-                                    coOrder.psDescription = " Entladestelle:" + node.GetTextSafe("UnloadingPlace");
+                                    coOrder.psDescription += " Entladestelle:" + node.GetTextSafe("UnloadingPlace");
                                 }
                                 coOrder.pr4GrossWeight = node.GetTextSafe("GrossWeightValue").ToFloat();
                                 coOrder.pbHazardousMaterials = node.GetTextSafe("HazardousMaterials") == "1" ? true : false;
@@ -1818,7 +1817,7 @@ namespace DalsaTor.NonGUI
                                     try
                                     {
 
-                                        DateTime dte = DateTime.ParseExact(node.GetTextSafe("LoadingDate"), "MM/dd/yyyy", null);
+                                        DateTime dte = DateTime.ParseExact(node.GetTextSafe("LoadingDate"), "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                                         coOrder.pxtLoadDate = dte;
                                     }
                                     catch (Exception)
@@ -2140,7 +2139,7 @@ namespace DalsaTor.NonGUI
                         TONew.psTransportEnd = tmpTONode.GetTextSafe("TransportEnd");
                         TONew.psTransportStart = tmpTONode.GetTextSafe("TransportStart");
                         TONew.pbIsOnLocationStart = tmpTONode.GetTextSafe("IsOnLocationStart") == "1" ? true : false;
-                        TONew.pbHasArrivedLocationEnd = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
+                        TONew.pbHasArrivedLocationEnd = tmpTONode.GetTextSafe("HasArrivedLocationEnd") == "1" ? true : false;
                         TONew.pbHasLeftLocationStart = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
                         TONew.pi4ExternalOId = tmpTONode.GetTextSafe("ExternalOId").ToInt();
                         // The signers are fetched before the transport order is inserted, so an
@@ -2310,15 +2309,15 @@ namespace DalsaTor.NonGUI
                                 coTourOrder.psDescription = node.GetTextSafe("DescText1");
                                 if (!string.IsNullOrEmpty(node.GetTextSafe("DescText2")))
                                 {
-                                    coTourOrder.psDescription = " " + node.GetTextSafe("DescText2");
+                                    coTourOrder.psDescription += " " + node.GetTextSafe("DescText2");
                                 }
                                 if (!string.IsNullOrEmpty(node.GetTextSafe("LoadingPlace")))
                                 {
-                                    coTourOrder.psDescription = " Ladestelle:" + node.GetTextSafe("LoadingPlace");
+                                    coTourOrder.psDescription += " Ladestelle:" + node.GetTextSafe("LoadingPlace");
                                 }
                                 if (!string.IsNullOrEmpty(node.GetTextSafe("UnloadingPlace")))
                                 {
-                                    coTourOrder.psDescription = " Entladestelle:" + node.GetTextSafe("UnloadingPlace");
+                                    coTourOrder.psDescription += " Entladestelle:" + node.GetTextSafe("UnloadingPlace");
                                 }
                                 coTourOrder.pr4GrossWeight = node.GetTextSafe("GrossWeightValue").ToFloat();
                                 coTourOrder.pbHazardousMaterials = node.GetTextSafe("HazardousMaterials") == "1" ? true : false;
@@ -2377,7 +2376,7 @@ namespace DalsaTor.NonGUI
                                     try
                                     {
 
-                                        DateTime dte = DateTime.ParseExact(node.GetTextSafe("LoadingDate"), "MM/dd/yyyy", null);
+                                        DateTime dte = DateTime.ParseExact(node.GetTextSafe("LoadingDate"), "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                                         coTourOrder.pxtLoadDate = dte;
                                     }
                                     catch (Exception)
@@ -2749,7 +2748,7 @@ namespace DalsaTor.NonGUI
                             // There is no try around this parse. A missing or malformed
                             // LoadingDate aborts ImportXml, which then returns the exception
                             // message, and the rows already written stay in the database.
-                            DateTime dte = DateTime.ParseExact(node.GetTextSafe("LoadingDate"), "MM/dd/yyyy", null);
+                            DateTime dte = DateTime.ParseExact(node.GetTextSafe("LoadingDate"), "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                             coOrder.pxtLoadDate = dte;
                         }
 
@@ -2765,15 +2764,15 @@ namespace DalsaTor.NonGUI
                         coOrder.psDescription = node.GetTextSafe("DescText1");
                         if (!string.IsNullOrEmpty(node.GetTextSafe("DescText2")))
                         {
-                            coOrder.psDescription = " " + node.GetTextSafe("DescText2");
+                            coOrder.psDescription += " " + node.GetTextSafe("DescText2");
                         }
                         if (!string.IsNullOrEmpty(node.GetTextSafe("LoadingPlace")))
                         {
-                            coOrder.psDescription = " Ladestelle:" + node.GetTextSafe("LoadingPlace");
+                            coOrder.psDescription += " Ladestelle:" + node.GetTextSafe("LoadingPlace");
                         }
                         if (!string.IsNullOrEmpty(node.GetTextSafe("UnloadingPlace")))
                         {
-                            coOrder.psDescription = " Entladestelle:" + node.GetTextSafe("UnloadingPlace");
+                            coOrder.psDescription += " Entladestelle:" + node.GetTextSafe("UnloadingPlace");
                         }
                         #endregion Description
 
@@ -2982,7 +2981,7 @@ namespace DalsaTor.NonGUI
                         TONew.psTransportEnd = tmpTONode.GetTextSafe("TransportEnd");
                         TONew.psTransportStart = tmpTONode.GetTextSafe("TransportStart");
                         TONew.pbIsOnLocationStart = tmpTONode.GetTextSafe("IsOnLocationStart") == "1" ? true : false;
-                        TONew.pbHasArrivedLocationEnd = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
+                        TONew.pbHasArrivedLocationEnd = tmpTONode.GetTextSafe("HasArrivedLocationEnd") == "1" ? true : false;
                         TONew.pbHasLeftLocationStart = tmpTONode.GetTextSafe("HasLeftLocationStart") == "1" ? true : false;
                         TONew.pi4ExternalOId = tmpTONode.GetTextSafe("ExternalOId").ToInt();
                         string transType = tmpTONode.SelectSingleNode("TransportOrderType").GetTextSafe("NameResourceValue");
@@ -3048,15 +3047,15 @@ namespace DalsaTor.NonGUI
                                 coTourOrder.psDescription = node.GetTextSafe("DescText1");
                                 if (!string.IsNullOrEmpty(node.GetTextSafe("DescText2")))
                                 {
-                                    coTourOrder.psDescription = " " + node.GetTextSafe("DescText2");
+                                    coTourOrder.psDescription += " " + node.GetTextSafe("DescText2");
                                 }
                                 if (!string.IsNullOrEmpty(node.GetTextSafe("LoadingPlace")))
                                 {
-                                    coTourOrder.psDescription = " Ladestelle:" + node.GetTextSafe("LoadingPlace");
+                                    coTourOrder.psDescription += " Ladestelle:" + node.GetTextSafe("LoadingPlace");
                                 }
                                 if (!string.IsNullOrEmpty(node.GetTextSafe("UnloadingPlace")))
                                 {
-                                    coTourOrder.psDescription = " Entladestelle:" + node.GetTextSafe("UnloadingPlace");
+                                    coTourOrder.psDescription += " Entladestelle:" + node.GetTextSafe("UnloadingPlace");
                                 }
                                 coTourOrder.pr4GrossWeight = node.GetTextSafe("GrossWeightValue").ToFloat();
                                 coTourOrder.pbHazardousMaterials = node.GetTextSafe("HazardousMaterials") == "1" ? true : false;
@@ -3105,7 +3104,7 @@ namespace DalsaTor.NonGUI
                                 {
                                     try
                                     {
-                                        DateTime dte = DateTime.ParseExact(node.GetTextSafe("LoadingDate"), "MM/dd/yyyy", null);
+                                        DateTime dte = DateTime.ParseExact(node.GetTextSafe("LoadingDate"), "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                                         coTourOrder.pxtLoadDate = dte;
                                     }
                                     catch (Exception)
