@@ -304,7 +304,7 @@ namespace DalsaTor
                 var i = 0;
                 // Signer entries use their list index as value, so they can never collide with the
                 // "-1" hint value.
-                foreach (CSigner signer in pSingleOrder.pxlSignersForAddress)
+                foreach (CSigner signer in pxlOrder.FirstOrDefault().pxlSignersForAddress)
                 {
                     items.Add(new PIAutoCompleteItem<string>(signer.SignerName, i.ToString()));
                     i++;
@@ -435,13 +435,13 @@ namespace DalsaTor
             }
             // Pickups needing neither signatory nor signature are saved and closed straight away
             // without showing the signature page.
-            if (pSingleOrder.peOrderType == COrder.EOrderType.Pickup && !setting.pbPickupPVSignatory && !setting.pbPickupPVSignature)
+            if (pxlOrder.FirstOrDefault().peOrderType == COrder.EOrderType.Pickup && !setting.pbPickupPVSignatory && !setting.pbPickupPVSignature)
             {
                 SaveAndCloseSpecial(cmbSignature.GetBoxLabel());
                 return;
             }
 
-            txtInfo.pHtmlText = pSingleOrder.GetShortStringForSignatur();
+            txtInfo.pHtmlText = pxlOrder.FirstOrDefault().GetShortStringForSignatur();
             this.tabMessage.pi4ActivePage = 1;
             cmbSignature.pSelectedValueText = cmbSignature.GetBoxLabel() == "" ? pxlOrder.FirstOrDefault().psSignatureAsText : cmbSignature.GetBoxLabel();
 
@@ -473,11 +473,11 @@ namespace DalsaTor
                 }
             };
 
-            if (pSingleOrder.pbReadOnly)
+            if (pxlOrder.FirstOrDefault().pbReadOnly)
             {
                 // A saved paper signature shows as the photo option when a paper image exists and
                 // as plain paper otherwise; without a paper signature the value is 0.
-                cmbQuittung.pSelectedValue = (pSingleOrder.pbSignatureBon == true) ? (string.IsNullOrEmpty(pSingleOrder.psSignaturePaperImage) ? (int)COrder.EPickShptSigningType.OnPaper : (int)COrder.EPickShptSigningType.OnPaperWithPhoto) : 0;
+                cmbQuittung.pSelectedValue = (pxlOrder.FirstOrDefault().pbSignatureBon == true) ? (string.IsNullOrEmpty(pxlOrder.FirstOrDefault().psSignaturePaperImage) ? (int)COrder.EPickShptSigningType.OnPaper : (int)COrder.EPickShptSigningType.OnPaperWithPhoto) : 0;
                 if (cmbQuittung.pSelectedValue == (int)COrder.EPickShptSigningType.OnPaperWithPhoto)
                 {
                     btnSignaturePhotoPreview.pbVisible = true;
@@ -491,9 +491,9 @@ namespace DalsaTor
                     btnSaveSignature.SetWeight(5);
                 }
             }
-            else if (pSingleOrder.pbSaved)
+            else if (pxlOrder.FirstOrDefault().pbSaved)
             {
-				cmbQuittung.pSelectedValue = (pSingleOrder.pbSignatureBon == true) ? (string.IsNullOrEmpty(pSingleOrder.psSignaturePaperImage) ? (int)COrder.EPickShptSigningType.OnPaper : (int)COrder.EPickShptSigningType.OnPaperWithPhoto) : 0;
+				cmbQuittung.pSelectedValue = (pxlOrder.FirstOrDefault().pbSignatureBon == true) ? (string.IsNullOrEmpty(pxlOrder.FirstOrDefault().psSignaturePaperImage) ? (int)COrder.EPickShptSigningType.OnPaper : (int)COrder.EPickShptSigningType.OnPaperWithPhoto) : 0;
 				if (cmbQuittung.pSelectedValue == (int)COrder.EPickShptSigningType.OnPaperWithPhoto)
                 {
                     btnSignaturePhotoPreview.pbVisible = true;
