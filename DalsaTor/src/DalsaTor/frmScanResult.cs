@@ -254,12 +254,12 @@ namespace DalsaTor
                                 }
 
                                 // This second pass adds orders for the same customer as the
-                                // anchor. The anchor itself is skipped by its index, so it is not
-                                // added twice.
+                                // anchor. The anchor itself is skipped by its position in orders,
+                                // so it is not added twice.
                                 int iHodlIndex = 0;
                                 foreach (COrder o in orders)
                                 {
-                                    if (iHodlIndex == iFalseIndexCounter)
+                                    if (orders.IndexOf(o) == iFalseIndexCounter)
                                     {
                                         iHodlIndex = iHodlIndex + 1;
                                         continue;
@@ -933,10 +933,10 @@ namespace DalsaTor
             {
                 foreach (CBarcode cBarcode in barcodes)
                 {
-                    barcodesList = barcodesList + cBarcode.psBarcode + ",";
+                    barcodesList = barcodesList + cBarcode.psBarcode + ":";
                 }
-                // The trailing comma is removed. The codes joined here by ',' are appended after
-                // one ':', so the setter treats the whole comma-joined run as a single barcode.
+                // The trailing ':' is removed. The codes joined here by ':' are appended after
+                // one more ':', so the setter reads each of them as a barcode.
                 barcodesList = barcodesList.Remove(barcodesList.Length - 1);
                 psBarcodeList = psBarcodeList + ":" + barcodesList;
             }
@@ -977,10 +977,9 @@ namespace DalsaTor
             if (barcodes.Count > 0)
             {
                 // As above, the new scans are appended to the existing list, not replacing it.
-                // Only the appended run is comma-joined.
                 foreach (CBarcode cBarcode in barcodes.Distinct())
                 {
-                    barcodesList = barcodesList + cBarcode.psBarcode + ",";
+                    barcodesList = barcodesList + cBarcode.psBarcode + ":";
                 }
                 barcodesList = barcodesList.Remove(barcodesList.Length - 1);
 
@@ -1007,7 +1006,8 @@ namespace DalsaTor
         private void SaveScanResults()
         {
             Logging.AddMessage(new LogMessage(LogLevel.temp, "Barcode Reader ok clicked"));
-            // isLaunched is never reset here, so any later OK tap on this form does nothing.
+            // isLaunched is reset only when the order choice is cancelled; otherwise any later OK
+            // tap on this form does nothing.
             if (!isLaunched)
             {
                 isLaunched = true;
@@ -1175,6 +1175,10 @@ namespace DalsaTor
                             EMessageBoxButtons sender = args.peButton;
                             if (sender != EMessageBoxButtons.OK)
                             {
+                                // Without a choice nothing is saved, and OK can be tapped again.
+                                isLaunched = false;
+                                btnOk.pbEnabled = true;
+                                PIWaitingBox.Close();
                                 return;
                             }
 
@@ -1517,9 +1521,8 @@ namespace DalsaTor
 
                 var lBarcodes = barcodeList.Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.StartsWith("=4") ? s.Substring(2) : s).ToList();
                 var lPossibleOrders = new List<int>();
-                // Every package unit reached here must have a position with an order, because
-                // pPosition.pOrder is read without a null check.
-                using (CSQL.LockDb()) lPossibleOrders = CSQL.pDBLocked.Table<CPackageUnit>().ToList().Where(pu => lBarcodes.Contains(pu.psBarcode)).Select(pu => pu.pPosition.pOrder.pi4OId).Distinct().ToList();
+                // Package units without a position or order are left out, as fillOrderList does.
+                using (CSQL.LockDb()) lPossibleOrders = CSQL.pDBLocked.Table<CPackageUnit>().ToList().Where(pu => lBarcodes.Contains(pu.psBarcode) && pu.pPosition != null && pu.pPosition.pOrder != null).Select(pu => pu.pPosition.pOrder.pi4OId).Distinct().ToList();
 
                 using (CSQL.LockDb())
                     CSQL.pDBLocked.Table<COrder>().Where(c => lPossibleOrders.Contains(c.pi4OId)).ToList();
@@ -1659,8 +1662,9 @@ namespace DalsaTor
                     }
 
                     // New codes start with ':', so appending them keeps the separator format and
-                    // re-runs resolution in the setter.
+                    // re-runs resolution in the setter; the lists are then drawn again.
                     frm.psBarcodeList = frm.psBarcodeList + barcodesList;
+                    frm.UpdateScanView(new List<CBarcode>());
                 }
             }
 
