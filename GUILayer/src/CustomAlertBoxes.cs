@@ -343,8 +343,8 @@ namespace GUILayer
                                         if (showTextField)
                                         {
                                             // With a reason field shown, the button needs both
-                                            // non-empty text and a selection past position 0.
-                                            if (txtReason.Text != "" && modeList.SelectedItemPosition > 0)
+                                            // non-empty text and a selected status.
+                                            if (txtReason.Text != "" && modeList.SelectedItemPosition >= 0)
                                             {
                                                 btnVisibleButton.Enabled = true;
 

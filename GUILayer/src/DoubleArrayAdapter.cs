@@ -9,7 +9,8 @@ namespace GUILayer
 {
     /// <summary>
     /// Shows the btnNext arrow only for codes whose entry in statusCodesDict has sub-codes. The
-    /// arrow is set every time a view is bound, whether newly inflated or recycled.
+    /// item text and the arrow are set every time a view is bound, whether newly inflated or
+    /// recycled.
     /// </summary>
     public class DoubleArrayAdapter : ArrayAdapter<PISpinnerMultiItem<string>>
     {
@@ -30,6 +31,7 @@ namespace GUILayer
             View dropDownView = convertView;
             if (convertView == null)
                 dropDownView = inflater.Inflate(PIResources.GetLayoutResource("double_dropdownlist"), null);
+            dropDownView.FindViewById<TextView>(PIResources.GetIdResource("text")).Text = items.ElementAt(position).psVisibleValue;
             {
                 ImageView imageView = dropDownView.FindViewById<ImageView>(PIResources.GetIdResource("btnNext"));
                 if (imageView != null && this.items != null && MultiSpinner.statusCodesDict != null)

@@ -27,11 +27,13 @@ namespace GUILayer
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
             View view = convertView;
-            // The arrow is set for every position, whether the row is new or a reused convertView.
+            // The text and the arrow are set for every position, whether the row is new or a reused
+            // convertView.
             if (convertView == null)
             {
                 view = inflater.Inflate(PIResources.GetLayoutResource("double_dropdownlist"), null);
             }
+            view.FindViewById<TextView>(PIResources.GetIdResource("text")).Text = items.ElementAt(position).psVisibleValue;
                 ImageView imgNext = view.FindViewById<ImageView>(PIResources.GetIdResource("btnNext"));
 
                 if (imgNext != null && items != null && GUILayer.MultiSpinnerWithInput.statusCodesDict != null)

@@ -97,6 +97,7 @@ namespace GUILayer
                 CPIStatusCode cPIStatusCode = null;
                 var value = listDataMaster.ElementAt(position).poInternalValue;
                 holder.View.Visibility = ViewStates.Visible;
+                holder.View.Text = "";
                 holder.EditView.Visibility = ViewStates.Gone;
                 if (!string.IsNullOrEmpty(value) && value != "-1")
                     MultiSpinner.statusCodesDict.TryGetValue(value, out cPIStatusCode);

@@ -80,6 +80,8 @@ namespace GUILayer
 
                 CPIStatusCodeWithInput lxlStatusCode = null;
                 string selectedStatC = listDataMaster.ElementAt(position).poInternalValue;
+                // A reused row starts blank, as a new one does.
+                holder.View.Text = "";
                 if (!string.IsNullOrEmpty(selectedStatC) && selectedStatC != "-1")
                 {
                     MultiSpinnerWithInput.statusCodesDict.TryGetValue(selectedStatC, out lxlStatusCode);

@@ -226,11 +226,11 @@ namespace GUILayer
 
                 return (pAutoCompleteText.SelectedItem as PIAutoCompleteItem<T>).poInternalValue;
             }
-            // Matches on the visible text, not the internal value; the first equal entry wins, and
-            // no match leaves the selection as it is.
+            // Matches on the internal value, as the getter returns it; the first equal entry wins,
+            // and no match leaves the selection as it is.
             set
             {
-                PIAutoCompleteItem<T> itemToSet = m_xlContent.Where(Item => Item.psVisibleValue.Equals(value)).FirstOrDefault<PIAutoCompleteItem<T>>(); ;
+                PIAutoCompleteItem<T> itemToSet = m_xlContent.Where(Item => Item.poInternalValue.Equals(value)).FirstOrDefault<PIAutoCompleteItem<T>>(); ;
 
                 if (itemToSet != null)
                 {
