@@ -220,4 +220,45 @@ namespace MobileTrack.Tests
             Assert.DoesNotContain("Beschädigt", m_app.Screen);
         }
     }
+
+    /// <summary>A phone whose back-end gives the tours as Direct Load.</summary>
+    public class DirectLoadPhone : AppHarness
+    {
+        public DirectLoadPhone() : base(() => new DirectLoadServer()) { }
+
+        class DirectLoadServer : ServerFixture
+        {
+            public DirectLoadServer() : base(SeedCopy("seed-direct-load.xml", seed =>
+            {
+                int tours = seed.IndexOf("<TransportOrders-XML>");
+                return seed.Substring(0, tours) + seed.Substring(tours).Replace("Unit Load", "Direct Load");
+            })) { }
+        }
+    }
+
+    /// <summary>The Direct Load import at log-in: a shipment whose import fails is not reported to dispatch as imported.</summary>
+    [Collection("app")]
+    public class DirectLoadImportTests : IClassFixture<DirectLoadPhone>
+    {
+        readonly DirectLoadPhone m_app;
+
+        public DirectLoadImportTests(DirectLoadPhone app) { m_app = app; }
+
+        [Fact]
+        public void AShipmentWhoseImportFailsIsNotReportedAsImported()
+        {
+            m_app.LogInIfNeeded();
+            // Here the copy of each shipment fails (COrder.Clone), before the shipment is stored, and the
+            // import logs it. The import a push starts runs after the log-in's one has sent its report.
+            string log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "sdcard", "MTLog");
+            Func<int> failures = () => !Directory.Exists(log) ? 0 : Directory.GetFiles(log).Where(f => f.EndsWith(".txt"))
+                .Sum(f => File.ReadAllText(f).Split(new[] { "Exception insert order xml" }, StringSplitOptions.None).Length - 1);
+            m_app.Until(() => failures() == 1, 90, "the log-in's import did not run");
+            m_app.Do("push tag=1 body=Auftraege");
+            m_app.Until(() => failures() == 2, 60, "the push's import did not run");
+            Assert.DoesNotContain("SUCCESS", m_app.Received("acked-orders.tsv"));
+            using (var phone = AppHarness.PhoneDb())
+                Assert.Equal(0, phone.ExecuteScalar<int>("SELECT COUNT(*) FROM COrder"));
+        }
+    }
 }

@@ -190,7 +190,7 @@ namespace MobileTrack.Tests
         }
 
         [Fact]
-        public void G_WithCodesOfTwoShipmentsTheShipmentChosenOnTopOfTheWaitingBoxGetsOneStatusPerUnit()
+        public void G_WithCodesOfTwoShipmentsACancelledChoiceSavesNothingAndTheShipmentChosenThenGetsOneStatusPerUnit()
         {
             m_app.Do("wait 1100"); // the menu's scanner button ignores a second press within a second
             m_app.Do("tap btnScanner");
@@ -205,6 +205,13 @@ namespace MobileTrack.Tests
             };
             int before = statuses();
             m_app.Do("wait 1100"); // so does the accept within a second of the scan's end
+            m_app.Do("tap btnAccept");
+            m_app.WaitFor("RadioButton \"LS-100003\"");
+            // Cancelling the choice closes the waiting box and lets OK be tapped again.
+            m_app.Do("tap Msg_Cancel");
+            Assert.DoesNotContain("Msg_PleaseWait", m_app.Screen);
+            Assert.Equal(before, statuses());
+            m_app.Do("wait 1100");
             m_app.Do("tap btnAccept");
             m_app.WaitFor("RadioButton \"LS-100003\"");
             m_app.Do("tap LS-100001"); // the first listed; a box below the waiting box takes no tap
@@ -252,6 +259,10 @@ namespace MobileTrack.Tests
             m_app.ScanTwoCodesFromTheMenu("frmDolphinBarcode");
             Assert.StartsWith("== AndroidGUI.ActivityEgalWas [DalsaTor.frmScanResult]", m_app.Screen);
             Assert.Contains("lblBarcode TextView \"340000000000000055\"\n      lblStatus TextView \"OrderScanDetail_Status OK\"", m_app.Screen);
+            // The shipment row's scan icon opens the camera scanner; its end goes back to the result.
+            m_app.Do("tap imgScanner");
+            Assert.StartsWith("== AndroidGUI.ActivityfrmBarcode", m_app.Screen);
+            m_app.Do("tap buttonStop");
             m_app.Do("wait 1100"); // the accept ignores a press within a second of the scan's end
             m_app.Do("tap btnAccept");
             m_app.WaitFor("[DalsaTor.frmHandlingInstructions]");
