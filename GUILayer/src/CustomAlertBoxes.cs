@@ -342,9 +342,9 @@ namespace GUILayer
                                     {
                                         if (showTextField)
                                         {
-                                            // With a reason field shown, the button needs both
-                                            // non-empty text and a selected status.
-                                            if (txtReason.Text != "" && modeList.SelectedItemPosition >= 0)
+                                            // With a reason field shown, the button needs
+                                            // non-empty text besides the selected status.
+                                            if (txtReason.Text != "")
                                             {
                                                 btnVisibleButton.Enabled = true;
 

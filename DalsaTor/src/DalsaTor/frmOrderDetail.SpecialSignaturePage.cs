@@ -285,6 +285,8 @@ namespace DalsaTor
 
         public void InitTabMessagePageThreeSpecial()
         {
+            // With several orders the page shows the first one, as InitTabMessagePageThree does.
+            COrder firstOrder = pxlOrder.FirstOrDefault();
             lstPositions.ItemClicked -= this.lstPositions_ItemClicked;
 			layoutBarcodes.pbVisible = false;;
 			lstPositions.pbVisible = false;
@@ -304,7 +306,7 @@ namespace DalsaTor
                 var i = 0;
                 // Signer entries use their list index as value, so they can never collide with the
                 // "-1" hint value.
-                foreach (CSigner signer in pxlOrder.FirstOrDefault().pxlSignersForAddress)
+                foreach (CSigner signer in firstOrder.pxlSignersForAddress)
                 {
                     items.Add(new PIAutoCompleteItem<string>(signer.SignerName, i.ToString()));
                     i++;
@@ -435,13 +437,13 @@ namespace DalsaTor
             }
             // Pickups needing neither signatory nor signature are saved and closed straight away
             // without showing the signature page.
-            if (pxlOrder.FirstOrDefault().peOrderType == COrder.EOrderType.Pickup && !setting.pbPickupPVSignatory && !setting.pbPickupPVSignature)
+            if (firstOrder.peOrderType == COrder.EOrderType.Pickup && !setting.pbPickupPVSignatory && !setting.pbPickupPVSignature)
             {
                 SaveAndCloseSpecial(cmbSignature.GetBoxLabel());
                 return;
             }
 
-            txtInfo.pHtmlText = pxlOrder.FirstOrDefault().GetShortStringForSignatur();
+            txtInfo.pHtmlText = firstOrder.GetShortStringForSignatur();
             this.tabMessage.pi4ActivePage = 1;
             cmbSignature.pSelectedValueText = cmbSignature.GetBoxLabel() == "" ? pxlOrder.FirstOrDefault().psSignatureAsText : cmbSignature.GetBoxLabel();
 
@@ -473,11 +475,11 @@ namespace DalsaTor
                 }
             };
 
-            if (pxlOrder.FirstOrDefault().pbReadOnly)
+            if (firstOrder.pbReadOnly)
             {
                 // A saved paper signature shows as the photo option when a paper image exists and
                 // as plain paper otherwise; without a paper signature the value is 0.
-                cmbQuittung.pSelectedValue = (pxlOrder.FirstOrDefault().pbSignatureBon == true) ? (string.IsNullOrEmpty(pxlOrder.FirstOrDefault().psSignaturePaperImage) ? (int)COrder.EPickShptSigningType.OnPaper : (int)COrder.EPickShptSigningType.OnPaperWithPhoto) : 0;
+                cmbQuittung.pSelectedValue = (firstOrder.pbSignatureBon == true) ? (string.IsNullOrEmpty(firstOrder.psSignaturePaperImage) ? (int)COrder.EPickShptSigningType.OnPaper : (int)COrder.EPickShptSigningType.OnPaperWithPhoto) : 0;
                 if (cmbQuittung.pSelectedValue == (int)COrder.EPickShptSigningType.OnPaperWithPhoto)
                 {
                     btnSignaturePhotoPreview.pbVisible = true;
@@ -491,9 +493,9 @@ namespace DalsaTor
                     btnSaveSignature.SetWeight(5);
                 }
             }
-            else if (pxlOrder.FirstOrDefault().pbSaved)
+            else if (firstOrder.pbSaved)
             {
-				cmbQuittung.pSelectedValue = (pxlOrder.FirstOrDefault().pbSignatureBon == true) ? (string.IsNullOrEmpty(pxlOrder.FirstOrDefault().psSignaturePaperImage) ? (int)COrder.EPickShptSigningType.OnPaper : (int)COrder.EPickShptSigningType.OnPaperWithPhoto) : 0;
+				cmbQuittung.pSelectedValue = (firstOrder.pbSignatureBon == true) ? (string.IsNullOrEmpty(firstOrder.psSignaturePaperImage) ? (int)COrder.EPickShptSigningType.OnPaper : (int)COrder.EPickShptSigningType.OnPaperWithPhoto) : 0;
 				if (cmbQuittung.pSelectedValue == (int)COrder.EPickShptSigningType.OnPaperWithPhoto)
                 {
                     btnSignaturePhotoPreview.pbVisible = true;

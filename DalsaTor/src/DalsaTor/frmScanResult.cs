@@ -256,12 +256,10 @@ namespace DalsaTor
                                 // This second pass adds orders for the same customer as the
                                 // anchor. The anchor itself is skipped by its position in orders,
                                 // so it is not added twice.
-                                int iHodlIndex = 0;
                                 foreach (COrder o in orders)
                                 {
                                     if (orders.IndexOf(o) == iFalseIndexCounter)
                                     {
-                                        iHodlIndex = iHodlIndex + 1;
                                         continue;
                                     }
 
@@ -283,17 +281,11 @@ namespace DalsaTor
                                             // selected is not added again.
                                             if (scOrder.psReference == o.psReference)
                                             {
-                                                iHodlIndex = iHodlIndex + 1;
                                                 continue;
                                             }
 
                                             checkedSelectedOrders.Add(o);
-                                            iHodlIndex = iHodlIndex + 1;
                                             break;
-                                        }
-                                        else
-                                        {
-                                            iHodlIndex = iHodlIndex + 1;
                                         }
                                     }
                                 }
